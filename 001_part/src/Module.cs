@@ -140,7 +140,7 @@ internal unsafe partial class Module
         *(int*)((nint)self + 264) = *(int*)((nint)self + 268);
         if (fnm != null)
         {
-            ik(self, fnm);
+            axn(self, fnm);
         }
 
         return self;
@@ -196,13 +196,7 @@ internal unsafe partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static ostream* ip(ostream* self, sbyte value)
     {
-        ostream* result = ip(self, (byte)value);
-        return result;
-    }
-
-    public static ostream* flush(ostream* _outs)
-    {
-        ostream* result = ju(_outs);
+        ostream* result = awz(self, (byte)value);
         return result;
     }
 
@@ -229,7 +223,7 @@ internal unsafe partial class Module
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 12) = 0;
         *(int*)((nint)self + 8) = 0;
-        iw(self, (sbyte*)argstring);
+        axx(self, (sbyte*)argstring);
         return self;
     }
 
@@ -249,7 +243,7 @@ internal unsafe partial class Module
             count = iq(self);
             while (index < count && found == 0)
             {
-                if (strcmp(arg, iy(self, index)) == 0)
+                if (strcmp(arg, axz(self, index)) == 0)
                 {
                     found = 1;
                 }
@@ -863,7 +857,7 @@ internal unsafe partial class Module
 
     public static void* jt(args* self, uint flags)
     {
-        it(self);
+        axu(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -965,321 +959,288 @@ internal unsafe partial class Module
         }
     }
 
-    public static int isKnownTransaction(sbyte* transaction, inistuff* ini)
-    {
-        int result = (jb((args*)*(int*)((nint)ini + 40), transaction) != null) ? 1 : 0;
-        return result;
-    }
-
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern void* memset(void* p0, int p1, uint p2);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern uint strlen(sbyte* p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern sbyte* strcpy(sbyte* p0, sbyte* p1);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void free(void* p0);
+    public static partial void free(void* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern int fclose(_iobuf* p0);
+    public static partial int fclose(_iobuf* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern int fgetc(_iobuf* p0);
+    public static partial int fgetc(_iobuf* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* malloc(uint p0);
+    public static partial void* malloc(uint p0);
 
+    [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int stat(sbyte* p0, stat* p1);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern _iobuf* fopen(sbyte* p0, sbyte* p1);
+    public static partial _iobuf* fopen(sbyte* p0, sbyte* p1);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern sbyte* _strdup(sbyte* p0);
+    public static partial sbyte* _strdup(sbyte* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern sbyte* strdup(sbyte* p0);
+    public static partial sbyte* strdup(sbyte* p0);
 
+    [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern ostream* ip(ostream* p0, int p1);
 
+    [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern ostream* ip(ostream* p0, sbyte* p1);
 
+    [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern ostream* ip(ostream* p0, byte p1);
 
+    [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern ostream* ju(ostream* p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int strcmp(sbyte* p0, sbyte* p1);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* realloc(void* p0, uint p1);
+    public static partial void* realloc(void* p0, uint p1);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int atoi(sbyte* p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern sbyte* getenv(sbyte* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
+    public static partial uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int isdigit(int p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern double atof(sbyte* p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int unlink(sbyte* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
+    public static partial uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int tolower(int p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int isalpha(int p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern uint strspn(sbyte* p0, sbyte* p1);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int rand();
 
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "localtime")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern tm* _localtime64(long* p0);
 
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "time")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern long _time64(long* p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern sbyte* strstr(sbyte* p0, sbyte* p1);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern int strncmp(sbyte* p0, sbyte* p1, uint p2);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* CreateEventA(_SECURITY_ATTRIBUTES* p0, int p1, int p2, sbyte* p3);
+    public static partial void* CreateEventA(_SECURITY_ATTRIBUTES* p0, int p1, int p2, sbyte* p3);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* MapViewOfFile(void* p0, uint p1, uint p2, uint p3, uint p4);
+    public static partial void* MapViewOfFile(void* p0, uint p1, uint p2, uint p3, uint p4);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* CreateFileMappingA(void* p0, _SECURITY_ATTRIBUTES* p1, uint p2, uint p3, uint p4,
+    public static partial void* CreateFileMappingA(void* p0, _SECURITY_ATTRIBUTES* p1, uint p2, uint p3, uint p4,
         sbyte* p5);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* OpenEventA(uint p0, int p1, sbyte* p2);
+    public static partial void* OpenEventA(uint p0, int p1, sbyte* p2);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* OpenMutexA(uint p0, int p1, sbyte* p2);
+    public static partial void* OpenMutexA(uint p0, int p1, sbyte* p2);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* OpenFileMappingA(uint p0, int p1, sbyte* p2);
+    public static partial void* OpenFileMappingA(uint p0, int p1, sbyte* p2);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern int UnmapViewOfFile(void* p0);
+    public static partial int UnmapViewOfFile(void* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern int CloseHandle(void* p0);
+    public static partial int CloseHandle(void* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern int ReleaseMutex(void* p0);
+    public static partial int ReleaseMutex(void* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern uint GetLastError();
+    public static partial uint GetLastError();
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern int SetEvent(void* p0);
+    public static partial int SetEvent(void* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern int FlushViewOfFile(void* p0, uint p1);
+    public static partial int FlushViewOfFile(void* p0, uint p1);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern uint WaitForSingleObject(void* p0, uint p1);
+    public static partial uint WaitForSingleObject(void* p0, uint p1);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void* @new(uint p0);
+    public static partial void* @new(uint p0);
 
+    [System.Runtime.InteropServices.DllImport("libc")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern void srand(uint p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern void delete(void* p0);
+    public static partial void delete(void* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern uint GetPrivateProfileStringA(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3, uint p4, sbyte* p5);
+    public static partial uint GetPrivateProfileStringA(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3, uint p4, sbyte* p5);
 
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern uint GetPrivateProfileIntA(sbyte* p0, sbyte* p1, int p2, sbyte* p3);
+    public static partial uint GetPrivateProfileIntA(sbyte* p0, sbyte* p1, int p2, sbyte* p3);
 
+    [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(
-        System.Runtime.CompilerServices.MethodImplOptions.Unmanaged |
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern uint _mainCRTStartup();

@@ -1,0 +1,93 @@
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public unsafe class BuildTests
+{
+    internal static sbyte* C(string s)
+    {
+        sbyte* p = (sbyte*)Module.malloc((uint)s.Length + 1);
+        for (int i = 0; i < s.Length; i++)
+        {
+            p[i] = (sbyte)s[i];
+        }
+
+        return p;
+    }
+
+    internal static string S(sbyte* p) => p == null ? null : new string(p);
+
+    [Fact]
+    public void HtmlReferenceGivesTypeDepthAndAttributes()
+    {
+        HTMLOdbReference* r = (HTMLOdbReference*)Module.@new((uint)sizeof(HTMLOdbReference));
+        Module.axg(r, C("[Shop.owner.name]"));
+        sbyte* text = (sbyte*)Module.malloc(256);
+        Assert.Equal(4, Module.axj(r, text));
+        Assert.Equal("Shop", S(text));
+        Assert.Equal(2, Module.axf(r));
+        Assert.Equal(5, Module.axi(r, 1, text));
+        Assert.Equal("owner", S(text));
+        Assert.Equal(4, Module.axi(r, 2, text));
+        Assert.Equal("name", S(text));
+        Assert.Equal(0, Module.axi(r, 3, text));
+        Assert.Equal(0, Module.axi(r, 24, text));
+        Assert.Equal(0, Module.axi(r, -1, text));
+    }
+
+    [Fact]
+    public void HandLinkedCollectionCountsContainsAndRemoves()
+    {
+        collection* a = Element(3), b = Element(5), c = Element(3);
+        *(int*)((nint)a + 24) = (int)b;
+        *(int*)((nint)b + 24) = (int)c;
+        Assert.Equal(2, Module.bew(a, 3));
+        Assert.Equal(1, Module.bew(a, 5));
+        Assert.Equal(0, Module.bew(a, 7));
+
+        collection* sub = Element(5);
+        Assert.Equal(1, Module.bex(sub, a));
+        collection* other = Element(7);
+        Assert.Equal(0, Module.bex(other, a));
+        Assert.Equal(-1, Module.bex(sub, null));
+
+        Assert.Equal(1, Module.bet(a, 5));
+        Assert.Equal(0, Module.bew(a, 5));
+        Assert.Equal(2, Module.bew(a, 3));
+        Assert.Equal(-1, Module.bet(a, 9));
+
+        collection* empty = (collection*)Module.@new(32);
+        Module.bem(empty, 0);
+        Assert.Equal(0, Module.bew(empty, 0));
+    }
+
+    private static collection* Element(int value)
+    {
+        collection* e = (collection*)Module.@new(32);
+        Module.bem(e, 0);
+        *(int*)((nint)e + 16) = value;
+        *(int*)((nint)e + 28) = 0;
+        return e;
+    }
+
+    [Fact]
+    public void Pow10AndTableHashes()
+    {
+        Assert.Equal(1000, Module.pow10(3));
+        Assert.Equal(1, Module.pow10(0));
+        Assert.Equal(1, Module.pow10(-2));
+
+        table* t = (table*)Module.@new(12);
+        Module.bmr(t);
+        *(int*)t = 7;
+        Assert.Equal(3, Module.bmw(t, 10));
+        Assert.Equal(195 % 7, Module.bmw(t, C("ab")));
+        Assert.Equal(0, Module.bmw(t, (sbyte*)null));
+        Assert.Equal(16 % 7, Module.bmw(t, 2.5f));
+        Assert.Equal((int)(nint)t % 7, Module.bmw(t, (@object*)t));
+        collection* set = Element(4);
+        *(int*)((nint)set + 24) = (int)Element(6);
+        Assert.Equal(3, Module.bmw(t, set));
+        Assert.Equal(0, Module.bmw(t, (collection*)null));
+    }
+}
