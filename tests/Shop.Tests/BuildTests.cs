@@ -17,6 +17,21 @@ public unsafe class BuildTests
 
     internal static string S(sbyte* p) => p == null ? null : new string(p);
 
+    // The repository's root, where the shipped data lies (data/).
+    internal static string Root
+    {
+        get
+        {
+            string dir = System.AppContext.BaseDirectory;
+            while (!System.IO.File.Exists(System.IO.Path.Combine(dir, "Shop.csproj")))
+            {
+                dir = System.IO.Path.GetDirectoryName(dir);
+            }
+
+            return dir;
+        }
+    }
+
     [Fact]
     public void HtmlReferenceGivesTypeDepthAndAttributes()
     {
