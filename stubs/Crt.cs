@@ -114,8 +114,9 @@ internal static unsafe class Arena
         lock (Lock)
         {
             uint block = (uint)(nint)p - 8;
-            *(uint*)block = FreeLists[*(int*)block];
-            FreeLists[*(int*)block] = block;
+            int sizeClass = *(int*)block;
+            *(uint*)block = FreeLists[sizeClass];
+            FreeLists[sizeClass] = block;
         }
     }
 }
