@@ -350,7 +350,7 @@ internal unsafe partial class Module
         }
 
         int status;
-        sbyte** stringArray = (sbyte**)malloc((uint)((count + 1) * 4));
+        sbyte** stringArray = (sbyte**)malloc((uint)((count + 1) * sizeof(sbyte*)));
         if (stringArray == null)
         {
             *(int*)ptrToStringArray = 0;
@@ -844,7 +844,7 @@ internal unsafe partial class Module
         while (ptr != null)
         {
             free((void*)ptr);
-            stringArray = (sbyte**)((nint)stringArray + 4);
+            stringArray = (sbyte**)((nint)stringArray + sizeof(sbyte*));
             ptr = *stringArray;
         }
     }
