@@ -1,24 +1,50 @@
-using System;
-
 internal unsafe partial class Module
 {
     public static int bal(Validation* self, sbyte c)
     {
-        throw new NotImplementedException("bal");
+        return strchr(cstr("aeiouyAEIOUY"u8), c) != null ? 1 : 0;
     }
 
+    // Separators out: only letters and digits stay, so a letter still reaches the check.
     public static void bay(Validation* self, sbyte* nm)
     {
-        throw new NotImplementedException("bay");
+        int kept = 0;
+        for (int pos = 0; nm[pos] != 0; pos++)
+        {
+            if (isdigit(nm[pos]) != 0 || isalpha(nm[pos]) != 0)
+            {
+                nm[kept++] = nm[pos];
+            }
+        }
+
+        nm[kept] = 0;
     }
 
     public static void baz(Validation* self, sbyte* no)
     {
-        throw new NotImplementedException("baz");
+        bay(self, no);
     }
 
+    // Luhn check: 0 for a valid number, 1 (as for a wrong length) otherwise.
     public static int bbb(Validation* self, sbyte* no, int length)
     {
-        throw new NotImplementedException("bbb");
+        int sum = 0;
+        for (int pos = 0; pos < length; pos++)
+        {
+            int digit = no[length - 1 - pos] - 48;
+            if (digit < 0 || digit > 9)
+            {
+                return 1;
+            }
+
+            if (pos % 2 == 1)
+            {
+                digit = digit * 2 > 9 ? digit * 2 - 9 : digit * 2;
+            }
+
+            sum = sum + digit;
+        }
+
+        return sum % 10 == 0 ? 0 : 1;
     }
 }
