@@ -2505,7 +2505,7 @@ internal partial class Module
         {
             if (bfa(coll) == 3)
             {
-                bep(coll, cv);
+                bep(coll, bco(self, cv));
                 result = 1;
             }
             else
@@ -5077,6 +5077,11 @@ internal partial class Module
                     if ((nint)entry != (nint)previous)
                     {
                         bmu(entry, 0u);
+                    }
+                    else if (bqd(entry) != null)
+                    {
+                        *(int*)((nint)entry + 4) = (int)bqe(bqd(entry));
+                        bqf(entry, bqd(bqd(entry)));
                     }
                     else
                     {
