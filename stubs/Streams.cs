@@ -1,141 +1,301 @@
+// Stand-in for the MSVC C++ stream library (iostream.h/fstream.h): ostream operator<< (awz; bqy is the long one),
+// flush (bql); ofstream constructor (bqo), open (bqn), close (bqm), destructor (bqq); ifstream constructor (bqw),
+// open (bqv), close (bqr), destructor (bqx); istream get (bqs), get/getline into a buffer (bqs, 4 args), peek (bqt),
+// operator>> of int (bqu, bqz for long), float (bqu), word (bqu) and char (bra); ios destructor (bqp); the lock
+// calls _mtlock/_mtunlock; `cout` on stdout. Files are the FILE objects of Crt.cs.
+//
+// Layout (byte offsets), as the code reads it:
+//   ostream/ofstream (88): +0 unused, +4 float used (awz float), +8 ios.
+//   istream/ifstream (92): +0 unused, +4 getline flag (1: bqs with a buffer also takes the delimiter; cleared by it),
+//                          +8 unused, +12 ios.
+//   ios (80): +4 _iobuf* of the open file (0 while closed), +8 state (eof 1, fail 2, bad 4), +40 precision of
+//             doubles (6), +52 lock flag (-1: bei/bej lock), +56 critical section (+0 owner thread, +4 depth).
+// The destructors (bqq, bqx, bqp) take the ios pointer, as axd and bcr pass it.
 using System;
-
-// Stand-in for the MSVC C++ stream library (ostream, ofstream, ifstream, istream, ios).
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
 
 internal unsafe partial class Module
 {
-    public static unsafe partial ostream* awz(ostream* p0, sbyte* p1)
+    private static ostream* coutStream;
+
+    public static ostream* cout
     {
-        throw new NotImplementedException("awz");
+        get
+        {
+            if (coutStream == null)
+            {
+                coutStream = (ostream*)bqo((ofstream*)malloc((uint)sizeof(ostream)), 1);
+                *(int*)((nint)coutStream + 12) = (int)stdout;
+            }
+
+            return coutStream;
+        }
     }
 
-    public static unsafe partial ostream* awz(ostream* p0, byte p1)
+    private static void initIos(ios* self)
     {
-        throw new NotImplementedException("awz");
+        memset(self, 0, (uint)sizeof(ios));
+        *(int*)((nint)self + 40) = 6;
+        *(int*)((nint)self + 52) = -1;
     }
+
+    private static void openStreamFile(ios* self, sbyte* name, sbyte* mode)
+    {
+        _iobuf* file = *(int*)((nint)self + 4) == 0 ? fopen(name, mode) : null;
+        if (file == null)
+        {
+            *(int*)((nint)self + 8) |= 2;
+        }
+        else
+        {
+            *(int*)((nint)self + 4) = (int)file;
+        }
+    }
+
+    // Closes the file if one is open; gives the state a close leaves (fail when nothing was open).
+    private static int closeStreamFile(ios* self)
+    {
+        int file = *(int*)((nint)self + 4);
+        if (file != 0)
+        {
+            fclose((_iobuf*)file);
+            *(int*)((nint)self + 4) = 0;
+        }
+
+        return file != 0 ? 0 : 2;
+    }
+
+    private static ostream* writeBytes(ostream* self, ReadOnlySpan<byte> bytes)
+    {
+        int file = *(int*)((nint)self + 12);
+        if (file == 0)
+        {
+            *(int*)((nint)self + 16) |= 4;
+        }
+        else
+        {
+            StreamOf((_iobuf*)file).Write(bytes);
+        }
+
+        return self;
+    }
+
+    private static ostream* writeText(ostream* self, string text) => writeBytes(self, Encoding.Latin1.GetBytes(text));
+
+    public static unsafe partial ostream* awz(ostream* p0, sbyte* p1) => writeBytes(p0, new ReadOnlySpan<byte>(p1, (int)strlen(p1)));
+
+    public static unsafe partial ostream* awz(ostream* p0, byte p1) => writeBytes(p0, new ReadOnlySpan<byte>(&p1, 1));
+
+    public static unsafe partial ostream* awz(ostream* p0, int p1) => writeText(p0, p1.ToString(CultureInfo.InvariantCulture));
+
+    public static unsafe partial ostream* awz(ostream* p0, uint p1) => writeText(p0, p1.ToString(CultureInfo.InvariantCulture));
+
+    public static unsafe partial ostream* awz(ostream* p0, double p1) => writeText(p0, p1.ToString("G" + *(int*)((nint)p0 + 48), CultureInfo.InvariantCulture).Replace('E', 'e'));
+
+    public static unsafe partial ostream* awz(ostream* p0, void* p1) => writeText(p0, "0x" + ((uint)(nint)p1).ToString("x8"));
+
+    public static unsafe partial ostream* bqy(ostream* p0, int p1) => awz(p0, p1);
 
     public static unsafe partial ostream* bql(ostream* p0)
     {
-        throw new NotImplementedException("bql");
-    }
+        if (*(int*)((nint)p0 + 12) != 0)
+        {
+            StreamOf((_iobuf*)*(int*)((nint)p0 + 12)).Flush();
+        }
 
-    public static unsafe partial ostream* awz(ostream* p0, int p1)
-    {
-        throw new NotImplementedException("awz");
-    }
-
-    public static unsafe partial void bqm(ofstream* p0)
-    {
-        throw new NotImplementedException("bqm");
-    }
-
-    public static unsafe partial void bqn(ofstream* p0, sbyte* p1, int p2, int p3)
-    {
-        throw new NotImplementedException("bqn");
+        return p0;
     }
 
     public static unsafe partial ofstream* bqo(ofstream* p0, int p1)
     {
-        throw new NotImplementedException("bqo");
+        *(int*)((nint)p0 + 4) = 0;
+        if (p1 != 0)
+        {
+            initIos((ios*)((nint)p0 + 8));
+        }
+
+        return p0;
     }
 
-    public static unsafe partial void bqp(ios* p0)
+    public static unsafe partial void bqn(ofstream* p0, sbyte* p1, int p2, int p3) => openStreamFile((ios*)((nint)p0 + 8), p1, (p2 & 8) != 0 ? cstr("a"u8) : cstr("w"u8));
+
+    public static unsafe partial void bqm(ofstream* p0) => *(int*)((nint)p0 + 16) = closeStreamFile((ios*)((nint)p0 + 8));
+
+    public static unsafe partial void bqq(ofstream* p0) => closeStreamFile((ios*)p0);
+
+    public static unsafe partial void bqp(ios* p0) => closeStreamFile(p0);
+
+    public static unsafe partial ifstream* bqw(ifstream* p0, int p1)
     {
-        throw new NotImplementedException("bqp");
+        *(int*)((nint)p0 + 4) = 0;
+        if (p1 != 0)
+        {
+            initIos((ios*)((nint)p0 + 12));
+        }
+
+        return p0;
     }
 
-    public static unsafe partial void bqq(ofstream* p0)
+    public static unsafe partial void bqv(ifstream* p0, sbyte* p1, int p2, int p3) => openStreamFile((ios*)((nint)p0 + 12), p1, cstr("r"u8));
+
+    public static unsafe partial void bqr(ifstream* p0) => *(int*)((nint)p0 + 20) = closeStreamFile((ios*)((nint)p0 + 12));
+
+    public static unsafe partial void bqx(ifstream* p0) => closeStreamFile((ios*)p0);
+
+    // The next character (-1 at the end, which sets eof); take 0 leaves it in the stream.
+    private static int readChar(istream* self, int take)
     {
-        throw new NotImplementedException("bqq");
+        int file = *(int*)((nint)self + 16);
+        int c = file == 0 ? -1 : StreamOf((_iobuf*)file).ReadByte();
+        if (c < 0)
+        {
+            *(int*)((nint)self + 20) |= 1;
+        }
+        else if (take == 0)
+        {
+            StreamOf((_iobuf*)file).Seek(-1, SeekOrigin.Current);
+        }
+
+        return c;
     }
 
-    public static unsafe partial ostream* awz(ostream* p0, double p1)
+    // 1 when the stream can be read (after skipping white space if asked); else sets fail and gives 0.
+    private static int readyToRead(istream* self, int skipSpace)
     {
-        throw new NotImplementedException("awz");
+        while (*(int*)((nint)self + 20) == 0 && skipSpace != 0 && isspace(readChar(self, 0)) != 0)
+        {
+            readChar(self, 1);
+        }
+
+        if (*(int*)((nint)self + 20) != 0)
+        {
+            *(int*)((nint)self + 20) |= 2;
+            return 0;
+        }
+
+        return 1;
     }
 
-    public static unsafe partial ostream* awz(ostream* p0, uint p1)
+    private static string readNumber(istream* self, string allowed)
     {
-        throw new NotImplementedException("awz");
-    }
+        StringBuilder text = new StringBuilder();
+        int c;
+        if (readyToRead(self, 1) != 0)
+        {
+            while ((c = readChar(self, 0)) >= 0 && allowed.IndexOf((char)c) >= 0 && (c != '-' && c != '+' || text.Length == 0 || (text[^1] | 32) == 'e'))
+            {
+                text.Append((char)readChar(self, 1));
+            }
+        }
 
-    public static unsafe partial ostream* awz(ostream* p0, void* p1)
-    {
-        throw new NotImplementedException("awz");
-    }
-
-    public static unsafe partial ostream* bqy(ostream* p0, int p1)
-    {
-        throw new NotImplementedException("bqy");
-    }
-
-    public static unsafe partial void bqr(ifstream* p0)
-    {
-        throw new NotImplementedException("bqr");
-    }
-
-    public static unsafe partial int bqs(istream* p0)
-    {
-        throw new NotImplementedException("bqs");
-    }
-
-    public static unsafe partial int bqt(istream* p0)
-    {
-        throw new NotImplementedException("bqt");
+        return text.ToString();
     }
 
     public static unsafe partial istream* bqu(istream* p0, int* p1)
     {
-        throw new NotImplementedException("bqu");
+        if (int.TryParse(readNumber(p0, "+-0123456789"), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int value))
+        {
+            *p1 = value;
+        }
+        else
+        {
+            *(int*)((nint)p0 + 20) |= 2;
+        }
+
+        return p0;
     }
 
-    public static unsafe partial istream* bqz(istream* p0, int* p1)
+    public static unsafe partial istream* bqz(istream* p0, int* p1) => bqu(p0, p1);
+
+    public static unsafe partial istream* bqu(istream* p0, float* p1)
     {
-        throw new NotImplementedException("bqz");
+        if (float.TryParse(readNumber(p0, "+-0123456789.eE"), NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
+        {
+            *p1 = value;
+        }
+        else
+        {
+            *(int*)((nint)p0 + 20) |= 2;
+        }
+
+        return p0;
     }
 
     public static unsafe partial istream* bqu(istream* p0, sbyte* p1)
     {
-        throw new NotImplementedException("bqu");
+        int length = 0, c;
+        if (readyToRead(p0, 1) != 0)
+        {
+            while ((c = readChar(p0, 0)) >= 0 && isspace(c) == 0)
+            {
+                p1[length++] = (sbyte)readChar(p0, 1);
+            }
+        }
+
+        p1[length] = 0;
+        return p0;
     }
 
     public static unsafe partial istream* bra(istream* p0, sbyte* p1)
     {
-        throw new NotImplementedException("bra");
+        if (readyToRead(p0, 1) != 0)
+        {
+            *p1 = (sbyte)readChar(p0, 1);
+        }
+
+        return p0;
     }
 
-    public static unsafe partial void bqv(ifstream* p0, sbyte* p1, int p2, int p3)
-    {
-        throw new NotImplementedException("bqv");
-    }
+    public static unsafe partial int bqs(istream* p0) => readyToRead(p0, 0) != 0 ? readChar(p0, 1) : -1;
 
-    public static unsafe partial ifstream* bqw(ifstream* p0, int p1)
-    {
-        throw new NotImplementedException("bqw");
-    }
-
-    public static unsafe partial void bqx(ifstream* p0)
-    {
-        throw new NotImplementedException("bqx");
-    }
-
-    public static unsafe partial istream* bqu(istream* p0, float* p1)
-    {
-        throw new NotImplementedException("bqu");
-    }
+    public static unsafe partial int bqt(istream* p0) => readyToRead(p0, 0) != 0 ? readChar(p0, 0) : -1;
 
     public static unsafe partial istream* bqs(istream* p0, sbyte* p1, int p2, int p3)
     {
-        throw new NotImplementedException("bqs");
+        int length = 0, c = -1;
+        if (readyToRead(p0, 0) != 0)
+        {
+            while (length < p2 - 1 && (c = readChar(p0, 0)) >= 0 && c != (byte)p3)
+            {
+                p1[length++] = (sbyte)readChar(p0, 1);
+            }
+
+            if (c == (byte)p3 && *(int*)((nint)p0 + 4) != 0)
+            {
+                readChar(p0, 1);
+            }
+
+            if (length == 0 && c < 0)
+            {
+                *(int*)((nint)p0 + 20) |= 2;
+            }
+        }
+
+        p1[length] = 0;
+        *(int*)((nint)p0 + 4) = 0;
+        return p0;
     }
 
     public static unsafe partial void _mtlock(_CRT_CRITICAL_SECTION* p0)
     {
-        throw new NotImplementedException("_mtlock");
+        int me = Environment.CurrentManagedThreadId;
+        while (*(int*)p0 != me && Interlocked.CompareExchange(ref *(int*)p0, me, 0) != 0)
+        {
+            Thread.Yield();
+        }
+
+        *(int*)((nint)p0 + 4) += 1;
     }
 
     public static unsafe partial void _mtunlock(_CRT_CRITICAL_SECTION* p0)
     {
-        throw new NotImplementedException("_mtunlock");
+        *(int*)((nint)p0 + 4) -= 1;
+        if (*(int*)((nint)p0 + 4) == 0)
+        {
+            Volatile.Write(ref *(int*)p0, 0);
+        }
     }
 }

@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 // Stand-in structs for the C runtime, the MSVC C++ stream library and the Windows API that the program names.
 [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _iobuf { }
 [StructLayout(LayoutKind.Sequential, Size = 80)] internal struct ios { }
-[StructLayout(LayoutKind.Sequential, Size = 80)] internal struct ostream { }
-[StructLayout(LayoutKind.Sequential, Size = 80)] internal struct istream { }
+[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct ostream { }
+[StructLayout(LayoutKind.Sequential, Size = 92)] internal struct istream { }
 [StructLayout(LayoutKind.Sequential, Size = 88)] internal struct ofstream { }
 [StructLayout(LayoutKind.Sequential, Size = 92)] internal struct ifstream { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _CRT_CRITICAL_SECTION { }
