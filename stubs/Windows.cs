@@ -4,7 +4,8 @@
 // Sleep) and the INI settings reader (GetPrivateProfileStringA, GetPrivateProfileIntA).
 // A named object is the file /dev/shm/webshop-<name>: a mapping's bytes, or an event's state (+0 signalled,
 // +4 manual reset) or a mutex's (+0 owner process<<32|thread, +8 depth). Every handle holds a shared flock on it, so
-// a file nobody holds a lock on (its processes ended) counts as absent. Waits poll every millisecond.
+// a file nobody holds a lock on (its processes ended) counts as absent; the last handle closed removes the file.
+// Waits poll every millisecond.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +17,7 @@ internal unsafe sealed class KernelObject
 {
     public int Fd = -1, Kind;
     public uint Size;
+    public string Path;
     public byte* State;
 }
 
@@ -50,7 +52,8 @@ internal unsafe partial class Module
         bool fresh = true;
         if (name != null)
         {
-            entry.Fd = openFd("/dev/shm/webshop-" + new string(name).Replace('/', '_'), create ? 0x42 : 2, 0x1B6);
+            entry.Path = "/dev/shm/webshop-" + new string(name).Replace('/', '_');
+            entry.Fd = openFd(entry.Path, create ? 0x42 : 2, 0x1B6);
             fresh = entry.Fd >= 0 && flock(entry.Fd, 6) == 0;
             if (entry.Fd < 0 || (fresh && !create))
             {
@@ -73,8 +76,15 @@ internal unsafe partial class Module
         lastError = create && !fresh ? 183u : 0u;
         lock (Handles)
         {
-            Handles.Add(entry);
-            return (void*)(Handles.Count - 1);
+            int slot = Handles.IndexOf(null, 1);
+            if (slot < 0)
+            {
+                slot = Handles.Count;
+                Handles.Add(entry);
+            }
+
+            Handles[slot] = entry;
+            return (void*)slot;
         }
     }
 
@@ -237,6 +247,11 @@ internal unsafe partial class Module
             if (entry.State != null)
             {
                 Arena.Unmap(entry.State, 16);
+            }
+
+            if (flock(entry.Fd, 6) == 0)
+            {
+                File.Delete(entry.Path);
             }
 
             closeFd(entry.Fd);
