@@ -3562,7 +3562,7 @@ internal partial class Module
         int result;
         if (pos == length * 2)
         {
-            obj = null;
+            *(int*)obj = 0;
             result = 0;
         }
         else
@@ -3570,7 +3570,7 @@ internal partial class Module
             @object* found = bdi((database*)*(int*)((nint)self + 56), (sbyte*)((nint)self + 20), oid);
             if (found != null)
             {
-                obj = (void*)found;
+                *(int*)obj = (int)found;
             }
 
             result = 1;
