@@ -1,4 +1,4 @@
-// Stand-in for the C runtime's heap and FILE calls (malloc, realloc, free, new, delete, strdup, _strdup,
+// Stand-in for the C runtime's heap and FILE calls (malloc, realloc, free, new, delete, strdup,
 // fopen, fclose, fgetc, fread, fwrite, stdin, stdout). The program keeps every pointer in a 32-bit int, so all
 // of its memory comes from one arena mapped at a fixed address below 2^31; freed blocks are reused.
 using System;
@@ -163,8 +163,6 @@ internal unsafe partial class Module
         Buffer.MemoryCopy(p0, copy, length, length);
         return copy;
     }
-
-    public static partial sbyte* _strdup(sbyte* p0) => strdup(p0);
 
     public static Stream StreamOf(_iobuf* file) => Files[*(int*)file];
 

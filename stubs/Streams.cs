@@ -1,8 +1,8 @@
-// Stand-in for the MSVC C++ stream library (iostream.h/fstream.h): ostream operator<< (awz; bqy is the long one),
-// flush (bql); ofstream constructor (bqo), open (bqn), close (bqm), destructor (bqq); ifstream constructor (bqw),
-// open (bqv), close (bqr), destructor (bqx); istream get (bqs), get/getline into a buffer (bqs, 4 args), peek (bqt),
-// operator>> of int (bqu, bqz for long), float (bqu), word (bqu) and char (bra); ios destructor (bqp); the lock
-// calls _mtlock/_mtunlock; `cout` on stdout. Files are the FILE objects of Crt.cs.
+// Stand-in for the MSVC C++ stream library (iostream.h/fstream.h): ostream operator<< (awz) and flush (bql);
+// ofstream constructor (bqo), open (bqn), close (bqm), destructor (bqq); ifstream constructor (bqw), open (bqv),
+// close (bqr), destructor (bqx); istream get (bqs), get/getline into a buffer (bqs, 4 args), operator>> of int and
+// of a word (bqu); ios destructor (bqp); the lock calls _mtlock/_mtunlock; `cout` on stdout. Files are the FILE
+// objects of Crt.cs.
 //
 // Layout (byte offsets), as the code reads it:
 //   ostream/ofstream (88): +0 unused, +4 float used (awz float), +8 ios.
@@ -94,10 +94,6 @@ internal unsafe partial class Module
     public static unsafe partial ostream* awz(ostream* p0, uint p1) => writeText(p0, p1.ToString(CultureInfo.InvariantCulture));
 
     public static unsafe partial ostream* awz(ostream* p0, double p1) => writeText(p0, p1.ToString("G" + *(int*)((nint)p0 + 48), CultureInfo.InvariantCulture).Replace('E', 'e'));
-
-    public static unsafe partial ostream* awz(ostream* p0, void* p1) => writeText(p0, "0x" + ((uint)(nint)p1).ToString("x8"));
-
-    public static unsafe partial ostream* bqy(ostream* p0, int p1) => awz(p0, p1);
 
     public static unsafe partial ostream* bql(ostream* p0)
     {
@@ -208,22 +204,6 @@ internal unsafe partial class Module
         return p0;
     }
 
-    public static unsafe partial istream* bqz(istream* p0, int* p1) => bqu(p0, p1);
-
-    public static unsafe partial istream* bqu(istream* p0, float* p1)
-    {
-        if (float.TryParse(readNumber(p0, "+-0123456789.eE"), NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
-        {
-            *p1 = value;
-        }
-        else
-        {
-            *(int*)((nint)p0 + 20) |= 2;
-        }
-
-        return p0;
-    }
-
     public static unsafe partial istream* bqu(istream* p0, sbyte* p1)
     {
         int length = 0, c;
@@ -239,19 +219,7 @@ internal unsafe partial class Module
         return p0;
     }
 
-    public static unsafe partial istream* bra(istream* p0, sbyte* p1)
-    {
-        if (readyToRead(p0, 1) != 0)
-        {
-            *p1 = (sbyte)readChar(p0, 1);
-        }
-
-        return p0;
-    }
-
     public static unsafe partial int bqs(istream* p0) => readyToRead(p0, 0) != 0 ? readChar(p0, 1) : -1;
-
-    public static unsafe partial int bqt(istream* p0) => readyToRead(p0, 0) != 0 ? readChar(p0, 0) : -1;
 
     public static unsafe partial istream* bqs(istream* p0, sbyte* p1, int p2, int p3)
     {

@@ -28,7 +28,6 @@ internal unsafe partial class Module
     [DllImport("libc")] private static extern int flock(int fd, int operation);
     [DllImport("libc")] private static extern int ftruncate(int fd, long length);
     [DllImport("libc")] private static extern long lseek(int fd, long offset, int whence);
-    [DllImport("libc")] private static extern int msync(void* address, nuint length, int flags);
 
     private const int MappingObject = 0, EventObject = 1, MutexObject = 2;
     private static readonly List<KernelObject> Handles = new List<KernelObject> { null };
@@ -124,14 +123,6 @@ internal unsafe partial class Module
         }
     }
 
-    public static partial int FlushViewOfFile(void* p0, uint p1)
-    {
-        lock (Views)
-        {
-            return msync(p0, p1 != 0 ? p1 : Views[(nint)p0], 4) == 0 ? 1 : 0;
-        }
-    }
-
     public static partial void* CreateEventA(_SECURITY_ATTRIBUTES* p0, int p1, int p2, sbyte* p3)
     {
         void* handle = namedObject(p3, EventObject, 0, true);
@@ -149,12 +140,6 @@ internal unsafe partial class Module
     public static partial int SetEvent(void* p0)
     {
         Volatile.Write(ref *(int*)objectOf(p0).State, 1);
-        return 1;
-    }
-
-    public static unsafe partial int ResetEvent(void* p0)
-    {
-        Volatile.Write(ref *(int*)objectOf(p0).State, 0);
         return 1;
     }
 
@@ -266,8 +251,6 @@ internal unsafe partial class Module
     }
 
     public static partial uint GetLastError() => lastError;
-
-    public static partial void Sleep(uint p0) => Thread.Sleep((int)p0);
 
     public static partial uint GetPrivateProfileStringA(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3, uint p4, sbyte* p5)
     {

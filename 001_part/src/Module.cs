@@ -1014,10 +1014,11 @@ internal unsafe partial class Module
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static partial _iobuf* fopen(sbyte* p0, sbyte* p1);
 
+    [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static partial sbyte* _strdup(sbyte* p0);
+    public static extern sbyte* _strdup(sbyte* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -1203,10 +1204,11 @@ internal unsafe partial class Module
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static partial int SetEvent(void* p0);
 
+    [System.Runtime.InteropServices.DllImport("kernel32")]
     [System.Runtime.CompilerServices.MethodImpl(
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static partial int FlushViewOfFile(void* p0, uint p1);
+    public static extern int FlushViewOfFile(void* p0, uint p1);
 
     [System.Runtime.CompilerServices.MethodImpl(
         System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
