@@ -1,7 +1,7 @@
-using System.Collections.Generic;
 using System.IO;
 using Xunit;
 using static BuildTests;
+using static QueryTests;
 
 public unsafe class ParserTests
 {
@@ -10,20 +10,6 @@ public unsafe class ParserTests
         database* db = Module.newDatabase((database*)Module.@new((uint)sizeof(database)), C("shop"), 7);
         Assert.Equal(expected, Module.parseScript(db, C(path)));
         return db;
-    }
-
-    private static List<string> Names(database* db, query_stream* stream)
-    {
-        var names = new List<string>();
-        for (@object* o = Module.nextObject(stream); o != null; o = Module.nextObject(stream))
-        {
-            sbyte* name = null;
-            Module.bdu(db, o, C("name"), &name);
-            names.Add(S(name));
-        }
-
-        names.Sort();
-        return names;
     }
 
     [Fact]

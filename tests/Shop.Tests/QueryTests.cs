@@ -18,7 +18,7 @@ public unsafe class QueryTests
         return db;
     }
 
-    private static List<string> Names(database* db, query_stream* stream)
+    internal static List<string> Names(database* db, query_stream* stream)
     {
         var names = new List<string>();
         for (@object* o = Module.nextObject(stream); o != null; o = Module.nextObject(stream))
