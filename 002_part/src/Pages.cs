@@ -144,7 +144,7 @@ internal unsafe partial class Module
         {
             if (cont == 0)
             {
-                renderText(w, db, text, (sbyte*)(*(int*)((nint)page + 264) - (text + axa(page) == (sbyte*)*(int*)((nint)page + 264) ? 0 : 13)), head);
+                renderText(w, db, text, (sbyte*)*(int*)((nint)page + 264), head);
             }
 
             for (@object* o = first; o != null; o = rows != null ? nextObject(rows) : null)
@@ -152,9 +152,9 @@ internal unsafe partial class Module
                 renderText(w, db, (sbyte*)*(int*)((nint)page + 264), (sbyte*)*(int*)((nint)page + 268), o);
             }
 
-            if (cont == 0 && text + axa(page) != (sbyte*)*(int*)((nint)page + 268))
+            if (cont == 0)
             {
-                renderText(w, db, (sbyte*)(*(int*)((nint)page + 268) + 10), text + axa(page), head);
+                renderText(w, db, (sbyte*)*(int*)((nint)page + 268), text + axa(page), head);
             }
         }
 
