@@ -175,24 +175,19 @@ internal unsafe partial class Module
         return 1;
     }
 
-    private static string readNumber(istream* self, string allowed)
+    public static unsafe partial istream* bqu(istream* p0, int* p1)
     {
         StringBuilder text = new StringBuilder();
         int c;
-        if (readyToRead(self, 1) != 0)
+        if (readyToRead(p0, 1) != 0)
         {
-            while ((c = readChar(self, 0)) >= 0 && allowed.IndexOf((char)c) >= 0 && (c != '-' && c != '+' || text.Length == 0 || (text[^1] | 32) == 'e'))
+            while ((c = readChar(p0, 0)) >= 0 && (isdigit(c) != 0 || (c == '-' || c == '+') && text.Length == 0))
             {
-                text.Append((char)readChar(self, 1));
+                text.Append((char)readChar(p0, 1));
             }
         }
 
-        return text.ToString();
-    }
-
-    public static unsafe partial istream* bqu(istream* p0, int* p1)
-    {
-        if (int.TryParse(readNumber(p0, "+-0123456789"), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int value))
+        if (int.TryParse(text.ToString(), NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int value))
         {
             *p1 = value;
         }

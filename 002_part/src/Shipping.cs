@@ -94,7 +94,7 @@ internal unsafe partial class Module
             else
             {
                 float limit = (float)atof((sbyte*)*(int*)(words + 8));
-                holds = (value < limit && *op == 60) || (value > limit && *op == 62) || (value == limit && (*op == 61 || op[1] == 61)) ? 1 : 0;
+                holds = compare(op, value < limit ? -1 : value > limit ? 1 : 0);
             }
 
             condition = condition + 1;
