@@ -98,8 +98,14 @@ internal unsafe partial class Module
         database* db = newDatabase((database*)@new((uint)sizeof(database)), (sbyte*)*(int*)((nint)ini + 52), *(int*)((nint)ini + 24));
         if (bdz(db, (sbyte*)*(int*)((nint)ini + 12)) != 1)
         {
-            if (parseScript(db, (sbyte*)*(int*)((nint)ini + 28)) != 1)
+            int built = parseScript(db, (sbyte*)*(int*)((nint)ini + 28));
+            if (built != 1)
             {
+                if (built == 0)
+                {
+                    awz(awz(awz(awz(cout, cstr("shop server: cannot read the store file "u8)), (sbyte*)*(int*)((nint)ini + 12)), cstr(" or the script "u8)), (sbyte*)*(int*)((nint)ini + 28));
+                }
+
                 awz(awz(cout, bef(db)), cstr("\n"u8));
                 return 1;
             }

@@ -78,13 +78,23 @@ public class ServerTests : IClassFixture<ShopServer>
     }
 
     [Fact]
-    public void AStoppedServerGives503WithinTheTimeOutAndARestartLoadsTheSavedStore()
+    public void AStoppedServerGives503WithinTheTimeOutAndARestartLoadsTheSavedStoreOrSaysWhatItCannotRead()
     {
         shop.Stop();
         var clock = Stopwatch.StartNew();
         Assert.StartsWith("Status: 503 Service Unavailable", shop.Request("transaction=getShops"));
         Assert.True(clock.ElapsedMilliseconds < 1500);
         File.WriteAllText(shop.Settings, File.ReadAllText(shop.Settings).Replace("shop.def", "never.def"));
+        string store = Path.Combine(shop.Folder, "shop.db");
+        File.Move(store, store + ".kept");
+        using (Process refused = Process.Start(new ProcessStartInfo(ShopServer.Dotnet, new[] { ShopServer.Program, shop.Settings }) { RedirectStandardOutput = true }))
+        {
+            Assert.Equal($"shop server: cannot read the store file {store} or the script {Path.Combine(BuildTests.Root, "data", "never.def")}", refused.StandardOutput.ReadLine());
+            refused.WaitForExit();
+            Assert.Equal(1, refused.ExitCode);
+        }
+
+        File.Move(store + ".kept", store);
         shop.Start();
         Assert.Contains("North Books", shop.Request("transaction=getShops"));
     }
