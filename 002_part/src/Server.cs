@@ -96,21 +96,23 @@ internal unsafe partial class Module
     {
         inistuff* ini = readSettings((inistuff*)@new((uint)sizeof(inistuff)), inifile);
         database* db = newDatabase((database*)@new((uint)sizeof(database)), (sbyte*)*(int*)((nint)ini + 52), *(int*)((nint)ini + 24));
-        if (bdz(db, (sbyte*)*(int*)((nint)ini + 12)) != 1)
+        sbyte* store = (sbyte*)*(int*)((nint)ini + 12);
+        sbyte* script = (sbyte*)*(int*)((nint)ini + 28);
+        if (bdz(db, store) != 1)
         {
-            int built = parseScript(db, (sbyte*)*(int*)((nint)ini + 28));
+            int built = parseScript(db, script);
             if (built != 1)
             {
                 if (built == 0)
                 {
-                    awz(awz(awz(awz(cout, cstr("shop server: cannot read the store file "u8)), (sbyte*)*(int*)((nint)ini + 12)), cstr(" or the script "u8)), (sbyte*)*(int*)((nint)ini + 28));
+                    awz(awz(awz(awz(cout, cstr("shop server: cannot read the store file "u8)), store), cstr(" or the script "u8)), script);
                 }
 
                 awz(awz(cout, bef(db)), cstr("\n"u8));
                 return 1;
             }
 
-            bdy(db, (sbyte*)*(int*)((nint)ini + 12));
+            bdy(db, store);
         }
 
         WebFrontEnd* w = (WebFrontEnd*)@new((uint)sizeof(WebFrontEnd));
