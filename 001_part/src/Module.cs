@@ -280,6 +280,7 @@ internal unsafe partial class Module
             }
             else if ((int)fread((void*)body, 1u, (uint)cgiContentLength, cgiIn) != cgiContentLength)
             {
+                free((void*)body);
                 result = 2;
             }
             else
@@ -840,6 +841,7 @@ internal unsafe partial class Module
 
     public static void cgiStringArrayFree(sbyte** stringArray)
     {
+        sbyte** array = stringArray;
         sbyte* ptr = *stringArray;
         while (ptr != null)
         {
@@ -847,6 +849,8 @@ internal unsafe partial class Module
             stringArray = (sbyte**)((nint)stringArray + sizeof(sbyte*));
             ptr = *stringArray;
         }
+
+        free((void*)array);
     }
 
     public static int js(args* self)
