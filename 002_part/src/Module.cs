@@ -3428,7 +3428,7 @@ internal partial class Module
         {
             if ((nint)bmn(current) == (nint)propName)
             {
-                *(int*)((nint)self + 8) = (int)bmo(current);
+                *(int*)((nint)self + 60) = (int)bmo(current);
                 bfs(current, 0u);
             }
             else
@@ -3441,6 +3441,7 @@ internal partial class Module
                     {
                         bmj(previous, bmo(current));
                         bfs(current, 0u);
+                        current = bmo(previous);
                     }
                     else
                     {
@@ -3612,7 +3613,7 @@ internal partial class Module
             pos = pos + 1;
         }
 
-        int bucket = sum % *(int*)self;
+        int bucket = (int)((uint)sum % (uint)*(int*)self);
         return bucket;
     }
 
@@ -4508,7 +4509,7 @@ internal partial class Module
             }
             else if (*(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, blg(self), subType);
+                bll(self, objval, subType);
                 current = bna(blc(self), self);
                 if (current != null)
                 {
@@ -4896,14 +4897,14 @@ internal partial class Module
 
     public static unsafe int bmw(table* self, int oid)
     {
-        int bucket = oid % *(int*)self;
+        int bucket = (int)((uint)oid % (uint)*(int*)self);
         return bucket;
     }
 
     public static unsafe int bmw(table* self, float realval)
     {
         int hash = (int)(double)realval * (*(int*)self + 1);
-        int bucket = hash % *(int*)self;
+        int bucket = (int)((uint)hash % (uint)*(int*)self);
         return bucket;
     }
 
@@ -4928,7 +4929,7 @@ internal partial class Module
             }
         }
 
-        int bucket = sum % *(int*)self;
+        int bucket = (int)((uint)sum % (uint)*(int*)self);
         return bucket;
     }
 
@@ -4969,7 +4970,7 @@ internal partial class Module
                 element = bfg(element);
             }
 
-            bucket = sum % *(int*)self;
+            bucket = (int)((uint)sum % (uint)*(int*)self);
         }
 
         return bucket;

@@ -6,10 +6,11 @@ public unsafe class BuildTests
 {
     internal static sbyte* C(string s)
     {
-        sbyte* p = (sbyte*)Module.malloc((uint)s.Length + 1);
-        for (int i = 0; i < s.Length; i++)
+        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(s);
+        sbyte* p = (sbyte*)Module.malloc((uint)bytes.Length + 1);
+        for (int i = 0; i < bytes.Length; i++)
         {
-            p[i] = (sbyte)s[i];
+            p[i] = (sbyte)bytes[i];
         }
 
         return p;

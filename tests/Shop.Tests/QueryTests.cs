@@ -72,6 +72,13 @@ public unsafe class QueryTests
         Assert.Equal(1, Module.bdo(db, C("Product"), C("name")));
         Assert.Equal(-1, Module.bdo(db, C("Product"), C("name")));
         Assert.Equal(4, Names(db, Module.bcs(db, C("Product"), C("name"), C("P3"))).Count);
+
+        Assert.Equal(1, Module.bdn(db, C("Product"), C("price")));
+        Assert.Equal(1, Module.bdn(db, C("Product"), C("name")));
+        Product(db, "Refund", -3f, null);
+        Product(db, "\u00d6l", 1f, null);
+        Assert.Equal(new[] { "Refund" }, Names(db, Module.bcs(db, C("Product"), C("price"), C("="), -3f)));
+        Assert.Equal(new[] { "\u00d6l" }, Names(db, Module.bcs(db, C("Product"), C("name"), C("\u00d6l"))));
     }
 
     [Fact]

@@ -109,11 +109,23 @@ public unsafe class StoreTests
         database* db = NewStore();
         @object* first = Shop(db, "Shop", "A");
         @object* second = Shop(db, "Shop", "B");
+        for (int i = 0; i < 6; i++)
+        {
+            Shop(db, "Shop", "C");
+        }
+
         int oid = Module.bfi(first);
         Assert.Equal(1, Module.bdr(db, first));
         Assert.True(Module.bdi(db, C("Shop"), oid) == null);
         Assert.True(Module.bdi(db, C("Shop"), Module.bfi(second)) == second);
         Assert.Equal(-1, Module.bdr(db, null));
+
+        // OID 8 follows the deleted OID 1 in its bucket of the extent: a save and a load keep it.
+        string file = System.IO.Path.GetTempFileName();
+        Assert.Equal(1, Module.bdy(db, C(file)));
+        Assert.Equal(1, Module.bdz(db, C(file)));
+        Assert.True(Module.bdi(db, C("Shop"), 8) != null);
+        System.IO.File.Delete(file);
     }
 
     [Fact]
