@@ -189,12 +189,6 @@ internal partial class Module
         return (sbyte*)list;
     }
 
-    public static unsafe int awx(args* self)
-    {
-        int count = *(int*)((nint)self + 4);
-        return count;
-    }
-
     public static unsafe int awy(ios* self)
     {
         int state = *(int*)((nint)self + 8) & 6;
@@ -3142,12 +3136,6 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bfq(@object* self)
-    {
-        int oid = *(int*)self;
-        return oid;
-    }
-
     public static unsafe void bfr(@object* self)
     {
         property_value* current = (property_value*)*(int*)((nint)self + 4);
@@ -3998,11 +3986,6 @@ internal partial class Module
 
         int result = 1;
         return result;
-    }
-
-    public static unsafe void bkb(query_stream* self)
-    {
-        bkc(self, 0u);
     }
 
     public static unsafe void* bkc(query_stream* self, uint flags)
@@ -5069,7 +5052,7 @@ internal partial class Module
         int removed = 0;
         @object* item;
         linked_list* previous;
-        int oid = bfq(obj);
+        int oid = bfi(obj);
         bucket = 0;
         entry = (linked_list*)(*(int*)((nint)self + 8) + bucket * 8);
         while (removed != 1 && bucket <= *(int*)self - 1)
@@ -5079,7 +5062,7 @@ internal partial class Module
             while (removed != 1 && entry != null && item != null)
             {
                 item = bqe(entry);
-                if (bfq(item) == oid)
+                if (bfi(item) == oid)
                 {
                     removed = 1;
                     bqf(previous, bqd(entry));

@@ -44,7 +44,7 @@ internal unsafe partial class Module
         *(int*)((nint)ini + 32) = (int)iniString(cstr("pages"u8), cstr("templates"u8), cstr("templates"u8), file);
         *(int*)((nint)ini + 36) = (int)iniString(cstr("pages"u8), cstr("field"u8), cstr("transaction"u8), file);
         sbyte* transactions = iniString(cstr("pages"u8), cstr("transactions"u8), cstr(""u8), file);
-        *(int*)((nint)ini + 40) = (int)ir((args*)@new((uint)sizeof(args)), transactions);
+        *(int*)((nint)ini + 40) = (int)axt((args*)@new((uint)sizeof(args)), transactions);
         free((void*)transactions);
         return ini;
     }

@@ -404,7 +404,7 @@ internal unsafe partial class Module
         @object* found = null;
         while (node != null && found == null)
         {
-            if (bqe(node) != null && bfq(bqe(node)) == oid)
+            if (bqe(node) != null && bfi(bqe(node)) == oid)
             {
                 found = bqe(node);
             }

@@ -117,7 +117,7 @@ public unsafe class CgiTests
         Assert.Equal(1, Module.isKnownTransaction(C("visitShop"), ini));
         Assert.Equal(0, Module.isKnownTransaction(C("visit"), ini));
         Assert.Equal(3, Module.awv(list));
-        Assert.Equal(2, Module.iz(list, C("getProduct")));
+        Assert.Equal(2, Module.aya(list, C("getProduct")));
         Assert.Equal("getShops", S(Module.axz(list, 0)));
         Assert.Null(S(Module.axz(list, 3)));
         Assert.Equal(" getShops  visitShop\tgetProduct", S(Module.aww(list)));
