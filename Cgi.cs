@@ -8,23 +8,23 @@ internal unsafe partial class Module
     public static sbyte* cgiRemoteHost, cgiRemoteAddr, cgiAuthType, cgiRemoteUser, cgiRemoteIdent;
     public static sbyte* cgiContentType, cgiAccept, cgiUserAgent, cgiReferrer, cgiCookie;
     public static _iobuf* cgiIn;
-    public static cgiFormEntryStruct* cw, ct;
-    public static sbyte* cx;
-    public static int cv;
+    public static cgiFormEntryStruct* cgiFormEntryFirst, cgiFindPosition;
+    public static sbyte* cgiFindTarget;
+    public static int cgiEnvironmentCopied;
 
-    public static cgiFormEntryStruct* jq()
+    public static cgiFormEntryStruct* cgiFindNextEntry()
     {
-        cgiFormEntryStruct* entry = ct;
-        while (entry != null && jo(entry->attr, cx) == 0)
+        cgiFormEntryStruct* entry = cgiFindPosition;
+        while (entry != null && isEqualIgnoringCase(entry->attr, cgiFindTarget) == 0)
         {
             entry = entry->next;
         }
 
-        ct = entry != null ? entry->next : null;
+        cgiFindPosition = entry != null ? entry->next : null;
         return entry;
     }
 
-    public static int jr(sbyte* s)
+    public static int getFirstNonSpaceCharacter(sbyte* s)
     {
         while (isspace(*s) != 0)
         {
@@ -34,10 +34,10 @@ internal unsafe partial class Module
         return *s;
     }
 
-    public static int jf(sbyte* data, int length)
+    public static int cgiParseFormInput(sbyte* data, int length)
     {
         cgiFormEntryStruct* last = null;
-        cw = null;
+        cgiFormEntryFirst = null;
         int pos = 0;
         while (pos < length)
         {
@@ -64,7 +64,7 @@ internal unsafe partial class Module
             entry->next = null;
             if (last == null)
             {
-                cw = entry;
+                cgiFormEntryFirst = entry;
             }
             else
             {
@@ -111,7 +111,7 @@ internal unsafe partial class Module
         return isdigit(digit) != 0 ? digit - 48 : tolower(digit) - 87;
     }
 
-    public static int jl(_iobuf* @out, int i)
+    public static int cgiWriteInteger(_iobuf* @out, int i)
     {
         return (int)fwrite((void*)&i, 4u, 1u, @out);
     }
@@ -144,26 +144,26 @@ internal unsafe partial class Module
         cgiUserAgent = strdup(cgiEnvironmentValue(cstr("HTTP_USER_AGENT"u8)));
         cgiReferrer = strdup(cgiEnvironmentValue(cstr("HTTP_REFERER"u8)));
         cgiCookie = strdup(cgiEnvironmentValue(cstr("HTTP_COOKIE"u8)));
-        cv = 1;
+        cgiEnvironmentCopied = 1;
         cgiContentLength = atoi(cgiEnvironmentValue(cstr("CONTENT_LENGTH"u8)));
         cgiIn = stdin;
         int result = 0;
-        if (jo(cgiRequestMethod, cstr("GET"u8)) != 0)
+        if (isEqualIgnoringCase(cgiRequestMethod, cstr("GET"u8)) != 0)
         {
-            // je reads cgiContentLength bytes of the query string
+            // cgiParseGetFormInput reads cgiContentLength bytes of the query string
             cgiContentLength = (int)strlen(cgiQueryString);
-            result = je();
+            result = cgiParseGetFormInput();
         }
-        else if (jo(cgiRequestMethod, cstr("POST"u8)) != 0 && jo(cgiContentType, cstr("application/x-www-form-urlencoded"u8)) != 0)
+        else if (isEqualIgnoringCase(cgiRequestMethod, cstr("POST"u8)) != 0 && isEqualIgnoringCase(cgiContentType, cstr("application/x-www-form-urlencoded"u8)) != 0)
         {
-            result = jd();
+            result = cgiParsePostFormInput();
         }
 
         return result;
     }
 
     // args: +0 the stored argument string, +4 the token count, +8 the token array, +12 the copy the tokens lie in.
-    public static int axx(args* self, sbyte* argstring)
+    public static int parseArguments(args* self, sbyte* argstring)
     {
         *(int*)self = (int)strdup(argstring);
         sbyte* tokens = strdup(argstring);
@@ -188,7 +188,7 @@ internal unsafe partial class Module
         return count;
     }
 
-    public static sbyte* axz(args* self, int i)
+    public static sbyte* getArgument(args* self, int i)
     {
         if (i < 0 || i >= *(int*)((nint)self + 4))
         {
@@ -198,7 +198,7 @@ internal unsafe partial class Module
         return (sbyte*)*(int*)(*(int*)((nint)self + 8) + i * 4);
     }
 
-    public static void axu(args* self)
+    public static void destroyArgs(args* self)
     {
         free((void*)*(int*)self);
         free((void*)*(int*)((nint)self + 8));
@@ -206,8 +206,8 @@ internal unsafe partial class Module
         *(int*)((nint)self + 4) = 0;
     }
 
-    public static sbyte* ayc(args* self, sbyte* arg)
+    public static sbyte* findArgument(args* self, sbyte* arg)
     {
-        return axz(self, aya(self, arg));
+        return getArgument(self, findArgumentIndex(self, arg));
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 internal unsafe partial class Module
 {
-    public static int jd()
+    public static int cgiParsePostFormInput()
     {
         int result;
         if (cgiContentLength == 0)
@@ -23,7 +23,7 @@ internal unsafe partial class Module
             }
             else
             {
-                int parseResult = jf(body, cgiContentLength);
+                int parseResult = cgiParseFormInput(body, cgiContentLength);
                 free((void*)body);
                 result = parseResult;
             }
@@ -32,15 +32,15 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static int je()
+    public static int cgiParseGetFormInput()
     {
-        int result = jf(cgiQueryString, cgiContentLength);
+        int result = cgiParseFormInput(cgiQueryString, cgiContentLength);
         return result;
     }
 
-    public static void ji()
+    public static void cgiFreeResources()
     {
-        cgiFormEntryStruct* entry = cw;
+        cgiFormEntryStruct* entry = cgiFormEntryFirst;
         while (entry != null)
         {
             cgiFormEntryStruct* next = entry->next;
@@ -50,7 +50,7 @@ internal unsafe partial class Module
             entry = next;
         }
 
-        if (cv != 0)
+        if (cgiEnvironmentCopied != 0)
         {
             free((void*)cgiServerSoftware);
             free((void*)cgiServerName);
@@ -77,14 +77,14 @@ internal unsafe partial class Module
 
     public static int cgiFormStringMultiple(sbyte* name, sbyte*** ptrToStringArray)
     {
-        cgiFormEntryStruct* entry = jp(name);
+        cgiFormEntryStruct* entry = cgiFindFirstEntry(name);
         int count = 0;
         if (entry != null)
         {
             do
             {
                 count++;
-                entry = jq();
+                entry = cgiFindNextEntry();
             } while (entry != null);
         }
 
@@ -103,7 +103,7 @@ internal unsafe partial class Module
                 stringArray[index] = null;
             }
 
-            entry = jp(name);
+            entry = cgiFindFirstEntry(name);
             if (entry != null)
             {
                 int slot = 0;
@@ -120,9 +120,9 @@ internal unsafe partial class Module
                     }
 
                     strcpy(stringArray[slot], entry->value);
-                    jj(entry, stringArray[slot], size, 1);
+                    cgiCopyEntryValue(entry, stringArray[slot], size, 1);
                     slot++;
-                    entry = jq();
+                    entry = cgiFindNextEntry();
                 } while (entry != null);
 
                 *(int*)ptrToStringArray = (int)stringArray;
@@ -140,7 +140,7 @@ internal unsafe partial class Module
 
     public static int cgiFormStringSpaceNeeded(sbyte* name, int* length)
     {
-        cgiFormEntryStruct* entry = jp(name);
+        cgiFormEntryStruct* entry = cgiFindFirstEntry(name);
         int result;
         if (entry == null)
         {
@@ -156,7 +156,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static int jj(cgiFormEntryStruct* e, sbyte* result, int max, int newlines)
+    public static int cgiCopyEntryValue(cgiFormEntryStruct* e, sbyte* result, int max, int newlines)
     {
         int written = 0;
         int lfCount = 0;
@@ -257,7 +257,7 @@ internal unsafe partial class Module
 
     public static int cgiFormInteger(sbyte* name, int* result, int defaultV)
     {
-        cgiFormEntryStruct* entry = jp(name);
+        cgiFormEntryStruct* entry = cgiFindFirstEntry(name);
         int status;
         if (entry == null)
         {
@@ -271,7 +271,7 @@ internal unsafe partial class Module
         }
         else
         {
-            int firstChar = jr(entry->value);
+            int firstChar = getFirstNonSpaceCharacter(entry->value);
             if (isdigit(firstChar) == 0 && firstChar != 45 && firstChar != 43)
             {
                 *result = defaultV;
@@ -315,7 +315,7 @@ internal unsafe partial class Module
 
     public static int cgiFormDouble(sbyte* name, double* result, double defaultV)
     {
-        cgiFormEntryStruct* entry = jp(name);
+        cgiFormEntryStruct* entry = cgiFindFirstEntry(name);
         int status;
         if (entry == null)
         {
@@ -329,7 +329,7 @@ internal unsafe partial class Module
         }
         else
         {
-            int firstChar = jr(entry->value);
+            int firstChar = getFirstNonSpaceCharacter(entry->value);
             if (isdigit(firstChar) == 0 && firstChar != 46 && firstChar != 45 && firstChar != 43)
             {
                 *result = defaultV;
@@ -374,7 +374,7 @@ internal unsafe partial class Module
     public static int cgiFormSelectSingle(sbyte* name, sbyte** choicesText, int choicesTotal, int* result,
         int defaultV)
     {
-        cgiFormEntryStruct* entry = jp(name);
+        cgiFormEntryStruct* entry = cgiFindFirstEntry(name);
         int status;
         if (entry == null)
         {
@@ -410,7 +410,7 @@ internal unsafe partial class Module
     public static int cgiFormSelectMultiple(sbyte* name, sbyte** choicesText, int choicesTotal, int* result,
         int* invalid)
     {
-        cgiFormEntryStruct* entry = jp(name);
+        cgiFormEntryStruct* entry = cgiFindFirstEntry(name);
         int matched = 0;
         int invalidCount = 0;
         int index = 0;
@@ -447,7 +447,7 @@ internal unsafe partial class Module
                     invalidCount++;
                 }
 
-                entry = jq();
+                entry = cgiFindNextEntry();
             } while (entry != null);
 
             *invalid = invalidCount;
@@ -466,7 +466,7 @@ internal unsafe partial class Module
 
     public static int cgiFormCheckboxSingle(sbyte* name)
     {
-        cgiFormEntryStruct* entry = jp(name);
+        cgiFormEntryStruct* entry = cgiFindFirstEntry(name);
         int result;
         if (entry == null)
         {
@@ -493,10 +493,10 @@ internal unsafe partial class Module
         return status;
     }
 
-    public static int jk(_iobuf* @out, sbyte* s)
+    public static int cgiWriteString(_iobuf* @out, sbyte* s)
     {
         int length = (int)strlen(s);
-        jl(@out, length);
+        cgiWriteInteger(@out, length);
         int result;
         if ((int)fwrite((void*)s, 1u, (uint)length, @out) != length)
         {
@@ -510,7 +510,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static int jn(_iobuf* @out, int* i)
+    public static int cgiReadInteger(_iobuf* @out, int* i)
     {
         int result;
         if (fread((void*)i, 4u, 1u, @out) == 0u)
@@ -525,7 +525,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static int jo(sbyte* s1, sbyte* s2)
+    public static int isEqualIgnoringCase(sbyte* s1, sbyte* s2)
     {
         int result;
         while (true)
@@ -569,11 +569,11 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static cgiFormEntryStruct* jp(sbyte* name)
+    public static cgiFormEntryStruct* cgiFindFirstEntry(sbyte* name)
     {
-        cx = name;
-        ct = cw;
-        cgiFormEntryStruct* result = jq();
+        cgiFindTarget = name;
+        cgiFindPosition = cgiFormEntryFirst;
+        cgiFormEntryStruct* result = cgiFindNextEntry();
         return result;
     }
 
@@ -645,7 +645,7 @@ internal unsafe partial class Module
                 int transactions = *(int*)((nint)ini + 40);
                 if (transactions != 0)
                 {
-                    bbp((args*)transactions, 1u);
+                    deleteArgs((args*)transactions, 1u);
                 }
             }
 

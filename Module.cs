@@ -2,7 +2,7 @@ internal partial class Module
 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial ostream* awz(ostream* p0, sbyte* p1);
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, sbyte* p1);
     [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
@@ -13,32 +13,32 @@ internal partial class Module
     public static extern unsafe int time(int* p0);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial ostream* awz(ostream* p0, byte p1);
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, byte p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial ostream* bql(ostream* p0);
+    public static unsafe partial ostream* flushStream(ostream* p0);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial ostream* awz(ostream* p0, int p1);
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, int p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial void bqm(ofstream* p0);
+    public static unsafe partial void close(ofstream* p0);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial void bqn(ofstream* p0, sbyte* p1, int p2, int p3);
+    public static unsafe partial void open(ofstream* p0, sbyte* p1, int p2, int p3);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Runtime.CompilerServices.SpecialName]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial ofstream* bqo(ofstream* p0, int p1);
+    public static unsafe partial ofstream* initOfstream(ofstream* p0, int p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial void bqp(ios* p0);
+    public static unsafe partial void destroyIos(ios* p0);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial void bqq(ofstream* p0);
+    public static unsafe partial void destroyOfstream(ofstream* p0);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial ostream* awz(ostream* p0, double p1);
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, double p1);
     [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "strcasecmp")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
@@ -64,11 +64,11 @@ internal partial class Module
     public static unsafe partial void* CreateMutexA(_SECURITY_ATTRIBUTES* p0, int p1, sbyte* p2);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial ostream* awz(ostream* p0, uint p1);
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, uint p1);
     [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe ostream* awz(ostream* p0, void* p1);
+    public static extern unsafe ostream* op_LeftShift(ostream* p0, void* p1);
     [System.Runtime.InteropServices.DllImport("kernel32")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
@@ -91,38 +91,38 @@ internal partial class Module
     public static extern unsafe int rename(sbyte* p0, sbyte* p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial void bqr(ifstream* p0);
+    public static unsafe partial void close(ifstream* p0);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial int bqs(istream* p0);
+    public static unsafe partial int get(istream* p0);
     [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern unsafe int bqt(istream* p0);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial istream* bqu(istream* p0, int* p1);
+    public static unsafe partial istream* op_RightShift(istream* p0, int* p1);
     [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern unsafe istream* bqz(istream* p0, int* p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial istream* bqu(istream* p0, sbyte* p1);
+    public static unsafe partial istream* op_RightShift(istream* p0, sbyte* p1);
     [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern unsafe istream* bra(istream* p0, sbyte* p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial void bqv(ifstream* p0, sbyte* p1, int p2, int p3);
+    public static unsafe partial void open(ifstream* p0, sbyte* p1, int p2, int p3);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Runtime.CompilerServices.SpecialName]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial ifstream* bqw(ifstream* p0, int p1);
+    public static unsafe partial ifstream* initIfstream(ifstream* p0, int p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial void bqx(ifstream* p0);
+    public static unsafe partial void destroyIfstream(ifstream* p0);
     [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
@@ -150,10 +150,10 @@ internal partial class Module
     [System.Runtime.InteropServices.DllImport("msvcrt")]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static extern unsafe istream* bqu(istream* p0, float* p1);
+    public static extern unsafe istream* op_RightShift(istream* p0, float* p1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
-    public static unsafe partial istream* bqs(istream* p0, sbyte* p1, int p2, int p3);
+    public static unsafe partial istream* get(istream* p0, sbyte* p1, int p2, int p3);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static unsafe partial void _mtlock(_CRT_CRITICAL_SECTION* p0);
@@ -177,38 +177,38 @@ internal partial class Module
     [System.Security.SuppressUnmanagedCodeSecurityAttribute]
     public static extern unsafe sbyte* strcat(sbyte* p0, sbyte* p1);
 
-    public static unsafe int awv(args* self)
+    public static unsafe int getCount(args* self)
     {
         int count = *(int*)((nint)self + 4);
         return count;
     }
 
-    public static unsafe sbyte* aww(args* self)
+    public static unsafe sbyte* getArgumentString(args* self)
     {
         int list = *(int*)self;
         return (sbyte*)list;
     }
 
-    public static unsafe int awy(ios* self)
+    public static unsafe int fail(ios* self)
     {
         int state = *(int*)((nint)self + 8) & 6;
         return state;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe ostream* awz(ostream* self, sbyte value)
+    public static unsafe ostream* op_LeftShift(ostream* self, sbyte value)
     {
-        ostream* stream = awz(self, (byte)value);
+        ostream* stream = op_LeftShift(self, (byte)value);
         return stream;
     }
 
     public static unsafe ostream* flush(ostream* _outs)
     {
-        ostream* stream = bql(_outs);
+        ostream* stream = flushStream(_outs);
         return stream;
     }
 
-    public static unsafe int axa(HTMLObject* self)
+    public static unsafe int getLength(HTMLObject* self)
     {
         int length = *(int*)((nint)self + 256);
         return length;
@@ -224,9 +224,9 @@ internal partial class Module
         visitShop(argLst, w, db, ini, transName, 1);
     }
 
-    public static unsafe void* axb(HTMLObject* self, uint flags)
+    public static unsafe void* deleteHTMLObject(HTMLObject* self, uint flags)
     {
-        axm(self);
+        destroyHTMLObject(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -246,9 +246,9 @@ internal partial class Module
         getProductbyCategory(argLst, w, db, ini, transName, 1);
     }
 
-    public static unsafe void* axc(collection* self, uint flags)
+    public static unsafe void* deleteCollection(collection* self, uint flags)
     {
-        ben(self);
+        destroyCollection(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -258,39 +258,39 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe void axd(ofstream* self)
+    public static unsafe void destroyOfstreamAndIos(ofstream* self)
     {
-        bqq((ofstream*)((nint)self + 8));
-        bqp((ios*)((nint)self + 8));
+        destroyOfstream((ofstream*)((nint)self + 8));
+        destroyIos((ios*)((nint)self + 8));
     }
 
-    public static unsafe type* axe(@object* self)
+    public static unsafe type* getType(@object* self)
     {
         int objectType = *(int*)((nint)self + 8);
         return (type*)objectType;
     }
 
-    public static unsafe int axf(HTMLOdbReference* self)
+    public static unsafe int getDepth(HTMLOdbReference* self)
     {
         int depth = *(int*)((nint)self + 912);
         return depth;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe HTMLOdbReference* axg(HTMLOdbReference* self)
+    public static unsafe HTMLOdbReference* initHTMLOdbReference(HTMLOdbReference* self)
     {
-        axh(self);
+        parseReference(self);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe HTMLOdbReference* axg(HTMLOdbReference* self, sbyte* @ref)
+    public static unsafe HTMLOdbReference* initHTMLOdbReference(HTMLOdbReference* self, sbyte* @ref)
     {
-        axh(self, @ref);
+        parseReference(self, @ref);
         return self;
     }
 
-    public static unsafe int axh(HTMLOdbReference* self)
+    public static unsafe int parseReference(HTMLOdbReference* self)
     {
         memset((void*)self, 0, 255u);
         memset((void*)((nint)self + 656), 0, 255u);
@@ -300,7 +300,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int axh(HTMLOdbReference* self, sbyte* @ref)
+    public static unsafe int parseReference(HTMLOdbReference* self, sbyte* @ref)
     {
         int partCount;
         int pos = 0;
@@ -308,7 +308,7 @@ internal partial class Module
         int result;
         if (@ref == null || strlen(@ref) == 0u)
         {
-            result = axh(self);
+            result = parseReference(self);
         }
         else
         {
@@ -317,7 +317,7 @@ internal partial class Module
                 @ref = (sbyte*)((nint)@ref + 1);
             }
 
-            axh(self);
+            parseReference(self);
             strncpy((sbyte*)self, @ref, 255u);
             while (pos < 255 && *(sbyte*)((nint)self + pos) != 0 && *(sbyte*)((nint)self + pos) != 93)
             {
@@ -352,7 +352,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int axi(HTMLOdbReference* self, int i, sbyte* attr)
+    public static unsafe int getAttribute(HTMLOdbReference* self, int i, sbyte* attr)
     {
         int length;
         if (attr == null)
@@ -378,7 +378,7 @@ internal partial class Module
         return length;
     }
 
-    public static unsafe int axj(HTMLOdbReference* self, sbyte* tp)
+    public static unsafe int getTypeName(HTMLOdbReference* self, sbyte* tp)
     {
         int length;
         if (tp == null)
@@ -394,7 +394,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe HTMLObject* axk(HTMLObject* self)
+    public static unsafe HTMLObject* initHTMLObject(HTMLObject* self)
     {
         memset((void*)self, 0, 255u);
         *(int*)((nint)self + 256) = 0;
@@ -405,7 +405,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe HTMLObject* axk(HTMLObject* self, sbyte* fnm)
+    public static unsafe HTMLObject* initHTMLObject(HTMLObject* self, sbyte* fnm)
     {
         memset((void*)self, 0, 255u);
         *(int*)((nint)self + 256) = 0;
@@ -414,24 +414,24 @@ internal partial class Module
         *(int*)((nint)self + 264) = *(int*)((nint)self + 268);
         if (fnm != null)
         {
-            axn(self, fnm);
+            loadTemplate(self, fnm);
         }
 
         return self;
     }
 
-    public static unsafe void axl(HTMLObject* self)
+    public static unsafe void resetRepeatPart(HTMLObject* self)
     {
         *(int*)((nint)self + 268) = *(int*)((nint)self + 260);
         *(int*)((nint)self + 264) = *(int*)((nint)self + 268);
     }
 
-    public static unsafe void axm(HTMLObject* self)
+    public static unsafe void destroyHTMLObject(HTMLObject* self)
     {
-        axn(self);
+        loadTemplate(self);
     }
 
-    public static unsafe int axn(HTMLObject* self)
+    public static unsafe int loadTemplate(HTMLObject* self)
     {
         if (*(int*)((nint)self + 260) != 0)
         {
@@ -447,21 +447,21 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int axp(HTMLObject* self, sbyte* bnm)
+    public static unsafe int replaceText(HTMLObject* self, sbyte* text)
     {
         int length = 0;
-        if (bnm != null)
+        if (text != null)
         {
             *(sbyte*)self = 0;
-            length = (int)strlen(bnm);
+            length = (int)strlen(text);
             if (*(int*)((nint)self + 260) != 0)
             {
                 free((void*)*(int*)((nint)self + 260));
             }
 
-            *(int*)((nint)self + 260) = (int)bnm;
-            *(int*)((nint)self + 268) = (int)bnm;
-            *(int*)((nint)self + 264) = (int)bnm;
+            *(int*)((nint)self + 260) = (int)text;
+            *(int*)((nint)self + 268) = (int)text;
+            *(int*)((nint)self + 264) = (int)text;
         }
 
         int result = length;
@@ -469,7 +469,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe args* axt(args* self)
+    public static unsafe args* initArgs(args* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -479,17 +479,17 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe args* axt(args* self, sbyte* argstring)
+    public static unsafe args* initArgs(args* self, sbyte* argstring)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 12) = 0;
         *(int*)((nint)self + 8) = 0;
-        axx(self, argstring);
+        parseArguments(self, argstring);
         return self;
     }
 
-    public static unsafe int aya(args* self, sbyte* arg)
+    public static unsafe int findArgumentIndex(args* self, sbyte* arg)
     {
         int index = 0;
         int found;
@@ -502,10 +502,10 @@ internal partial class Module
         }
         else
         {
-            count = awv(self);
+            count = getCount(self);
             while (index < count && found == 0)
             {
-                if (strcmp(arg, axz(self, index)) == 0)
+                if (strcmp(arg, getArgument(self, index)) == 0)
                 {
                     found = 1;
                 }
@@ -527,15 +527,15 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe ostream* awz(ostream* self, float value)
+    public static unsafe ostream* op_LeftShift(ostream* self, float value)
     {
         *(int*)((nint)self + 4) = 1;
-        ostream* stream = awz(self, (double)value);
+        ostream* stream = op_LeftShift(self, (double)value);
         return stream;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe rule* ayd(rule* self)
+    public static unsafe rule* initRule(rule* self)
     {
         int column;
         int row = 0;
@@ -565,7 +565,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void aye(rule* self)
+    public static unsafe void destroyRule(rule* self)
     {
         int column;
         int row = 0;
@@ -598,13 +598,13 @@ internal partial class Module
         }
     }
 
-    public static unsafe int ayf(rule* self)
+    public static unsafe int getPriority(rule* self)
     {
         int priority = *(int*)self;
         return priority;
     }
 
-    public static unsafe rule* ayg(rule* self, rule** rules, float weight, sbyte* zone1, sbyte* zone2, int nof, sbyte* merch, int noflineitems)
+    public static unsafe rule* findBestApplicableRule(rule* self, rule** rules, float weight, sbyte* zone1, sbyte* zone2, int nof, sbyte* merch, int noflineitems)
     {
         rule* candidate;
         int index, bestPriority;
@@ -614,10 +614,10 @@ internal partial class Module
         candidate = (rule*)*(int*)((nint)rules + index * 4);
         while (candidate != null)
         {
-            if (ayo(candidate, weight, zone1, zone2, nof, merch, noflineitems) != 0 && ayf(candidate) > bestPriority)
+            if (isApplicable(candidate, weight, zone1, zone2, nof, merch, noflineitems) != 0 && getPriority(candidate) > bestPriority)
             {
                 best = candidate;
-                bestPriority = ayf(candidate);
+                bestPriority = getPriority(candidate);
             }
 
             index = index + 1;
@@ -628,12 +628,12 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void ayp(ShippingCost* self, sbyte* nm)
+    public static unsafe void setName(ShippingCost* self, sbyte* nm)
     {
         strcpy((sbyte*)((nint)self + 255), nm);
     }
 
-    public static unsafe void ayq(ShippingCost* self, int c)
+    public static unsafe void setColumnCount(ShippingCost* self, int c)
     {
         *(int*)((nint)self + 388) = c;
     }
@@ -643,19 +643,19 @@ internal partial class Module
         *(int*)((nint)self + 392) = (int)strdup(c);
     }
 
-    public static unsafe void ays(ShippingCost* self, sbyte* c)
+    public static unsafe void addFactorRow(ShippingCost* self, sbyte* c)
     {
         *(int*)((nint)self + 396 + *(int*)((nint)self + 384) * 4) = (int)strdup(c);
         *(int*)((nint)self + 384) = *(int*)((nint)self + 384) + 1;
     }
 
-    public static unsafe sbyte* ayt(ShippingCost* self)
+    public static unsafe sbyte* getName(ShippingCost* self)
     {
         nint name = (nint)self + 255;
         return (sbyte*)name;
     }
 
-    public static unsafe int ayu(ShippingCost* self)
+    public static unsafe int getFactorRowCount(ShippingCost* self)
     {
         int rowCount = *(int*)((nint)self + 384);
         return rowCount;
@@ -667,7 +667,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe PricelistParser* ayw(PricelistParser* self)
+    public static unsafe PricelistParser* initPricelistParser(PricelistParser* self)
     {
         *(int*)((nint)self + 512) = 0;
         *(int*)((nint)self + 648) = 0;
@@ -675,7 +675,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void ayx(PricelistParser* self)
+    public static unsafe void destroyPricelistParser(PricelistParser* self)
     {
         if (*(int*)((nint)self + 512) != 0)
         {
@@ -683,12 +683,12 @@ internal partial class Module
         }
     }
 
-    public static unsafe void azd(PricelistParser* self, ShippingCost* c)
+    public static unsafe void setShippingCost(PricelistParser* self, ShippingCost* c)
     {
         *(int*)((nint)self + 648) = (int)c;
     }
 
-    public static unsafe void aze(ZipRange* self, sbyte* n)
+    public static unsafe void setName(ZipRange* self, sbyte* n)
     {
         if (n != null)
         {
@@ -696,7 +696,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void azf(ZipRange* self, sbyte* n)
+    public static unsafe void setRanges(ZipRange* self, sbyte* n)
     {
         if (n != null)
         {
@@ -705,14 +705,14 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe ZipRange* azg(ZipRange* self)
+    public static unsafe ZipRange* initZipRange(ZipRange* self)
     {
         *(int*)((nint)self + 32) = 0;
         memset((void*)self, 0, 32u);
         return self;
     }
 
-    public static unsafe void azh(ZipRange* self)
+    public static unsafe void destroyZipRange(ZipRange* self)
     {
         if (*(int*)((nint)self + 32) != 0)
         {
@@ -720,9 +720,9 @@ internal partial class Module
         }
     }
 
-    public static unsafe void* azn(ZipRange* self, uint flags)
+    public static unsafe void* deleteZipRange(ZipRange* self, uint flags)
     {
-        azh(self);
+        destroyZipRange(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -732,9 +732,9 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe void* azo(rule* self, uint flags)
+    public static unsafe void* deleteRule(rule* self, uint flags)
     {
-        aye(self);
+        destroyRule(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -744,7 +744,7 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe sbyte* azq(ShippingCost* self, int rowNum, int col)
+    public static unsafe sbyte* getFactorEntry(ShippingCost* self, int rowNum, int col)
     {
         int pos = 0;
         sbyte* row;
@@ -784,7 +784,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int azr(ShippingCost* self, sbyte* from)
+    public static unsafe int findZoneRow(ShippingCost* self, sbyte* from)
     {
         int pos;
         sbyte* row;
@@ -820,13 +820,13 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe float azu(ShippingCost* self, float weight, sbyte* from, sbyte* to, int nof, sbyte* merch, int nolineitems)
+    public static unsafe float getCost(ShippingCost* self, float weight, sbyte* from, sbyte* to, int nof, sbyte* merch, int nolineitems)
     {
         sbyte* toZone, fromZone;
         float cost;
         rule* matchedRule = null;
-        fromZone = azj(self, from);
-        toZone = azj(self, to);
+        fromZone = findZone(self, from);
+        toZone = findZone(self, to);
         float zoneFactor, result;
         if (weight < 0f || fromZone == null || toZone == null || nof < 1 || merch == null)
         {
@@ -836,9 +836,9 @@ internal partial class Module
         {
             if (*(int*)((nint)self + 2592) != 0)
             {
-                matchedRule = ayg((rule*)*(int*)((nint)self + 2592), (rule**)((nint)self + 2592), weight, fromZone, toZone, nof, merch, nolineitems);
-                zoneFactor = azt(self, fromZone, toZone);
-                cost = aym(matchedRule, weight, nof, zoneFactor, nolineitems);
+                matchedRule = findBestApplicableRule((rule*)*(int*)((nint)self + 2592), (rule**)((nint)self + 2592), weight, fromZone, toZone, nof, merch, nolineitems);
+                zoneFactor = getZoneFactor(self, fromZone, toZone);
+                cost = getCost(matchedRule, weight, nof, zoneFactor, nolineitems);
             }
             else
             {
@@ -851,14 +851,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int azv(DatabaseTransaction* self)
+    public static unsafe int getStatus(DatabaseTransaction* self)
     {
         int status = *(int*)((nint)self + 72);
         return status;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe DatabaseTransaction* azw(DatabaseTransaction* self)
+    public static unsafe DatabaseTransaction* initDatabaseTransaction(DatabaseTransaction* self)
     {
         memset((void*)self, 0, 64u);
         *(int*)((nint)self + 64) = -1;
@@ -867,37 +867,37 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void azx(DatabaseTransaction* self)
+    public static unsafe void destroyDatabaseTransaction(DatabaseTransaction* self)
     {
     }
 
-    public static unsafe void* azy(DatabaseTransaction* self)
+    public static unsafe void* getHandler(DatabaseTransaction* self)
     {
         int handler = *(int*)((nint)self + 68);
         return (void*)handler;
     }
 
-    public static unsafe sbyte* azz(DatabaseTransaction* self)
+    public static unsafe sbyte* getName(DatabaseTransaction* self)
     {
         DatabaseTransaction* name = self;
         return (sbyte*)name;
     }
 
-    public static unsafe int baa(DatabaseTransaction* self)
+    public static unsafe int getId(DatabaseTransaction* self)
     {
         int id = *(int*)((nint)self + 64);
         return id;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe Transactions* bab(Transactions* self)
+    public static unsafe Transactions* initTransactions(Transactions* self)
     {
         memset((void*)self, 0, 1020u);
         *(int*)((nint)self + 1020) = 0;
         return self;
     }
 
-    public static unsafe void bac(Transactions* self)
+    public static unsafe void destroyTransactions(Transactions* self)
     {
         int index = 0;
         while (index < *(int*)((nint)self + 1020))
@@ -905,16 +905,16 @@ internal partial class Module
             DatabaseTransaction* transaction = (DatabaseTransaction*)*(int*)((nint)self + index * 4);
             if (transaction != null)
             {
-                bad(transaction, 1u);
+                deleteDatabaseTransaction(transaction, 1u);
             }
 
             index = index + 1;
         }
     }
 
-    public static unsafe void* bad(DatabaseTransaction* self, uint flags)
+    public static unsafe void* deleteDatabaseTransaction(DatabaseTransaction* self, uint flags)
     {
-        azx(self);
+        destroyDatabaseTransaction(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -924,10 +924,10 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe int bag(Transactions* self, sbyte* Nm)
+    public static unsafe int getTransactionStatus(Transactions* self, sbyte* Nm)
     {
         int index = 0;
-        while (index < *(int*)((nint)self + 1020) && strcmp(Nm, azz((DatabaseTransaction*)*(int*)((nint)self + index * 4))) != 0)
+        while (index < *(int*)((nint)self + 1020) && strcmp(Nm, getName((DatabaseTransaction*)*(int*)((nint)self + index * 4))) != 0)
         {
             index = index + 1;
         }
@@ -935,7 +935,7 @@ internal partial class Module
         int result;
         if (index < *(int*)((nint)self + 1020))
         {
-            result = azv((DatabaseTransaction*)*(int*)((nint)self + index * 4));
+            result = getStatus((DatabaseTransaction*)*(int*)((nint)self + index * 4));
         }
         else
         {
@@ -951,17 +951,17 @@ internal partial class Module
         while (current != null)
         {
             collection* node;
-            @object* item = bfe(current);
+            @object* item = getObjectValue(current);
             if (item != null)
             {
-                bdr(db, item);
+                deleteObject(db, item);
             }
 
-            collection* next = bfg(current);
+            collection* next = getNext(current);
             node = current;
             if (node != null)
             {
-                axc(node, 1u);
+                deleteCollection(node, 1u);
             }
 
             current = next;
@@ -981,35 +981,35 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe Validation* bah(Validation* self)
+    public static unsafe Validation* initValidation(Validation* self)
     {
         return self;
     }
 
-    public static unsafe void bai(Validation* self)
+    public static unsafe void destroyValidation(Validation* self)
     {
     }
 
-    public static unsafe int bak(Validation* self, sbyte* nm)
+    public static unsafe int isPlausibleName(Validation* self, sbyte* nm)
     {
         int result;
-        if (ban(self, nm) > 3)
+        if (getLongestVowelRun(self, nm) > 3)
         {
             result = 0;
         }
-        else if (ban(self, nm) < 1)
+        else if (getLongestVowelRun(self, nm) < 1)
         {
             result = 0;
         }
-        else if (bao(self, nm) > 5)
+        else if (getLongestConsonantRun(self, nm) > 5)
         {
             result = 0;
         }
-        else if (bao(self, nm) < 1)
+        else if (getLongestConsonantRun(self, nm) < 1)
         {
             result = 0;
         }
-        else if (bap(self, nm) < 2)
+        else if (getDistinctCharacterCount(self, nm) < 2)
         {
             result = 0;
         }
@@ -1021,10 +1021,10 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bam(Validation* self, sbyte c)
+    public static unsafe int isConsonant(Validation* self, sbyte c)
     {
         int isOther;
-        if (bal(self, c) == 0 && isalpha(c) != 0)
+        if (isVowel(self, c) == 0 && isalpha(c) != 0)
         {
             isOther = 1;
         }
@@ -1037,7 +1037,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int ban(Validation* self, sbyte* nm)
+    public static unsafe int getLongestVowelRun(Validation* self, sbyte* nm)
     {
         int run, pos, maxRun, length;
         maxRun = 0;
@@ -1054,7 +1054,7 @@ internal partial class Module
             length = (int)strlen(nm);
             while (pos < length)
             {
-                if (bal(self, *(sbyte*)((nint)nm + pos)) != 0)
+                if (isVowel(self, *(sbyte*)((nint)nm + pos)) != 0)
                 {
                     run = run + 1;
                 }
@@ -1064,7 +1064,7 @@ internal partial class Module
                     maxRun = run;
                 }
 
-                if (bam(self, *(sbyte*)((nint)nm + pos)) != 0 && run > 0)
+                if (isConsonant(self, *(sbyte*)((nint)nm + pos)) != 0 && run > 0)
                 {
                     run = 0;
                 }
@@ -1078,7 +1078,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bao(Validation* self, sbyte* nm)
+    public static unsafe int getLongestConsonantRun(Validation* self, sbyte* nm)
     {
         int run, pos, maxRun, length;
         maxRun = 0;
@@ -1095,7 +1095,7 @@ internal partial class Module
             length = (int)strlen(nm);
             while (pos < length)
             {
-                if (bam(self, *(sbyte*)((nint)nm + pos)) != 0)
+                if (isConsonant(self, *(sbyte*)((nint)nm + pos)) != 0)
                 {
                     run = run + 1;
                 }
@@ -1105,7 +1105,7 @@ internal partial class Module
                     maxRun = run;
                 }
 
-                if (bal(self, *(sbyte*)((nint)nm + pos)) != 0 && run > 0)
+                if (isVowel(self, *(sbyte*)((nint)nm + pos)) != 0 && run > 0)
                 {
                     run = 0;
                 }
@@ -1119,7 +1119,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bap(Validation* self, sbyte* nm)
+    public static unsafe int getDistinctCharacterCount(Validation* self, sbyte* nm)
     {
         sbyte* seen;
         int pos, length;
@@ -1155,7 +1155,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int baq(Validation* self, sbyte* nm)
+    public static unsafe int hasDigit(Validation* self, sbyte* nm)
     {
         int pos = 0;
         int length = 0;
@@ -1174,7 +1174,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bar(Validation* self, sbyte* nm)
+    public static unsafe int hasLetter(Validation* self, sbyte* nm)
     {
         int pos = 0;
         int length = 0;
@@ -1193,7 +1193,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bas(Validation* self, sbyte* nm)
+    public static unsafe int hasLetterOtherThanDot(Validation* self, sbyte* nm)
     {
         int pos = 0;
         int length = 0;
@@ -1212,7 +1212,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bat(Validation* self, sbyte* nm)
+    public static unsafe int checkShortNumber(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1227,11 +1227,11 @@ internal partial class Module
             {
                 result = 6;
             }
-            else if (bar(self, nm) != 0)
+            else if (hasLetter(self, nm) != 0)
             {
                 result = 7;
             }
-            else if (bap(self, nm) < 2)
+            else if (getDistinctCharacterCount(self, nm) < 2)
             {
                 result = 12;
             }
@@ -1244,7 +1244,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int baw(Validation* self, sbyte* nm)
+    public static unsafe int checkPhoneNumber(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1254,17 +1254,17 @@ internal partial class Module
         }
         else
         {
-            bay(self, nm);
+            removeSeparators(self, nm);
             length = (int)strlen(nm);
             if (length < 5 || length > 18)
             {
                 result = 6;
             }
-            else if (bar(self, nm) != 0)
+            else if (hasLetter(self, nm) != 0)
             {
                 result = 7;
             }
-            else if (bap(self, nm) < 3)
+            else if (getDistinctCharacterCount(self, nm) < 3)
             {
                 result = 12;
             }
@@ -1277,7 +1277,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bax(Validation* self, sbyte* nm)
+    public static unsafe int checkFaxNumber(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1287,17 +1287,17 @@ internal partial class Module
         }
         else
         {
-            bay(self, nm);
+            removeSeparators(self, nm);
             length = (int)strlen(nm);
             if (length < 5 || length > 18)
             {
                 result = 6;
             }
-            else if (bar(self, nm) != 0)
+            else if (hasLetter(self, nm) != 0)
             {
                 result = 7;
             }
-            else if (bap(self, nm) < 3)
+            else if (getDistinctCharacterCount(self, nm) < 3)
             {
                 result = 12;
             }
@@ -1310,9 +1310,9 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bbc(Validation* self, sbyte* no)
+    public static unsafe int checkCardNumberOf13Or16Digits(Validation* self, sbyte* no)
     {
-        baz(self, no);
+        removeCardNumberSeparators(self, no);
         int result;
         if (strlen(no) != 13u && strlen(no) != 16u)
         {
@@ -1320,15 +1320,15 @@ internal partial class Module
         }
         else
         {
-            result = bbb(self, no, (int)strlen(no));
+            result = checkLuhn(self, no, (int)strlen(no));
         }
 
         return result;
     }
 
-    public static unsafe int bbd(Validation* self, sbyte* no)
+    public static unsafe int checkCardNumberOf16Digits(Validation* self, sbyte* no)
     {
-        baz(self, no);
+        removeCardNumberSeparators(self, no);
         int result;
         if (strlen(no) != 16u)
         {
@@ -1336,15 +1336,15 @@ internal partial class Module
         }
         else
         {
-            result = bbb(self, no, (int)strlen(no));
+            result = checkLuhn(self, no, (int)strlen(no));
         }
 
         return result;
     }
 
-    public static unsafe int bbe(Validation* self, sbyte* no)
+    public static unsafe int checkCardNumberOf15Digits(Validation* self, sbyte* no)
     {
-        baz(self, no);
+        removeCardNumberSeparators(self, no);
         int result;
         if (strlen(no) != 15u)
         {
@@ -1352,13 +1352,13 @@ internal partial class Module
         }
         else
         {
-            result = bbb(self, no, (int)strlen(no));
+            result = checkLuhn(self, no, (int)strlen(no));
         }
 
         return result;
     }
 
-    public static unsafe int bbi(Validation* self, sbyte* nm)
+    public static unsafe int checkLengthFourToSixteen(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1386,7 +1386,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bbj(Validation* self, sbyte* nm)
+    public static unsafe int checkAtLeastTwoCharacters(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1410,7 +1410,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bbk(Validation* self, sbyte* nm)
+    public static unsafe int checkFirstName(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1425,7 +1425,7 @@ internal partial class Module
             {
                 result = 6;
             }
-            else if (bak(self, nm) == 0)
+            else if (isPlausibleName(self, nm) == 0)
             {
                 result = 12;
             }
@@ -1438,7 +1438,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bbl(Validation* self, sbyte* nm)
+    public static unsafe int checkLastName(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1453,7 +1453,7 @@ internal partial class Module
             {
                 result = 6;
             }
-            else if (bak(self, nm) == 0)
+            else if (isPlausibleName(self, nm) == 0)
             {
                 result = 12;
             }
@@ -1466,7 +1466,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bbm(Validation* self, sbyte* nm)
+    public static unsafe int checkPassword(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1494,10 +1494,10 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bbn(Validation* self, sbyte* nm1, sbyte* nm2)
+    public static unsafe int checkPasswordRepeat(Validation* self, sbyte* nm1, sbyte* nm2)
     {
         int result;
-        if (bbm(self, nm1) == 1 && bbm(self, nm2) == 1)
+        if (checkPassword(self, nm1) == 1 && checkPassword(self, nm2) == 1)
         {
             if (strcmp(nm1, nm2) == 0)
             {
@@ -1508,19 +1508,19 @@ internal partial class Module
                 result = 5;
             }
         }
-        else if (bbm(self, nm1) != 1)
+        else if (checkPassword(self, nm1) != 1)
         {
-            result = bbm(self, nm1);
+            result = checkPassword(self, nm1);
         }
         else
         {
-            result = bbm(self, nm2);
+            result = checkPassword(self, nm2);
         }
 
         return result;
     }
 
-    public static unsafe int bbo(Validation* self, sbyte* nm)
+    public static unsafe int checkNameWithoutDigits(Validation* self, sbyte* nm)
     {
         int length = 0;
         int result;
@@ -1535,11 +1535,11 @@ internal partial class Module
             {
                 result = 4;
             }
-            else if (baq(self, nm) != 0)
+            else if (hasDigit(self, nm) != 0)
             {
                 result = 3;
             }
-            else if (bak(self, nm) == 0)
+            else if (isPlausibleName(self, nm) == 0)
             {
                 result = 12;
             }
@@ -1552,9 +1552,9 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void* bbp(args* self, uint flags)
+    public static unsafe void* deleteArgs(args* self, uint flags)
     {
-        axu(self);
+        destroyArgs(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -1567,7 +1567,7 @@ internal partial class Module
     public static unsafe int isKnownTransaction(sbyte* transaction, inistuff* ini)
     {
         int known;
-        if (ayc((args*)*(int*)((nint)ini + 40), transaction) != null)
+        if (findArgument((args*)*(int*)((nint)ini + 40), transaction) != null)
         {
             known = 1;
         }
@@ -1579,19 +1579,19 @@ internal partial class Module
         return known;
     }
 
-    public static unsafe int bbq(WebFrontEnd* self)
+    public static unsafe int getReplyCapacity(WebFrontEnd* self)
     {
         int value = *(int*)self;
         return value;
     }
 
-    public static unsafe int bbr(WebFrontEnd* self, sbyte* n)
+    public static unsafe int getTransactionStatus(WebFrontEnd* self, sbyte* n)
     {
-        int status = bag((Transactions*)((nint)self + 24), n);
+        int status = getTransactionStatus((Transactions*)((nint)self + 24), n);
         return status;
     }
 
-    public static unsafe sbyte* bbu(WebFrontEnd* self, sbyte* argL, sbyte* attrib, int len)
+    public static unsafe sbyte* readLine(WebFrontEnd* self, sbyte* argL, sbyte* attrib, int len)
     {
         nint rest;
         if (argL == null)
@@ -1623,12 +1623,12 @@ internal partial class Module
         return (sbyte*)rest;
     }
 
-    public static unsafe int bbw(WebFrontEnd* self, sbyte* shmemName, sbyte* eventname, sbyte* awn, void** resultFileMap, sbyte** resultMapAddress, void** writeEvent, void** awh)
+    public static unsafe int openReplyChannel(WebFrontEnd* self, sbyte* shmemName, sbyte* eventname, sbyte* takenEventName, void** resultFileMap, sbyte** resultMapAddress, void** writeEvent, void** takenEvent)
     {
         *(int*)resultFileMap = (int)OpenFileMappingA(983071u, 0, shmemName);
         *(int*)resultMapAddress = (int)MapViewOfFile((void*)*(int*)resultFileMap, 983071u, 0u, 0u, 0u);
         *(int*)writeEvent = (int)OpenEventA(2031619u, 1, eventname);
-        *(int*)awh = (int)OpenEventA(2031619u, 1, awn);
+        *(int*)takenEvent = (int)OpenEventA(2031619u, 1, takenEventName);
         int result;
         if (*(int*)resultMapAddress == 0 || *(int*)writeEvent == 0)
         {
@@ -1642,34 +1642,34 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void* bby(WebFrontEnd* self, sbyte* name)
+    public static unsafe void* findHandler(WebFrontEnd* self, sbyte* name)
     {
-        void* handler = baf((Transactions*)((nint)self + 24), name);
+        void* handler = findHandler((Transactions*)((nint)self + 24), name);
         return handler;
     }
 
-    public static unsafe void bcb(parser* self, database* d)
+    public static unsafe void setDatabase(parser* self, database* d)
     {
         *(int*)((nint)self + 1260) = (int)d;
     }
 
-    public static unsafe void bcc(validation* self, database* d)
+    public static unsafe void setDatabase(validation* self, database* d)
     {
         *(int*)self = (int)d;
     }
 
-    public static unsafe void bcd(database* self, sbyte* fnm)
+    public static unsafe void setFileName(database* self, sbyte* fnm)
     {
         strcpy((sbyte*)((nint)self + 2412), fnm);
     }
 
-    public static unsafe sbyte* bce(database* self)
+    public static unsafe sbyte* getName(database* self)
     {
         nint name = (nint)self + 2672;
         return (sbyte*)name;
     }
 
-    public static unsafe int bch(database* self, sbyte* fnm)
+    public static unsafe int getFileName(database* self, sbyte* fnm)
     {
         int length = 0;
         length = (int)strlen((sbyte*)((nint)self + 2412));
@@ -1682,7 +1682,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bci(database* self)
+    public static unsafe int nextOid(database* self)
     {
         int id = *(int*)((nint)self + 4);
         *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 1;
@@ -1690,39 +1690,39 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bcj(database* self)
+    public static unsafe int getTableSize(database* self)
     {
         int size = *(int*)((nint)self + 8);
         return size;
     }
 
-    public static unsafe type* bck(database* self)
+    public static unsafe type* getRootType(database* self)
     {
         nint root = (nint)self + 12;
         return (type*)root;
     }
 
-    public static unsafe type* bcn(database* self, sbyte* nm)
+    public static unsafe type* findType(database* self, sbyte* nm)
     {
-        type* found = bhl((type*)((nint)self + 12), nm);
+        type* found = findType((type*)((nint)self + 12), nm);
         return found;
     }
 
-    public static unsafe void bcr(ifstream* self)
+    public static unsafe void destroyIfstreamAndIos(ifstream* self)
     {
-        bqx((ifstream*)((nint)self + 12));
-        bqp((ios*)((nint)self + 12));
+        destroyIfstream((ifstream*)((nint)self + 12));
+        destroyIos((ios*)((nint)self + 12));
     }
 
-    public static unsafe query_stream* bcs(database* self, sbyte* tpname)
+    public static unsafe query_stream* openQuery(database* self, sbyte* tpname)
     {
         query_stream* stream;
         type* objectType;
-        sbyte* typeName = bco(self, tpname);
-        objectType = bcn(self, typeName);
+        sbyte* typeName = internString(self, tpname);
+        objectType = findType(self, typeName);
         if (objectType != null)
         {
-            stream = bhk(objectType);
+            stream = openQuery(objectType);
         }
         else
         {
@@ -1733,18 +1733,18 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe query_stream* bcs(database* self, sbyte* tpname, sbyte* propnm, sbyte* op, float f)
+    public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, sbyte* op, float f)
     {
         type* objectType;
         query_stream* stream;
         sbyte* propName, opName;
-        sbyte* typeName = bco(self, tpname);
-        opName = bco(self, op);
-        propName = bco(self, propnm);
-        objectType = bcn(self, typeName);
-        if (objectType != null && bfo((@object*)((nint)objectType + 4), propName) != null)
+        sbyte* typeName = internString(self, tpname);
+        opName = internString(self, op);
+        propName = internString(self, propnm);
+        objectType = findType(self, typeName);
+        if (objectType != null && findProperty((@object*)((nint)objectType + 4), propName) != null)
         {
-            stream = bhk(objectType, propName, opName, f);
+            stream = openQuery(objectType, propName, opName, f);
         }
         else
         {
@@ -1755,18 +1755,18 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe query_stream* bcs(database* self, sbyte* tpname, sbyte* propnm, sbyte* ch)
+    public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, sbyte* ch)
     {
         type* objectType;
         query_stream* stream;
         sbyte* propName, value;
-        sbyte* typeName = bco(self, tpname);
-        propName = bco(self, propnm);
-        value = bco(self, ch);
-        objectType = bcn(self, typeName);
-        if (objectType != null && bfo((@object*)((nint)objectType + 4), propName) != null)
+        sbyte* typeName = internString(self, tpname);
+        propName = internString(self, propnm);
+        value = internString(self, ch);
+        objectType = findType(self, typeName);
+        if (objectType != null && findProperty((@object*)((nint)objectType + 4), propName) != null)
         {
-            stream = bhk(objectType, propName, value);
+            stream = openQuery(objectType, propName, value);
         }
         else
         {
@@ -1777,19 +1777,19 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe query_stream* bcs(database* self, sbyte* tpname, sbyte* propnm, sbyte* op, sbyte* ch)
+    public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, sbyte* op, sbyte* ch)
     {
         type* objectType;
         query_stream* stream;
         sbyte* propName, opName, value;
-        sbyte* typeName = bco(self, tpname);
-        propName = bco(self, propnm);
-        value = bco(self, ch);
-        objectType = bcn(self, typeName);
-        opName = bco(self, op);
-        if (objectType != null && bfo((@object*)((nint)objectType + 4), propName) != null)
+        sbyte* typeName = internString(self, tpname);
+        propName = internString(self, propnm);
+        value = internString(self, ch);
+        objectType = findType(self, typeName);
+        opName = internString(self, op);
+        if (objectType != null && findProperty((@object*)((nint)objectType + 4), propName) != null)
         {
-            stream = bhk(objectType, propName, opName, value);
+            stream = openQuery(objectType, propName, opName, value);
         }
         else
         {
@@ -1800,17 +1800,17 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe query_stream* bcs(database* self, sbyte* tpname, sbyte* propnm, @object* o)
+    public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, @object* o)
     {
         type* objectType;
         query_stream* stream;
         sbyte* propName;
-        sbyte* typeName = bco(self, tpname);
-        propName = bco(self, propnm);
-        objectType = bcn(self, typeName);
-        if (objectType != null && bfo((@object*)((nint)objectType + 4), propName) != null)
+        sbyte* typeName = internString(self, tpname);
+        propName = internString(self, propnm);
+        objectType = findType(self, typeName);
+        if (objectType != null && findProperty((@object*)((nint)objectType + 4), propName) != null)
         {
-            stream = bhk(objectType, propName, o);
+            stream = openQuery(objectType, propName, o);
         }
         else
         {
@@ -1821,17 +1821,17 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe query_stream* bcs(database* self, sbyte* tpname, sbyte* propnm, collection* o)
+    public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, collection* o)
     {
         type* objectType;
         query_stream* stream;
         sbyte* propName;
-        sbyte* typeName = bco(self, tpname);
-        propName = bco(self, propnm);
-        objectType = bcn(self, typeName);
-        if (objectType != null && bfo((@object*)((nint)objectType + 4), propName) != null)
+        sbyte* typeName = internString(self, tpname);
+        propName = internString(self, propnm);
+        objectType = findType(self, typeName);
+        if (objectType != null && findProperty((@object*)((nint)objectType + 4), propName) != null)
         {
-            stream = bhk(objectType, propName, o);
+            stream = openQuery(objectType, propName, o);
         }
         else
         {
@@ -1842,23 +1842,23 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe select_stream* bct(database* self, query_stream* qst, sbyte* propnm, sbyte* oop, int i)
+    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* oop, int i)
     {
         select_stream* stream;
         type* objectType;
         sbyte* propName;
         property_value* property = null;
-        sbyte* opName = bco(self, oop);
-        propName = bco(self, propnm);
-        objectType = blb(qst);
+        sbyte* opName = internString(self, oop);
+        propName = internString(self, propnm);
+        objectType = getCurrentType(qst);
         if (objectType != null)
         {
-            property = bfo((@object*)((nint)objectType + 4), propName);
+            property = findProperty((@object*)((nint)objectType + 4), propName);
         }
 
         if (property != null)
         {
-            stream = bke(qst, propName, opName, i);
+            stream = narrowQuery(qst, propName, opName, i);
         }
         else
         {
@@ -1869,23 +1869,23 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe select_stream* bct(database* self, query_stream* qst, sbyte* propnm, sbyte* oop, float f)
+    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* oop, float f)
     {
         select_stream* stream;
         type* objectType;
         sbyte* propName;
         property_value* property = default;
-        sbyte* opName = bco(self, oop);
-        propName = bco(self, propnm);
-        objectType = blb(qst);
+        sbyte* opName = internString(self, oop);
+        propName = internString(self, propnm);
+        objectType = getCurrentType(qst);
         if (objectType != null)
         {
-            property = bfo((@object*)((nint)objectType + 4), propName);
+            property = findProperty((@object*)((nint)objectType + 4), propName);
         }
 
         if (property != null)
         {
-            stream = bke(qst, propName, opName, f);
+            stream = narrowQuery(qst, propName, opName, f);
         }
         else
         {
@@ -1896,22 +1896,22 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe select_stream* bct(database* self, query_stream* qst, sbyte* propnm, sbyte* ch)
+    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* ch)
     {
         select_stream* stream;
         type* objectType;
-        sbyte* propName = bco(self, propnm);
+        sbyte* propName = internString(self, propnm);
         property_value* property = default;
-        sbyte* value = bco(self, ch);
-        objectType = blb(qst);
+        sbyte* value = internString(self, ch);
+        objectType = getCurrentType(qst);
         if (objectType != null)
         {
-            property = bfo((@object*)((nint)objectType + 4), propName);
+            property = findProperty((@object*)((nint)objectType + 4), propName);
         }
 
         if (property != null)
         {
-            stream = bke(qst, propName, value);
+            stream = narrowQuery(qst, propName, value);
         }
         else
         {
@@ -1922,21 +1922,21 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe select_stream* bct(database* self, query_stream* qst, sbyte* propnm, @object* o)
+    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, @object* o)
     {
         select_stream* stream;
         type* objectType;
-        sbyte* propName = bco(self, propnm);
-        objectType = blb(qst);
+        sbyte* propName = internString(self, propnm);
+        objectType = getCurrentType(qst);
         property_value* property = default;
         if (objectType != null)
         {
-            property = bfo((@object*)((nint)objectType + 4), propName);
+            property = findProperty((@object*)((nint)objectType + 4), propName);
         }
 
         if (property != null)
         {
-            stream = bke(qst, propName, o);
+            stream = narrowQuery(qst, propName, o);
         }
         else
         {
@@ -1947,21 +1947,21 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe select_stream* bct(database* self, query_stream* qst, sbyte* propnm, collection* o)
+    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, collection* o)
     {
         select_stream* stream;
         type* objectType;
-        sbyte* propName = bco(self, propnm);
-        objectType = blb(qst);
+        sbyte* propName = internString(self, propnm);
+        objectType = getCurrentType(qst);
         property_value* property = default;
         if (objectType != null)
         {
-            property = bfo((@object*)((nint)objectType + 4), propName);
+            property = findProperty((@object*)((nint)objectType + 4), propName);
         }
 
         if (property != null)
         {
-            stream = bke(qst, propName, o);
+            stream = narrowQuery(qst, propName, o);
         }
         else
         {
@@ -1972,24 +1972,24 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe sbyte* bcy(database* self)
+    public static unsafe sbyte* firstTopLevelTypeName(database* self)
     {
-        sbyte* name = bhp((type*)((nint)self + 12));
+        sbyte* name = firstSubtypeName((type*)((nint)self + 12));
         return name;
     }
 
-    public static unsafe sbyte* bcz(database* self)
+    public static unsafe sbyte* nextTopLevelTypeName(database* self)
     {
-        sbyte* name = bhq((type*)((nint)self + 12));
+        sbyte* name = nextSubtypeName((type*)((nint)self + 12));
         return name;
     }
 
-    public static unsafe int bdc(database* self, sbyte* supertype, sbyte* subtype)
+    public static unsafe int isSubtype(database* self, sbyte* supertype, sbyte* subtype)
     {
-        subtype = bco(self, subtype);
+        subtype = internString(self, subtype);
         sbyte* current;
-        type* superType = bcn(self, supertype);
-        type* subType = bcn(self, subtype);
+        type* superType = findType(self, supertype);
+        type* subType = findType(self, subtype);
         int result;
         if (superType == null || subType == null)
         {
@@ -2001,10 +2001,10 @@ internal partial class Module
         }
         else
         {
-            current = bhr(superType);
+            current = firstDescendantName(superType);
             while (current != null && (nint)current != (nint)subtype)
             {
-                current = bhs(superType);
+                current = nextDescendantName(superType);
             }
 
             if (current == null)
@@ -2020,17 +2020,17 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe sbyte* bdf(database* self, sbyte* tpnm)
+    public static unsafe sbyte* getSupertypeName(database* self, sbyte* tpnm)
     {
         type* parentType, objectType;
         sbyte* name = null;
-        objectType = bcn(self, tpnm);
+        objectType = findType(self, tpnm);
         if (objectType != null)
         {
-            parentType = bgp(objectType);
+            parentType = getSupertype(objectType);
             if (parentType != null)
             {
-                name = bho(parentType);
+                name = getName(parentType);
             }
         }
 
@@ -2038,18 +2038,18 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdg(database* self, sbyte* tpnm, sbyte* propnm)
+    public static unsafe int getPropertyKind(database* self, sbyte* tpnm, sbyte* propnm)
     {
         property_value* property;
         type* objectType;
         int kind = -1;
-        objectType = bcn(self, tpnm);
+        objectType = findType(self, tpnm);
         if (objectType != null)
         {
-            property = bfo((@object*)((nint)objectType + 4), propnm);
+            property = findProperty((@object*)((nint)objectType + 4), propnm);
             if (property != null)
             {
-                kind = blw(property);
+                kind = getKind(property);
             }
         }
 
@@ -2057,11 +2057,11 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdh(database* self, sbyte* tpname, sbyte* prname, int tp)
+    public static unsafe int addProperty(database* self, sbyte* tpname, sbyte* prname, int tp)
     {
         type* objectType;
-        sbyte* propName = bco(self, prname);
-        objectType = bcn(self, bco(self, tpname));
+        sbyte* propName = internString(self, prname);
+        objectType = findType(self, internString(self, tpname));
         int result;
         if (objectType == null)
         {
@@ -2069,14 +2069,14 @@ internal partial class Module
         }
         else
         {
-            property_value* existing = bfo((@object*)((nint)objectType + 4), propName);
+            property_value* existing = findProperty((@object*)((nint)objectType + 4), propName);
             if (existing != null)
             {
                 result = -1;
             }
             else
             {
-                bgr(objectType, tp, propName);
+                addProperty(objectType, tp, propName);
                 result = 1;
             }
         }
@@ -2084,29 +2084,29 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe sbyte* bdk(database* self, sbyte* nm)
+    public static unsafe sbyte* setName(database* self, sbyte* nm)
     {
-        *(int*)self = (int)bco(self, nm);
+        *(int*)self = (int)internString(self, nm);
         int name = *(int*)self;
         return (sbyte*)name;
     }
 
-    public static unsafe int bdl(database* self, int s)
+    public static unsafe int setTableSize(database* self, int s)
     {
         *(int*)((nint)self + 8) = s;
         int size = *(int*)((nint)self + 8);
         return size;
     }
 
-    public static unsafe int bdn(database* self, sbyte* tpnm, sbyte* propnm)
+    public static unsafe int createIndex(database* self, sbyte* tpnm, sbyte* propnm)
     {
         int kind;
         type* objectType;
         sbyte* propName;
         property_value* property;
         table* index;
-        sbyte* typeName = bco(self, tpnm);
-        objectType = bcn(self, typeName);
+        sbyte* typeName = internString(self, tpnm);
+        objectType = findType(self, typeName);
         int result;
         if (objectType == null)
         {
@@ -2114,25 +2114,25 @@ internal partial class Module
         }
         else
         {
-            propName = bco(self, propnm);
-            index = bhd(objectType, propName);
+            propName = internString(self, propnm);
+            index = findIndex(objectType, propName);
             if (index != null)
             {
                 result = -1;
             }
             else
             {
-                property = bfo((@object*)((nint)objectType + 4), propName);
+                property = findProperty((@object*)((nint)objectType + 4), propName);
                 if (property != null)
                 {
-                    kind = blw(property);
+                    kind = getKind(property);
                     if (kind == 5 || kind == 6 || kind == 7 || kind == 8 || kind == 9)
                     {
                         result = -1;
                     }
                     else
                     {
-                        result = bgv(objectType, propName);
+                        result = buildIndex(objectType, propName);
                     }
                 }
                 else
@@ -2145,13 +2145,13 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdo(database* self, sbyte* tpnm, sbyte* propnm)
+    public static unsafe int dropIndex(database* self, sbyte* tpnm, sbyte* propnm)
     {
         type* objectType;
         sbyte* propName;
         table* index;
-        sbyte* typeName = bco(self, tpnm);
-        objectType = bcn(self, typeName);
+        sbyte* typeName = internString(self, tpnm);
+        objectType = findType(self, typeName);
         int result;
         if (objectType == null)
         {
@@ -2159,11 +2159,11 @@ internal partial class Module
         }
         else
         {
-            propName = bco(self, propnm);
-            index = bhd(objectType, propName);
+            propName = internString(self, propnm);
+            index = findIndex(objectType, propName);
             if (index != null)
             {
-                bgx(objectType, propName);
+                dropIndex(objectType, propName);
                 result = 1;
             }
             else
@@ -2175,12 +2175,12 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdr(database* self, @object* o)
+    public static unsafe int deleteObject(database* self, @object* o)
     {
         int result;
         if (o != null)
         {
-            bft(o);
+            removeFromType(o);
             result = 1;
         }
         else
@@ -2191,33 +2191,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdt(database* self, @object* o, sbyte* name, int intval)
+    public static unsafe int setPropertyValue(database* self, @object* o, sbyte* name, int intval)
     {
         int result;
         if (o == null)
         {
             result = -1;
         }
-        else if (bfp(o, name, intval) != null)
-        {
-            result = 1;
-        }
-        else
-        {
-            result = -1;
-        }
-
-        return result;
-    }
-
-    public static unsafe int bdt(database* self, @object* o, sbyte* name, float realval)
-    {
-        int result;
-        if (o == null)
-        {
-            result = -1;
-        }
-        else if (bfp(o, name, realval) != null)
+        else if (setPropertyValue(o, name, intval) != null)
         {
             result = 1;
         }
@@ -2229,14 +2210,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdt(database* self, @object* o, sbyte* name, sbyte* charval)
+    public static unsafe int setPropertyValue(database* self, @object* o, sbyte* name, float realval)
     {
         int result;
         if (o == null)
         {
             result = -1;
         }
-        else if (bfp(o, name, charval) != null)
+        else if (setPropertyValue(o, name, realval) != null)
         {
             result = 1;
         }
@@ -2248,14 +2229,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdt(database* self, @object* o, sbyte* name, @object* refval)
+    public static unsafe int setPropertyValue(database* self, @object* o, sbyte* name, sbyte* charval)
     {
         int result;
         if (o == null)
         {
             result = -1;
         }
-        else if (bfp(o, name, refval) != null)
+        else if (setPropertyValue(o, name, charval) != null)
         {
             result = 1;
         }
@@ -2267,14 +2248,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdt(database* self, @object* o, sbyte* name, collection* setval)
+    public static unsafe int setPropertyValue(database* self, @object* o, sbyte* name, @object* refval)
     {
         int result;
         if (o == null)
         {
             result = -1;
         }
-        else if (bfp(o, name, setval) != null)
+        else if (setPropertyValue(o, name, refval) != null)
         {
             result = 1;
         }
@@ -2286,7 +2267,26 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdu(database* self, @object* o, sbyte* propnm, int* iv)
+    public static unsafe int setPropertyValue(database* self, @object* o, sbyte* name, collection* setval)
+    {
+        int result;
+        if (o == null)
+        {
+            result = -1;
+        }
+        else if (setPropertyValue(o, name, setval) != null)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = -1;
+        }
+
+        return result;
+    }
+
+    public static unsafe int getPropertyValue(database* self, @object* o, sbyte* propnm, int* iv)
     {
         int result;
         if (o == null)
@@ -2295,18 +2295,18 @@ internal partial class Module
         }
         else
         {
-            property_value* property = bfo(o, propnm);
+            property_value* property = findProperty(o, propnm);
             if (property == null)
             {
                 result = -2;
             }
-            else if (blw(property) != 0)
+            else if (getKind(property) != 0)
             {
                 result = -3;
             }
             else
             {
-                *iv = blx(property);
+                *iv = getIntValue(property);
                 result = 1;
             }
         }
@@ -2314,7 +2314,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdu(database* self, @object* o, sbyte* propnm, float* rv)
+    public static unsafe int getPropertyValue(database* self, @object* o, sbyte* propnm, float* rv)
     {
         int result;
         if (o == null)
@@ -2323,18 +2323,18 @@ internal partial class Module
         }
         else
         {
-            property_value* property = bfo(o, propnm);
+            property_value* property = findProperty(o, propnm);
             if (property == null)
             {
                 result = -2;
             }
-            else if (blw(property) != 1)
+            else if (getKind(property) != 1)
             {
                 result = -3;
             }
             else
             {
-                *rv = blz(property);
+                *rv = getRealValue(property);
                 result = 1;
             }
         }
@@ -2342,7 +2342,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdu(database* self, @object* o, sbyte* propnm, @object** ov)
+    public static unsafe int getPropertyValue(database* self, @object* o, sbyte* propnm, @object** ov)
     {
         int result;
         if (o == null)
@@ -2351,18 +2351,18 @@ internal partial class Module
         }
         else
         {
-            property_value* property = bfo(o, propnm);
+            property_value* property = findProperty(o, propnm);
             if (property == null)
             {
                 result = -2;
             }
-            else if (blw(property) != 4)
+            else if (getKind(property) != 4)
             {
                 result = -3;
             }
             else
             {
-                *(int*)ov = (int)bma(property);
+                *(int*)ov = (int)getObjectValue(property);
                 result = 1;
             }
         }
@@ -2370,7 +2370,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdu(database* self, @object* o, sbyte* propnm, sbyte** nm)
+    public static unsafe int getPropertyValue(database* self, @object* o, sbyte* propnm, sbyte** nm)
     {
         int result;
         if (o == null)
@@ -2379,18 +2379,18 @@ internal partial class Module
         }
         else
         {
-            property_value* property = bfo(o, propnm);
+            property_value* property = findProperty(o, propnm);
             if (property == null)
             {
                 result = -2;
             }
-            else if (blw(property) != 3)
+            else if (getKind(property) != 3)
             {
                 result = -3;
             }
             else
             {
-                *(int*)nm = (int)bly(property);
+                *(int*)nm = (int)getStringValue(property);
                 result = 1;
             }
         }
@@ -2398,7 +2398,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdu(database* self, @object* o, sbyte* propnm, collection** nm)
+    public static unsafe int getPropertyValue(database* self, @object* o, sbyte* propnm, collection** nm)
     {
         int result;
         if (o == null)
@@ -2408,17 +2408,17 @@ internal partial class Module
         else
         {
             int kind;
-            property_value* property = bfo(o, propnm);
+            property_value* property = findProperty(o, propnm);
             if (property == null)
             {
                 result = -2;
             }
             else
             {
-                kind = blw(property);
+                kind = getKind(property);
                 if (kind == 5 || kind == 6 || kind == 7 || kind == 8 || kind == 9)
                 {
-                    *(int*)nm = (int)bmb(property);
+                    *(int*)nm = (int)getSetValue(property);
                     result = 1;
                 }
                 else
@@ -2431,14 +2431,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdw(database* self, collection* coll, int iv)
+    public static unsafe int insertIntoSet(database* self, collection* coll, int iv)
     {
         int result;
         if (coll != null)
         {
-            if (bfa(coll) == 0)
+            if (getKind(coll) == 0)
             {
-                bep(coll, iv);
+                addElement(coll, iv);
                 result = 1;
             }
             else
@@ -2454,14 +2454,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdw(database* self, collection* coll, float rv)
+    public static unsafe int insertIntoSet(database* self, collection* coll, float rv)
     {
         int result;
         if (coll != null)
         {
-            if (bfa(coll) == 1)
+            if (getKind(coll) == 1)
             {
-                bep(coll, rv);
+                addElement(coll, rv);
                 result = 1;
             }
             else
@@ -2477,14 +2477,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdw(database* self, collection* coll, collection* sv)
+    public static unsafe int insertIntoSet(database* self, collection* coll, collection* sv)
     {
         int result;
         if (coll != null)
         {
-            if (bfa(coll) == 5 || bfa(coll) == 6 || bfa(coll) == 7 || bfa(coll) == 8 || bfa(coll) == 9)
+            if (getKind(coll) == 5 || getKind(coll) == 6 || getKind(coll) == 7 || getKind(coll) == 8 || getKind(coll) == 9)
             {
-                bep(coll, sv);
+                addElement(coll, sv);
                 result = 1;
             }
             else
@@ -2500,14 +2500,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdw(database* self, collection* coll, sbyte* cv)
+    public static unsafe int insertIntoSet(database* self, collection* coll, sbyte* cv)
     {
         int result;
         if (coll != null)
         {
-            if (bfa(coll) == 3)
+            if (getKind(coll) == 3)
             {
-                bep(coll, bco(self, cv));
+                addElement(coll, internString(self, cv));
                 result = 1;
             }
             else
@@ -2523,14 +2523,14 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdw(database* self, collection* coll, @object* @ref)
+    public static unsafe int insertIntoSet(database* self, collection* coll, @object* @ref)
     {
         int result;
         if (coll != null)
         {
-            if (bfa(coll) == 4)
+            if (getKind(coll) == 4)
             {
-                bep(coll, @ref);
+                addElement(coll, @ref);
                 result = 1;
             }
             else
@@ -2546,12 +2546,12 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bdx(database* self, collection* coll)
+    public static unsafe int destroySet(database* self, collection* coll)
     {
         int result;
         if (coll != null)
         {
-            ber(coll);
+            destroyChain(coll);
             result = 1;
         }
         else
@@ -2563,73 +2563,73 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe int bdy(database* self, sbyte* filename)
+    public static unsafe int saveStore(database* self, sbyte* filename)
     {
-        int result = bcp(self, filename);
+        int result = writeStoreFile(self, filename);
         return result;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe int bdz(database* self, sbyte* filenmae)
+    public static unsafe int loadStore(database* self, sbyte* filenmae)
     {
-        int result = bcq(self, filenmae);
+        int result = readStoreFile(self, filenmae);
         return result;
     }
 
-    public static unsafe int bea(database* self, sbyte* inp, int* value)
+    public static unsafe int validateInput(database* self, sbyte* inp, int* value)
     {
-        int result = bjw((validation*)((nint)self + 1128), inp, value);
+        int result = parseInt((validation*)((nint)self + 1128), inp, value);
         return result;
     }
 
-    public static unsafe int bea(database* self, sbyte* inp, float* value)
+    public static unsafe int validateInput(database* self, sbyte* inp, float* value)
     {
-        int result = bjx((validation*)((nint)self + 1128), inp, value);
+        int result = parseReal((validation*)((nint)self + 1128), inp, value);
         return result;
     }
 
-    public static unsafe int bea(database* self, sbyte* ch)
+    public static unsafe int validateInput(database* self, sbyte* ch)
     {
-        int result = bjy((validation*)((nint)self + 1128), ch);
+        int result = removeBlanks((validation*)((nint)self + 1128), ch);
         return result;
     }
 
-    public static unsafe int bea(database* self, sbyte* inp, collection* set)
+    public static unsafe int validateInput(database* self, sbyte* inp, collection* set)
     {
-        int result = bjz((validation*)((nint)self + 1128), inp, set);
+        int result = parseSet((validation*)((nint)self + 1128), inp, set);
         return result;
     }
 
-    public static unsafe sbyte* bef(database* self)
+    public static unsafe sbyte* getErrorMessage(database* self)
     {
-        sbyte* name = bje((parser*)((nint)self + 1132));
+        sbyte* name = getErrorText((parser*)((nint)self + 1132));
         return name;
     }
 
-    public static unsafe void bei(ios* self)
+    public static unsafe void lockStream(ios* self)
     {
         if (*(int*)((nint)self + 52) < 0)
         {
-            _mtlock(bek(self));
+            _mtlock(lockptr(self));
         }
     }
 
-    public static unsafe void bej(ios* self)
+    public static unsafe void unlockStream(ios* self)
     {
         if (*(int*)((nint)self + 52) < 0)
         {
-            _mtunlock(bek(self));
+            _mtunlock(lockptr(self));
         }
     }
 
-    public static unsafe _CRT_CRITICAL_SECTION* bek(ios* self)
+    public static unsafe _CRT_CRITICAL_SECTION* lockptr(ios* self)
     {
         nint section = (nint)self + 56;
         return (_CRT_CRITICAL_SECTION*)section;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe collection* bem(collection* self, int tp)
+    public static unsafe collection* initCollection(collection* self, int tp)
     {
         *(int*)self = tp;
         *(int*)((nint)self + 4) = 0;
@@ -2643,7 +2643,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe collection* bem(collection* self)
+    public static unsafe collection* initCollection(collection* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -2656,17 +2656,17 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void ben(collection* self)
+    public static unsafe void destroyCollection(collection* self)
     {
     }
 
-    public static unsafe int beo(collection* self)
+    public static unsafe int isEmpty(collection* self)
     {
         int empty = *(int*)((nint)self + 28);
         return empty;
     }
 
-    public static unsafe int beq(collection* self, collection* sv)
+    public static unsafe int setNextIfUnset(collection* self, collection* sv)
     {
         int result;
         if (*(int*)((nint)self + 24) == 0)
@@ -2682,20 +2682,20 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void ber(collection* self)
+    public static unsafe void destroyChain(collection* self)
     {
         if (*(int*)((nint)self + 24) != 0)
         {
-            ber((collection*)*(int*)((nint)self + 24));
-            axc(self, 0u);
+            destroyChain((collection*)*(int*)((nint)self + 24));
+            deleteCollection(self, 0u);
         }
         else
         {
-            axc(self, 0u);
+            deleteCollection(self, 0u);
         }
     }
 
-    public static unsafe void bes(collection* self, @object* o)
+    public static unsafe void clearObject(collection* self, @object* o)
     {
         if ((@object*)*(int*)((nint)self + 4) == o)
         {
@@ -2703,26 +2703,26 @@ internal partial class Module
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            bes((collection*)*(int*)((nint)self + 24), o);
+            clearObject((collection*)*(int*)((nint)self + 24), o);
         }
     }
 
-    public static unsafe int bet(collection* self, @object* obj)
+    public static unsafe int removeElement(collection* self, @object* obj)
     {
         int result;
         if ((@object*)*(int*)((nint)self + 4) == obj)
         {
             if (*(int*)((nint)self + 24) != 0)
             {
-                *(int*)((nint)self + 4) = (int)bfe((collection*)*(int*)((nint)self + 24));
+                *(int*)((nint)self + 4) = (int)getObjectValue((collection*)*(int*)((nint)self + 24));
                 collection* next = (collection*)*(int*)((nint)self + 24);
-                *(int*)((nint)self + 24) = (int)bfg((collection*)*(int*)((nint)self + 24));
-                if (beo(next) > 0)
+                *(int*)((nint)self + 24) = (int)getNext((collection*)*(int*)((nint)self + 24));
+                if (isEmpty(next) > 0)
                 {
                     *(int*)((nint)self + 28) = 1;
                 }
 
-                axc(next, 0u);
+                deleteCollection(next, 0u);
                 result = 1;
             }
             else
@@ -2734,7 +2734,7 @@ internal partial class Module
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            result = bet((collection*)*(int*)((nint)self + 24), obj);
+            result = removeElement((collection*)*(int*)((nint)self + 24), obj);
         }
         else
         {
@@ -2744,22 +2744,22 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bet(collection* self, int i)
+    public static unsafe int removeElement(collection* self, int i)
     {
         int result;
         if (*(int*)((nint)self + 16) == i)
         {
             if (*(int*)((nint)self + 24) != 0)
             {
-                *(int*)((nint)self + 16) = bfb((collection*)*(int*)((nint)self + 24));
+                *(int*)((nint)self + 16) = getIntValue((collection*)*(int*)((nint)self + 24));
                 collection* next = (collection*)*(int*)((nint)self + 24);
-                if (beo(next) > 0)
+                if (isEmpty(next) > 0)
                 {
                     *(int*)((nint)self + 28) = 1;
                 }
 
-                *(int*)((nint)self + 24) = (int)bfg((collection*)*(int*)((nint)self + 24));
-                axc(next, 0u);
+                *(int*)((nint)self + 24) = (int)getNext((collection*)*(int*)((nint)self + 24));
+                deleteCollection(next, 0u);
                 result = 1;
             }
             else
@@ -2771,7 +2771,7 @@ internal partial class Module
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            result = bet((collection*)*(int*)((nint)self + 24), i);
+            result = removeElement((collection*)*(int*)((nint)self + 24), i);
         }
         else
         {
@@ -2781,22 +2781,22 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bet(collection* self, float r)
+    public static unsafe int removeElement(collection* self, float r)
     {
         int result;
         if (*(float*)((nint)self + 20) == r)
         {
             if (*(int*)((nint)self + 24) != 0)
             {
-                *(float*)((nint)self + 20) = bfd((collection*)*(int*)((nint)self + 24));
+                *(float*)((nint)self + 20) = getRealValue((collection*)*(int*)((nint)self + 24));
                 collection* next = (collection*)*(int*)((nint)self + 24);
-                if (beo(next) > 0)
+                if (isEmpty(next) > 0)
                 {
                     *(int*)((nint)self + 28) = 1;
                 }
 
-                *(int*)((nint)self + 24) = (int)bfg((collection*)*(int*)((nint)self + 24));
-                axc(next, 0u);
+                *(int*)((nint)self + 24) = (int)getNext((collection*)*(int*)((nint)self + 24));
+                deleteCollection(next, 0u);
                 result = 1;
             }
             else
@@ -2808,7 +2808,7 @@ internal partial class Module
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            result = bet((collection*)*(int*)((nint)self + 24), r);
+            result = removeElement((collection*)*(int*)((nint)self + 24), r);
         }
         else
         {
@@ -2818,22 +2818,22 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bet(collection* self, sbyte* c)
+    public static unsafe int removeElement(collection* self, sbyte* c)
     {
         int result;
         if ((sbyte*)*(int*)((nint)self + 8) == c)
         {
             if (*(int*)((nint)self + 24) != 0)
             {
-                *(int*)((nint)self + 8) = (int)bfc((collection*)*(int*)((nint)self + 24));
+                *(int*)((nint)self + 8) = (int)getStringValue((collection*)*(int*)((nint)self + 24));
                 collection* next = (collection*)*(int*)((nint)self + 24);
-                if (beo(next) > 0)
+                if (isEmpty(next) > 0)
                 {
                     *(int*)((nint)self + 28) = 1;
                 }
 
-                *(int*)((nint)self + 24) = (int)bfg((collection*)*(int*)((nint)self + 24));
-                axc(next, 0u);
+                *(int*)((nint)self + 24) = (int)getNext((collection*)*(int*)((nint)self + 24));
+                deleteCollection(next, 0u);
                 result = 1;
             }
             else
@@ -2845,7 +2845,7 @@ internal partial class Module
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            result = bet((collection*)*(int*)((nint)self + 24), c);
+            result = removeElement((collection*)*(int*)((nint)self + 24), c);
         }
         else
         {
@@ -2855,7 +2855,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bew(collection* self, int i)
+    public static unsafe int countOccurrences(collection* self, int i)
     {
         int count;
         if (*(int*)((nint)self + 28) == 1)
@@ -2871,14 +2871,14 @@ internal partial class Module
             }
             else
             {
-                rest = bew((collection*)*(int*)((nint)self + 24), i);
+                rest = countOccurrences((collection*)*(int*)((nint)self + 24), i);
             }
 
             count = rest + 1;
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            count = bew((collection*)*(int*)((nint)self + 24), i);
+            count = countOccurrences((collection*)*(int*)((nint)self + 24), i);
         }
         else
         {
@@ -2888,7 +2888,7 @@ internal partial class Module
         return count;
     }
 
-    public static unsafe int bew(collection* self, sbyte* c)
+    public static unsafe int countOccurrences(collection* self, sbyte* c)
     {
         int count;
         if (*(int*)((nint)self + 28) == 1)
@@ -2904,14 +2904,14 @@ internal partial class Module
             }
             else
             {
-                rest = bew((collection*)*(int*)((nint)self + 24), c);
+                rest = countOccurrences((collection*)*(int*)((nint)self + 24), c);
             }
 
             count = rest + 1;
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            count = bew((collection*)*(int*)((nint)self + 24), c);
+            count = countOccurrences((collection*)*(int*)((nint)self + 24), c);
         }
         else
         {
@@ -2921,7 +2921,7 @@ internal partial class Module
         return count;
     }
 
-    public static unsafe int bew(collection* self, float r)
+    public static unsafe int countOccurrences(collection* self, float r)
     {
         int count;
         if (*(int*)((nint)self + 28) == 1)
@@ -2937,14 +2937,14 @@ internal partial class Module
             }
             else
             {
-                rest = bew((collection*)*(int*)((nint)self + 24), r);
+                rest = countOccurrences((collection*)*(int*)((nint)self + 24), r);
             }
 
             count = rest + 1;
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            count = bew((collection*)*(int*)((nint)self + 24), r);
+            count = countOccurrences((collection*)*(int*)((nint)self + 24), r);
         }
         else
         {
@@ -2954,7 +2954,7 @@ internal partial class Module
         return count;
     }
 
-    public static unsafe int bew(collection* self, @object* o)
+    public static unsafe int countOccurrences(collection* self, @object* o)
     {
         int count;
         if (*(int*)((nint)self + 28) == 1)
@@ -2970,14 +2970,14 @@ internal partial class Module
             }
             else
             {
-                rest = bew((collection*)*(int*)((nint)self + 24), o);
+                rest = countOccurrences((collection*)*(int*)((nint)self + 24), o);
             }
 
             count = rest + 1;
         }
         else if (*(int*)((nint)self + 24) != 0)
         {
-            count = bew((collection*)*(int*)((nint)self + 24), o);
+            count = countOccurrences((collection*)*(int*)((nint)self + 24), o);
         }
         else
         {
@@ -2987,14 +2987,14 @@ internal partial class Module
         return count;
     }
 
-    public static unsafe int bex(collection* self, collection* s)
+    public static unsafe int isSubsetOf(collection* self, collection* s)
     {
         int occurrences = default, result;
         if (s == null)
         {
             result = -1;
         }
-        else if (*(int*)((nint)self + 28) > 0 && beo(s) > 0)
+        else if (*(int*)((nint)self + 28) > 0 && isEmpty(s) > 0)
         {
             result = 1;
         }
@@ -3007,18 +3007,18 @@ internal partial class Module
             switch (*(int*)self)
             {
                 case 0:
-                    occurrences = bew(s, *(int*)((nint)self + 16));
+                    occurrences = countOccurrences(s, *(int*)((nint)self + 16));
                     break;
                 case 1:
-                    occurrences = bew(s, *(float*)((nint)self + 20));
+                    occurrences = countOccurrences(s, *(float*)((nint)self + 20));
                     break;
                 case 2:
                     break;
                 case 3:
-                    occurrences = bew(s, (sbyte*)*(int*)((nint)self + 8));
+                    occurrences = countOccurrences(s, (sbyte*)*(int*)((nint)self + 8));
                     break;
                 case 4:
-                    occurrences = bew(s, (@object*)*(int*)((nint)self + 4));
+                    occurrences = countOccurrences(s, (@object*)*(int*)((nint)self + 4));
                     break;
             }
 
@@ -3028,7 +3028,7 @@ internal partial class Module
             }
             else if (*(int*)((nint)self + 24) != 0)
             {
-                result = bex((collection*)*(int*)((nint)self + 24), s);
+                result = isSubsetOf((collection*)*(int*)((nint)self + 24), s);
             }
             else
             {
@@ -3039,50 +3039,50 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bfa(collection* self)
+    public static unsafe int getKind(collection* self)
     {
         int kind = *(int*)self;
         return kind;
     }
 
-    public static unsafe int bfb(collection* self)
+    public static unsafe int getIntValue(collection* self)
     {
         int value = *(int*)((nint)self + 16);
         return value;
     }
 
-    public static unsafe sbyte* bfc(collection* self)
+    public static unsafe sbyte* getStringValue(collection* self)
     {
         int value = *(int*)((nint)self + 8);
         return (sbyte*)value;
     }
 
-    public static unsafe float bfd(collection* self)
+    public static unsafe float getRealValue(collection* self)
     {
         float value = *(float*)((nint)self + 20);
         return value;
     }
 
-    public static unsafe @object* bfe(collection* self)
+    public static unsafe @object* getObjectValue(collection* self)
     {
         int value = *(int*)((nint)self + 4);
         return (@object*)value;
     }
 
-    public static unsafe collection* bff(collection* self)
+    public static unsafe collection* getSetValue(collection* self)
     {
         int value = *(int*)((nint)self + 12);
         return (collection*)value;
     }
 
-    public static unsafe collection* bfg(collection* self)
+    public static unsafe collection* getNext(collection* self)
     {
         int next = *(int*)((nint)self + 24);
         return (collection*)next;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe @object* bfh(@object* self)
+    public static unsafe @object* initObject(@object* self)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
@@ -3090,21 +3090,21 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe @object* bfh(@object* self, type* tp, database* db)
+    public static unsafe @object* initObject(@object* self, type* tp, database* db)
     {
-        *(int*)self = bci(db);
+        *(int*)self = nextOid(db);
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = (int)tp;
         return self;
     }
 
-    public static unsafe int bfi(@object* self)
+    public static unsafe int getOid(@object* self)
     {
         int oid = *(int*)self;
         return oid;
     }
 
-    public static unsafe property_value* bfn(@object* self, property_value* newprop)
+    public static unsafe property_value* addProperty(@object* self, property_value* newprop)
     {
         if (*(int*)((nint)self + 4) == 0)
         {
@@ -3112,7 +3112,7 @@ internal partial class Module
         }
         else
         {
-            bmi(newprop, (property_value*)*(int*)((nint)self + 4));
+            setNextIfUnset(newprop, (property_value*)*(int*)((nint)self + 4));
             *(int*)((nint)self + 4) = (int)newprop;
         }
 
@@ -3120,36 +3120,36 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe property_value* bfo(@object* self, sbyte* name)
+    public static unsafe property_value* findProperty(@object* self, sbyte* name)
     {
         property_value* current;
         sbyte* propName;
-        database* db = bhg((type*)*(int*)((nint)self + 8));
-        propName = bco(db, name);
+        database* db = getDatabase((type*)*(int*)((nint)self + 8));
+        propName = internString(db, name);
         current = (property_value*)*(int*)((nint)self + 4);
-        while (current != null && (nint)bmn(current) != (nint)propName)
+        while (current != null && (nint)getName(current) != (nint)propName)
         {
-            current = bmo(current);
+            current = getNext(current);
         }
 
         property_value* result = current;
         return result;
     }
 
-    public static unsafe void bfr(@object* self)
+    public static unsafe void destroyObject(@object* self)
     {
         property_value* current = (property_value*)*(int*)((nint)self + 4);
         while (current != null)
         {
             property_value* property = current;
-            current = bmo(current);
-            bfs(property, 0u);
+            current = getNext(current);
+            deletePropertyValue(property, 0u);
         }
     }
 
-    public static unsafe void* bfs(property_value* self, uint flags)
+    public static unsafe void* deletePropertyValue(property_value* self, uint flags)
     {
-        bmq(self);
+        destroyPropertyValue(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -3159,45 +3159,45 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe void bft(@object* self)
+    public static unsafe void removeFromType(@object* self)
     {
         property_value* current = (property_value*)*(int*)((nint)self + 4);
         while (current != null)
         {
             property_value* property = current;
-            current = bmo(current);
-            bfs(property, 0u);
+            current = getNext(current);
+            deletePropertyValue(property, 0u);
         }
 
-        bgy((type*)*(int*)((nint)self + 8), self);
+        removeObject((type*)*(int*)((nint)self + 8), self);
     }
 
-    public static unsafe int bfu(@object* self, sbyte* propnm)
+    public static unsafe int removeProperty(@object* self, sbyte* propnm)
     {
         property_value* current = (property_value*)*(int*)((nint)self + 4);
         int result = 0;
-        if ((nint)bmn(current) == (nint)propnm)
+        if ((nint)getName(current) == (nint)propnm)
         {
-            *(int*)((nint)self + 4) = (int)bmo(current);
-            bfs(current, 0u);
+            *(int*)((nint)self + 4) = (int)getNext(current);
+            deletePropertyValue(current, 0u);
             result = 1;
         }
         else
         {
             property_value* previous = current;
-            current = bmo(current);
+            current = getNext(current);
             while (result == 0 && current != null)
             {
-                if ((nint)bmn(current) == (nint)propnm)
+                if ((nint)getName(current) == (nint)propnm)
                 {
-                    bmj(previous, bmo(current));
-                    bfs(current, 0u);
+                    setNext(previous, getNext(current));
+                    deletePropertyValue(current, 0u);
                     result = 1;
                 }
                 else
                 {
                     previous = current;
-                    current = bmo(current);
+                    current = getNext(current);
                 }
             }
         }
@@ -3205,13 +3205,13 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void bfx(volobject* self)
+    public static unsafe void destroyVolObject(volobject* self)
     {
-        bfr((@object*)self);
+        destroyObject((@object*)self);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe outputbuffer* bfz(outputbuffer* self)
+    public static unsafe outputbuffer* initOutputBuffer(outputbuffer* self)
     {
         memset((void*)self, 0, 1024u);
         *(int*)((nint)self + 1024) = (int)self;
@@ -3220,20 +3220,20 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe sbyte* bgb(outputbuffer* self)
+    public static unsafe sbyte* getText(outputbuffer* self)
     {
         outputbuffer* text = self;
         return (sbyte*)text;
     }
 
-    public static unsafe void bgc(outputbuffer* self)
+    public static unsafe void clear(outputbuffer* self)
     {
         memset((void*)self, 0, 1024u);
         *(int*)((nint)self + 1024) = (int)self;
         *(int*)((nint)self + 1028) = 0;
     }
 
-    public static unsafe void bgd(table* self)
+    public static unsafe void destroyTable(table* self)
     {
     }
 
@@ -3246,7 +3246,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void bgg(type* self, type* t)
+    public static unsafe void removeSubtype(type* self, type* t)
     {
         typestp* current = (typestp*)*(int*)((nint)self + 52);
         typestp* previous = default;
@@ -3274,9 +3274,9 @@ internal partial class Module
         }
     }
 
-    public static unsafe void* bgj(table* self, uint flags)
+    public static unsafe void* deleteTable(table* self, uint flags)
     {
-        bgd(self);
+        destroyTable(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -3286,27 +3286,27 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe int bgo(type* self, database* db)
+    public static unsafe int setDatabase(type* self, database* db)
     {
         *(int*)((nint)self + 56) = (int)db;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bgv(type* self, sbyte* prop)
+    public static unsafe int buildIndex(type* self, sbyte* prop)
     {
         typestp* subType;
         table* index;
-        property_value* property = bfo((@object*)((nint)self + 4), prop);
-        index = bhd(self, prop);
+        property_value* property = findProperty((@object*)((nint)self + 4), prop);
+        index = findIndex(self, prop);
         int result;
         if (property != null && index == null)
         {
-            bgu(self, prop, bgt(self, prop));
+            fillIndex(self, prop, addEmptyIndex(self, prop));
             subType = (typestp*)*(int*)((nint)self + 52);
             while (subType != null)
             {
-                bgv((type*)*(int*)subType, prop);
+                buildIndex((type*)*(int*)subType, prop);
                 subType = (typestp*)*(int*)((nint)subType + 4);
             }
 
@@ -3320,20 +3320,20 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bgx(type* self, sbyte* propnm)
+    public static unsafe int dropIndex(type* self, sbyte* propnm)
     {
         indextp* entry;
         table* index;
         typestp* subTypes;
-        sbyte* propName = bco((database*)*(int*)((nint)self + 56), propnm);
-        index = bhd(self, propName);
+        sbyte* propName = internString((database*)*(int*)((nint)self + 56), propnm);
+        index = findIndex(self, propName);
         type* subType;
         if (index != null)
         {
             entry = (indextp*)*(int*)((nint)self + 44);
             if ((table*)*(int*)((nint)entry + 20) == index)
             {
-                bmt(index);
+                releaseEntries(index);
                 *(int*)((nint)self + 44) = *(int*)((nint)entry + 24);
                 free((void*)entry);
             }
@@ -3348,7 +3348,7 @@ internal partial class Module
                         *(int*)((nint)previous + 24) = *(int*)((nint)entry + 24);
                         free((void*)entry);
                         entry = null;
-                        bmt(index);
+                        releaseEntries(index);
                     }
                 }
             }
@@ -3358,7 +3358,7 @@ internal partial class Module
         while (subTypes != null)
         {
             subType = (type*)*(int*)subTypes;
-            bgx(subType, propName);
+            dropIndex(subType, propName);
             subTypes = (typestp*)*(int*)((nint)subTypes + 4);
         }
 
@@ -3366,9 +3366,9 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void* bgz(@object* self, uint flags)
+    public static unsafe void* deleteObject(@object* self, uint flags)
     {
-        bfr(self);
+        destroyObject(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -3378,22 +3378,22 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe property_value* bhb(type* self, sbyte* nm)
+    public static unsafe property_value* findProperty(type* self, sbyte* nm)
     {
         property_value* property, hidden;
         sbyte* propName;
-        database* db = bhg((type*)*(int*)((nint)self + 12));
-        propName = bco(db, nm);
+        database* db = getDatabase((type*)*(int*)((nint)self + 12));
+        propName = internString(db, nm);
         property = (property_value*)*(int*)((nint)self + 8);
-        while (property != null && (nint)bmn(property) != (nint)propName)
+        while (property != null && (nint)getName(property) != (nint)propName)
         {
-            property = bmo(property);
+            property = getNext(property);
         }
 
         hidden = (property_value*)*(int*)((nint)self + 60);
-        while (hidden != null && (nint)bmn(hidden) != (nint)propName)
+        while (hidden != null && (nint)getName(hidden) != (nint)propName)
         {
-            hidden = bmo(hidden);
+            hidden = getNext(hidden);
         }
 
         if (hidden != null)
@@ -3405,36 +3405,36 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void bhc(type* self, sbyte* pnm)
+    public static unsafe void removeProperty(type* self, sbyte* pnm)
     {
         property_value* current;
         typestp* subTypes;
-        sbyte* propName = bco((database*)*(int*)((nint)self + 56), pnm);
-        bfu((@object*)((nint)self + 4), propName);
+        sbyte* propName = internString((database*)*(int*)((nint)self + 56), pnm);
+        removeProperty((@object*)((nint)self + 4), propName);
         current = (property_value*)*(int*)((nint)self + 60);
         if (current != null)
         {
-            if ((nint)bmn(current) == (nint)propName)
+            if ((nint)getName(current) == (nint)propName)
             {
-                *(int*)((nint)self + 60) = (int)bmo(current);
-                bfs(current, 0u);
+                *(int*)((nint)self + 60) = (int)getNext(current);
+                deletePropertyValue(current, 0u);
             }
             else
             {
                 property_value* previous = current;
-                current = bmo(current);
+                current = getNext(current);
                 while (current != null)
                 {
-                    if ((nint)bmn(current) == (nint)propName)
+                    if ((nint)getName(current) == (nint)propName)
                     {
-                        bmj(previous, bmo(current));
-                        bfs(current, 0u);
-                        current = bmo(previous);
+                        setNext(previous, getNext(current));
+                        deletePropertyValue(current, 0u);
+                        current = getNext(previous);
                     }
                     else
                     {
                         previous = current;
-                        current = bmo(current);
+                        current = getNext(current);
                     }
                 }
             }
@@ -3444,30 +3444,30 @@ internal partial class Module
         while (subTypes != null)
         {
             type* subType = (type*)*(int*)subTypes;
-            bhc(subType, pnm);
+            removeProperty(subType, pnm);
             subTypes = (typestp*)*(int*)((nint)subTypes + 4);
         }
     }
 
-    public static unsafe table* bhe(type* self)
+    public static unsafe table* getExtent(type* self)
     {
         int extent = *(int*)((nint)self + 40);
         return (table*)extent;
     }
 
-    public static unsafe property_value* bhf(type* self)
+    public static unsafe property_value* getProperties(type* self)
     {
         int properties = *(int*)((nint)self + 8);
         return (property_value*)properties;
     }
 
-    public static unsafe database* bhg(type* self)
+    public static unsafe database* getDatabase(type* self)
     {
         int db = *(int*)((nint)self + 56);
         return (database*)db;
     }
 
-    public static unsafe type* bhl(type* self, sbyte* nm)
+    public static unsafe type* findType(type* self, sbyte* nm)
     {
         typestp* subTypes;
         type* found;
@@ -3481,7 +3481,7 @@ internal partial class Module
             found = null;
             while (subTypes != null && found == null)
             {
-                found = bhl((type*)*(int*)subTypes, nm);
+                found = findType((type*)*(int*)subTypes, nm);
                 subTypes = (typestp*)*(int*)((nint)subTypes + 4);
             }
         }
@@ -3490,20 +3490,20 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe sbyte* bho(type* self)
+    public static unsafe sbyte* getName(type* self)
     {
         nint name = (nint)self + 20;
         return (sbyte*)name;
     }
 
-    public static unsafe sbyte* bht(type* self)
+    public static unsafe sbyte* firstPropertyName(type* self)
     {
         *(int*)((nint)self + 80) = *(int*)((nint)self + 8);
         sbyte* name;
         if (*(int*)((nint)self + 80) != 0)
         {
-            name = bmn((property_value*)*(int*)((nint)self + 80));
-            *(int*)((nint)self + 80) = (int)bmo((property_value*)*(int*)((nint)self + 80));
+            name = getName((property_value*)*(int*)((nint)self + 80));
+            *(int*)((nint)self + 80) = (int)getNext((property_value*)*(int*)((nint)self + 80));
         }
         else
         {
@@ -3514,13 +3514,13 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe sbyte* bhu(type* self)
+    public static unsafe sbyte* nextPropertyName(type* self)
     {
         sbyte* name;
         if (*(int*)((nint)self + 80) != 0)
         {
-            name = bmn((property_value*)*(int*)((nint)self + 80));
-            *(int*)((nint)self + 80) = (int)bmo((property_value*)*(int*)((nint)self + 80));
+            name = getName((property_value*)*(int*)((nint)self + 80));
+            *(int*)((nint)self + 80) = (int)getNext((property_value*)*(int*)((nint)self + 80));
         }
         else
         {
@@ -3531,7 +3531,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bhv(type* self, sbyte* inp, void* obj)
+    public static unsafe int findObjectByOidText(type* self, sbyte* inp, void* obj)
     {
         int pos;
         sbyte ch;
@@ -3564,7 +3564,7 @@ internal partial class Module
         }
         else
         {
-            @object* found = bdi((database*)*(int*)((nint)self + 56), (sbyte*)((nint)self + 20), oid);
+            @object* found = findObjectByOid((database*)*(int*)((nint)self + 56), (sbyte*)((nint)self + 20), oid);
             if (found != null)
             {
                 *(int*)obj = (int)found;
@@ -3576,21 +3576,21 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bhy(voltype* self, ofstream* databasefile, int how)
+    public static unsafe int save(voltype* self, ofstream* databasefile, int how)
     {
         int result = 1;
         return result;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe stringtable* bia(stringtable* self)
+    public static unsafe stringtable* initStringTable(stringtable* self)
     {
         *(int*)((nint)self + 8) = 0;
         *(int*)self = 0;
         return self;
     }
 
-    public static unsafe int bib(stringtable* self, sbyte* prop)
+    public static unsafe int getBucket(stringtable* self, sbyte* prop)
     {
         int pos;
         int sum = 0;
@@ -3605,220 +3605,220 @@ internal partial class Module
         return bucket;
     }
 
-    public static unsafe sbyte* bic(stringtable* self, sbyte* str)
+    public static unsafe sbyte* internString(stringtable* self, sbyte* str)
     {
         linked_stringlist* entry;
-        int bucket = bib(self, str);
+        int bucket = getBucket(self, str);
         entry = (linked_stringlist*)(*(int*)((nint)self + 8) + bucket * 8);
-        entry = bnj(entry, str);
-        sbyte* result = bnh(entry);
+        entry = findOrAppend(entry, str);
+        sbyte* result = getText(entry);
         return result;
     }
 
-    public static unsafe void bie(PropertyDef* self, int s)
+    public static unsafe void setSize(PropertyDef* self, int s)
     {
         *(int*)((nint)self + 132) = s;
     }
 
-    public static unsafe int bif(PropertyDef* self)
+    public static unsafe int getSize(PropertyDef* self)
     {
         int size = *(int*)((nint)self + 132);
         return size;
     }
 
-    public static unsafe collection* big(PropertyDef* self)
+    public static unsafe collection* getSetValue(PropertyDef* self)
     {
         int values = *(int*)((nint)self + 136);
         return (collection*)values;
     }
 
-    public static unsafe sbyte* bih(scanner* self, int t)
+    public static unsafe sbyte* getTokenText(scanner* self, int t)
     {
         int keyword = *(int*)((nint)self + 548 + t * 4);
         return (sbyte*)keyword;
     }
 
-    public static unsafe int bii(scanner* self)
+    public static unsafe int getLineNumber(scanner* self)
     {
         int line = *(int*)((nint)self + 732);
         return line;
     }
 
-    public static unsafe int bij(parser* self)
+    public static unsafe int getLineNumber(parser* self)
     {
-        int line = bii((scanner*)((nint)self + 512));
+        int line = getLineNumber((scanner*)((nint)self + 512));
         return line;
     }
 
-    public static unsafe void* bim(cd* self, uint flags)
+    public static unsafe void* deleteLinkedVariableList(linked_variablelist* self, uint flags)
     {
-        bjg(self);
+        destroyLinkedVariableList(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
         }
 
-        cd* result = self;
+        linked_variablelist* result = self;
         return (void*)result;
     }
 
-    public static unsafe void bin(parser* self)
+    public static unsafe void closeScript(parser* self)
     {
-        bnp((scanner*)((nint)self + 512));
+        closeFile((scanner*)((nint)self + 512));
         if (*(int*)((nint)self + 1248) != 0)
         {
-            bim((cd*)*(int*)((nint)self + 1248), 1u);
+            deleteLinkedVariableList((linked_variablelist*)*(int*)((nint)self + 1248), 1u);
         }
 
         *(int*)((nint)self + 1248) = 0;
     }
 
-    public static unsafe int bir(parser* self, sbyte* fnm)
+    public static unsafe int parseFile(parser* self, sbyte* fnm)
     {
         int token = 0;
         int status = 0;
         strcpy((sbyte*)self, fnm);
-        bno((scanner*)((nint)self + 512), (sbyte*)self);
-        token = bnu((scanner*)((nint)self + 512));
+        openFile((scanner*)((nint)self + 512), (sbyte*)self);
+        token = nextToken((scanner*)((nint)self + 512));
         while (token != 41 && status != -1)
         {
             switch (token)
             {
                 case 2:
-                    status = bit(self, token, null);
+                    status = parseCreateStatement(self, token, null);
                     break;
                 case 21:
-                    status = bis(self, token);
+                    status = parseSetStatement(self, token);
                     break;
                 default:
-                    bip(self, 2, token, -1);
+                    reportSyntaxError(self, 2, token, -1);
                     break;
             }
 
-            token = bnu((scanner*)((nint)self + 512));
+            token = nextToken((scanner*)((nint)self + 512));
         }
 
-        bin(self);
+        closeScript(self);
         int result = status;
         return result;
     }
 
-    public static unsafe int bit(parser* self, int t, variable* owner)
+    public static unsafe int parseCreateStatement(parser* self, int t, variable* owner)
     {
         if (t != 2)
         {
-            bip(self, 2, t, -2);
+            reportSyntaxError(self, 2, t, -2);
         }
 
-        int token = bnu((scanner*)((nint)self + 512));
+        int token = nextToken((scanner*)((nint)self + 512));
         if (owner != null && token != 20)
         {
-            bio(self, 7, bon(owner), 0);
+            reportSemanticError(self, 7, getName(owner), 0);
         }
 
         int result;
         if (token == 14)
         {
-            result = biu(self, token);
+            result = parseCreateType(self, token);
         }
         else if (token == 17)
         {
-            result = bjb(self, token);
+            result = parseCreateProperties(self, token);
         }
         else if (token == 20)
         {
-            result = bjc(self, token, owner);
+            result = parseCreateObject(self, token, owner);
         }
         else if (token == 42)
         {
-            result = bjd(self, token);
+            result = parseCreateVariable(self, token);
         }
         else
         {
-            bip(self, 14, token, -1);
+            reportSyntaxError(self, 14, token, -1);
             result = 1;
         }
 
         return result;
     }
 
-    public static unsafe void* biv(cf* self, uint flags)
+    public static unsafe void* deleteLinkedPropertyDefList(linked_propertydeflist* self, uint flags)
     {
-        bjk(self);
+        destroyLinkedPropertyDefList(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
         }
 
-        cf* result = self;
+        linked_propertydeflist* result = self;
         return (void*)result;
     }
 
-    public static unsafe sbyte* bje(parser* self)
+    public static unsafe sbyte* getErrorText(parser* self)
     {
         nint name = (nint)self + 256;
         return (sbyte*)name;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe cd* bjf(cd* self, variable* elem)
+    public static unsafe linked_variablelist* initLinkedVariableList(linked_variablelist* self, variable* elem)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)self = (int)elem;
         return self;
     }
 
-    public static unsafe void bjg(cd* self)
+    public static unsafe void destroyLinkedVariableList(linked_variablelist* self)
     {
         if (*(int*)((nint)self + 4) != 0)
         {
-            bim((cd*)*(int*)((nint)self + 4), 1u);
+            deleteLinkedVariableList((linked_variablelist*)*(int*)((nint)self + 4), 1u);
         }
 
         variable* element = (variable*)*(int*)self;
         if (element != null)
         {
-            bjo(element, 1u);
+            deleteVariable(element, 1u);
         }
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe cf* bjj(cf* self, PropertyDef* elem)
+    public static unsafe linked_propertydeflist* initLinkedPropertyDefList(linked_propertydeflist* self, PropertyDef* elem)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)self = (int)elem;
         return self;
     }
 
-    public static unsafe void bjk(cf* self)
+    public static unsafe void destroyLinkedPropertyDefList(linked_propertydeflist* self)
     {
         if (*(int*)((nint)self + 4) != 0)
         {
-            biv((cf*)*(int*)((nint)self + 4), 1u);
+            deleteLinkedPropertyDefList((linked_propertydeflist*)*(int*)((nint)self + 4), 1u);
         }
 
         PropertyDef* element = (PropertyDef*)*(int*)self;
         if (element != null)
         {
-            bjp(element, 1u);
+            deletePropertyDef(element, 1u);
         }
     }
 
-    public static unsafe cf* bjl(cf* self)
+    public static unsafe linked_propertydeflist* getNext(linked_propertydeflist* self)
     {
         int next = *(int*)((nint)self + 4);
-        return (cf*)next;
+        return (linked_propertydeflist*)next;
     }
 
-    public static unsafe PropertyDef* bjm(cf* self)
+    public static unsafe PropertyDef* getPropertyDef(linked_propertydeflist* self)
     {
         int element = *(int*)self;
         return (PropertyDef*)element;
     }
 
-    public static unsafe void* bjo(variable* self, uint flags)
+    public static unsafe void* deleteVariable(variable* self, uint flags)
     {
-        bom(self);
+        destroyVariable(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -3828,9 +3828,9 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe void* bjp(PropertyDef* self, uint flags)
+    public static unsafe void* deletePropertyDef(PropertyDef* self, uint flags)
     {
-        boc(self);
+        destroyPropertyDef(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -3840,18 +3840,18 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe cd* bjq(cd* self)
+    public static unsafe linked_variablelist* getNext(linked_variablelist* self)
     {
         int next = *(int*)((nint)self + 4);
-        return (cd*)next;
+        return (linked_variablelist*)next;
     }
 
-    public static unsafe void bjr(cd* self, cd* ne)
+    public static unsafe void setNext(linked_variablelist* self, linked_variablelist* ne)
     {
         *(int*)((nint)self + 4) = (int)ne;
     }
 
-    public static unsafe void bjs(cf* self, cf* ne)
+    public static unsafe void setNext(linked_propertydeflist* self, linked_propertydeflist* ne)
     {
         *(int*)((nint)self + 4) = (int)ne;
     }
@@ -3874,24 +3874,24 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe validation* bjt(validation* self)
+    public static unsafe validation* initValidation(validation* self)
     {
         *(int*)self = 0;
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe validation* bjt(validation* self, database* d)
+    public static unsafe validation* initValidation(validation* self, database* d)
     {
         *(int*)self = (int)d;
         return self;
     }
 
-    public static unsafe void bju(validation* self)
+    public static unsafe void destroyValidation(validation* self)
     {
     }
 
-    public static unsafe int bjv(validation* self, sbyte ch)
+    public static unsafe int isDigit(validation* self, sbyte ch)
     {
         int isDigit;
         if (ch <= 57 && ch >= 48)
@@ -3906,7 +3906,7 @@ internal partial class Module
         return isDigit;
     }
 
-    public static unsafe int bjw(validation* self, sbyte* inp, int* value)
+    public static unsafe int parseInt(validation* self, sbyte* inp, int* value)
     {
         int pos;
         sbyte ch;
@@ -3930,7 +3930,7 @@ internal partial class Module
 
         while (pos < length && ch != 0)
         {
-            if (bjv(self, ch) != 0)
+            if (isDigit(self, ch) != 0)
             {
                 number = number + (ch - 48) * factor;
                 factor = factor / 10;
@@ -3957,7 +3957,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bjy(validation* self, sbyte* ch)
+    public static unsafe int removeBlanks(validation* self, sbyte* ch)
     {
         int pos, shift;
         int length = (int)strlen(ch);
@@ -3988,9 +3988,9 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void* bkc(query_stream* self, uint flags)
+    public static unsafe void* deleteQueryStream(query_stream* self, uint flags)
     {
-        bge(self);
+        destroyQueryStream(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -4000,40 +4000,40 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe int bkd(query_stream* self)
+    public static unsafe int openCurrentTable(query_stream* self)
     {
         *(int*)((nint)self + 32) = *(int*)((nint)self + 24);
-        table* index = bhd((type*)*(int*)((nint)self + 16), (sbyte*)*(int*)((nint)self + 44));
+        table* index = findIndex((type*)*(int*)((nint)self + 16), (sbyte*)*(int*)((nint)self + 44));
         *(int*)((nint)self + 20) = (int)index;
         if (index == null)
         {
-            index = bhe((type*)*(int*)((nint)self + 16));
+            index = getExtent((type*)*(int*)((nint)self + 16));
             *(int*)((nint)self + 20) = (int)index;
-            bmz((table*)*(int*)((nint)self + 20), -3, self);
+            beginScan((table*)*(int*)((nint)self + 20), -3, self);
         }
         else
         {
             switch (*(int*)((nint)self + 40))
             {
                 case 0:
-                    bmz(index, bmw(index, *(int*)((nint)self + 48)), self);
+                    beginScan(index, getBucket(index, *(int*)((nint)self + 48)), self);
                     break;
                 case 1:
-                    bmz(index, bmw(index, *(float*)((nint)self + 52)), self);
+                    beginScan(index, getBucket(index, *(float*)((nint)self + 52)), self);
                     break;
                 case 2:
                     break;
                 case 3:
-                    bmz(index, bmw(index, (sbyte*)*(int*)((nint)self + 56)), self);
+                    beginScan(index, getBucket(index, (sbyte*)*(int*)((nint)self + 56)), self);
                     break;
                 case 4:
-                    bmz(index, bmw(index, (@object*)*(int*)((nint)self + 60)), self);
+                    beginScan(index, getBucket(index, (@object*)*(int*)((nint)self + 60)), self);
                     break;
                 case 5:
                 case 6:
                 case 7:
                 case 8:
-                    bmz(index, bmw(index, (collection*)*(int*)((nint)self + 64)), self);
+                    beginScan(index, getBucket(index, (collection*)*(int*)((nint)self + 64)), self);
                     break;
             }
         }
@@ -4042,56 +4042,56 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bkg(query_stream* self, sbyte* op)
+    public static unsafe int setOperator(query_stream* self, sbyte* op)
     {
         *(int*)((nint)self + 68) = (int)op;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkh(query_stream* self, int i)
+    public static unsafe int setCurrentBucket(query_stream* self, int i)
     {
         *(int*)((nint)self + 4) = i;
         int result = i;
         return result;
     }
 
-    public static unsafe int bki(query_stream* self, linked_list* l)
+    public static unsafe int setCurrentNode(query_stream* self, linked_list* l)
     {
         *(int*)((nint)self + 12) = (int)l;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkj(query_stream* self, int s)
+    public static unsafe int setScanMode(query_stream* self, int s)
     {
         *(int*)((nint)self + 8) = s;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkk(query_stream* self, @object* o)
+    public static unsafe int setCurrentObject(query_stream* self, @object* o)
     {
         *(int*)((nint)self + 36) = (int)o;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkl(query_stream* self, type* t)
+    public static unsafe int setCurrentType(query_stream* self, type* t)
     {
         *(int*)((nint)self + 16) = (int)t;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkm(query_stream* self, table* t)
+    public static unsafe int setCurrentTable(query_stream* self, table* t)
     {
         *(int*)((nint)self + 20) = (int)t;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkn(query_stream* self, typestp* es)
+    public static unsafe int setExtentList(query_stream* self, typestp* es)
     {
         *(int*)((nint)self + 24) = (int)es;
         *(int*)((nint)self + 32) = (int)es;
@@ -4099,26 +4099,26 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bko(query_stream* self, typestp* ee)
+    public static unsafe int setExtentListEnd(query_stream* self, typestp* ee)
     {
         *(int*)((nint)self + 28) = (int)ee;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkp(query_stream* self, int i)
+    public static unsafe int setValueKind(query_stream* self, int i)
     {
         *(int*)((nint)self + 40) = i;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkq(query_stream* self, sbyte* p)
+    public static unsafe int setPropertyName(query_stream* self, sbyte* p)
     {
         if (p != null)
         {
-            database* db = bhg((type*)*(int*)((nint)self + 16));
-            *(int*)((nint)self + 44) = (int)bco(db, p);
+            database* db = getDatabase((type*)*(int*)((nint)self + 16));
+            *(int*)((nint)self + 44) = (int)internString(db, p);
         }
         else
         {
@@ -4129,51 +4129,51 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bkr(query_stream* self, int i)
+    public static unsafe int setIntValue(query_stream* self, int i)
     {
         *(int*)((nint)self + 48) = i;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bks(query_stream* self, float f)
+    public static unsafe int setRealValue(query_stream* self, float f)
     {
         *(float*)((nint)self + 52) = f;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkt(query_stream* self, sbyte* cv)
+    public static unsafe int setStringValue(query_stream* self, sbyte* cv)
     {
-        database* db = bhg((type*)*(int*)((nint)self + 16));
-        *(int*)((nint)self + 56) = (int)bco(db, cv);
+        database* db = getDatabase((type*)*(int*)((nint)self + 16));
+        *(int*)((nint)self + 56) = (int)internString(db, cv);
         int result = 1;
         return result;
     }
 
-    public static unsafe int bku(query_stream* self, @object* o)
+    public static unsafe int setObjectValue(query_stream* self, @object* o)
     {
         *(int*)((nint)self + 60) = (int)o;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkv(query_stream* self, collection* s)
+    public static unsafe int setSetValue(query_stream* self, collection* s)
     {
         *(int*)((nint)self + 64) = (int)s;
         int result = 1;
         return result;
     }
 
-    public static unsafe int bkx(query_stream* self)
+    public static unsafe int getCurrentBucket(query_stream* self)
     {
         int bucket = *(int*)((nint)self + 4);
         return bucket;
     }
 
-    public static unsafe linked_list* bky(query_stream* self)
+    public static unsafe linked_list* getCurrentNode(query_stream* self)
     {
-        if (*(int*)((nint)self + 12) != 0 && bqd((linked_list*)*(int*)((nint)self + 12)) == null && bqe((linked_list*)*(int*)((nint)self + 12)) == null)
+        if (*(int*)((nint)self + 12) != 0 && getNext((linked_list*)*(int*)((nint)self + 12)) == null && getObject((linked_list*)*(int*)((nint)self + 12)) == null)
         {
             *(int*)((nint)self + 12) = 0;
         }
@@ -4182,73 +4182,73 @@ internal partial class Module
         return (linked_list*)current;
     }
 
-    public static unsafe int bkz(query_stream* self)
+    public static unsafe int getScanMode(query_stream* self)
     {
         int scanMode = *(int*)((nint)self + 8);
         return scanMode;
     }
 
-    public static unsafe @object* bla(query_stream* self)
+    public static unsafe @object* getCurrentObject(query_stream* self)
     {
         int current = *(int*)((nint)self + 36);
         return (@object*)current;
     }
 
-    public static unsafe type* blb(query_stream* self)
+    public static unsafe type* getCurrentType(query_stream* self)
     {
         int objectType = *(int*)((nint)self + 16);
         return (type*)objectType;
     }
 
-    public static unsafe table* blc(query_stream* self)
+    public static unsafe table* getCurrentTable(query_stream* self)
     {
         int index = *(int*)((nint)self + 20);
         return (table*)index;
     }
 
-    public static unsafe sbyte* bld(query_stream* self)
+    public static unsafe sbyte* getPropertyName(query_stream* self)
     {
         int propName = *(int*)((nint)self + 44);
         return (sbyte*)propName;
     }
 
-    public static unsafe int ble(query_stream* self)
+    public static unsafe int getIntValue(query_stream* self)
     {
         int value = *(int*)((nint)self + 48);
         return value;
     }
 
-    public static unsafe float blf(query_stream* self)
+    public static unsafe float getRealValue(query_stream* self)
     {
         float value = *(float*)((nint)self + 52);
         return value;
     }
 
-    public static unsafe sbyte* blg(query_stream* self)
+    public static unsafe sbyte* getStringValue(query_stream* self)
     {
         int value = *(int*)((nint)self + 56);
         return (sbyte*)value;
     }
 
-    public static unsafe @object* blh(query_stream* self)
+    public static unsafe @object* getObjectValue(query_stream* self)
     {
         int value = *(int*)((nint)self + 60);
         return (@object*)value;
     }
 
-    public static unsafe collection* bli(query_stream* self)
+    public static unsafe collection* getSetValue(query_stream* self)
     {
         int value = *(int*)((nint)self + 64);
         return (collection*)value;
     }
 
-    public static unsafe int blj(query_stream* self)
+    public static unsafe int getValueKind(query_stream* self)
     {
         int kind = *(int*)((nint)self + 40);
         return kind;
     }
 
-    public static unsafe int blm(query_stream* self, collection* sv)
+    public static unsafe int countValueInSet(query_stream* self, collection* sv)
     {
         int result;
         if (sv == null)
@@ -4258,25 +4258,25 @@ internal partial class Module
         else
         {
             int matches;
-            switch (bfa(sv))
+            switch (getKind(sv))
             {
                 case 0:
-                    matches = bln(self, sv, *(int*)((nint)self + 48));
+                    matches = countInSet(self, sv, *(int*)((nint)self + 48));
                     break;
                 case 1:
-                    matches = bln(self, sv, *(float*)((nint)self + 52));
+                    matches = countInSet(self, sv, *(float*)((nint)self + 52));
                     break;
                 case 3:
-                    matches = bln(self, sv, (sbyte*)*(int*)((nint)self + 56));
+                    matches = countInSet(self, sv, (sbyte*)*(int*)((nint)self + 56));
                     break;
                 case 4:
-                    matches = bln(self, sv, (@object*)*(int*)((nint)self + 60));
+                    matches = countInSet(self, sv, (@object*)*(int*)((nint)self + 60));
                     break;
                 case 5:
                 case 6:
                 case 7:
                 case 8:
-                    matches = bln(self, sv, (collection*)*(int*)((nint)self + 64));
+                    matches = countInSet(self, sv, (collection*)*(int*)((nint)self + 64));
                     break;
                 default:
                     matches = -1;
@@ -4289,37 +4289,37 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bln(query_stream* self, collection* sv, int cmpval)
+    public static unsafe int countInSet(query_stream* self, collection* sv, int cmpval)
     {
-        int matches = bew(sv, cmpval);
+        int matches = countOccurrences(sv, cmpval);
         return matches;
     }
 
-    public static unsafe int bln(query_stream* self, collection* sv, float cmpval)
+    public static unsafe int countInSet(query_stream* self, collection* sv, float cmpval)
     {
-        int matches = bew(sv, cmpval);
+        int matches = countOccurrences(sv, cmpval);
         return matches;
     }
 
-    public static unsafe int bln(query_stream* self, collection* sv, sbyte* cmpval)
+    public static unsafe int countInSet(query_stream* self, collection* sv, sbyte* cmpval)
     {
-        int matches = bew(sv, cmpval);
+        int matches = countOccurrences(sv, cmpval);
         return matches;
     }
 
-    public static unsafe int bln(query_stream* self, collection* sv, @object* cmpval)
+    public static unsafe int countInSet(query_stream* self, collection* sv, @object* cmpval)
     {
-        int matches = bew(sv, cmpval);
+        int matches = countOccurrences(sv, cmpval);
         return matches;
     }
 
-    public static unsafe int bln(query_stream* self, collection* sv, collection* cmpval)
+    public static unsafe int countInSet(query_stream* self, collection* sv, collection* cmpval)
     {
-        int matches = bex(sv, cmpval);
+        int matches = isSubsetOf(sv, cmpval);
         return matches;
     }
 
-    public static unsafe @object* blp(query_stream* self, int inval)
+    public static unsafe @object* nextIntMatch(query_stream* self, int inval)
     {
         @object* current;
         property_value* property = null;
@@ -4332,33 +4332,33 @@ internal partial class Module
         }
         else
         {
-            current = bna(blc(self), self);
+            current = scanNext(getCurrentTable(self), self);
         }
 
         if (current != null)
         {
-            property = bfo(current, bld(self));
+            property = findProperty(current, getPropertyName(self));
         }
         else
         {
             while (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, inval, subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, inval, subType);
+                current = scanNext(getCurrentTable(self), self);
                 if (current != null)
                 {
-                    property = bfo(current, bld(self));
+                    property = findProperty(current, getPropertyName(self));
                 }
             }
         }
 
-        while (finished == 0 && property != null && blo(self, bkw(self), blx(property), inval) == 0)
+        while (finished == 0 && property != null && isOperatorSatisfied(self, getOperator(self), getIntValue(property), inval) == 0)
         {
-            current = bna(blc(self), self);
+            current = scanNext(getCurrentTable(self), self);
             if (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, inval, subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, inval, subType);
+                current = scanNext(getCurrentTable(self), self);
             }
 
             if (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) == *(int*)((nint)self + 28))
@@ -4368,7 +4368,7 @@ internal partial class Module
 
             if (current != null)
             {
-                property = bfo(current, bld(self));
+                property = findProperty(current, getPropertyName(self));
             }
         }
 
@@ -4376,41 +4376,41 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe @object* blq(query_stream* self, float realval)
+    public static unsafe @object* nextRealMatch(query_stream* self, float realval)
     {
         @object* current;
         property_value* property = default;
         type* subType = null;
-        current = bna(blc(self), self);
+        current = scanNext(getCurrentTable(self), self);
         if (current != null)
         {
-            property = bfo(current, bld(self));
+            property = findProperty(current, getPropertyName(self));
         }
         else
         {
             while (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, realval, subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, realval, subType);
+                current = scanNext(getCurrentTable(self), self);
                 if (current != null)
                 {
-                    property = bfo(current, bld(self));
+                    property = findProperty(current, getPropertyName(self));
                 }
             }
         }
 
-        while (current != null && blo(self, bkw(self), blz(property), realval) == 0)
+        while (current != null && isOperatorSatisfied(self, getOperator(self), getRealValue(property), realval) == 0)
         {
-            current = bna(blc(self), self);
+            current = scanNext(getCurrentTable(self), self);
             if (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, realval, subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, realval, subType);
+                current = scanNext(getCurrentTable(self), self);
             }
 
             if (current != null)
             {
-                property = bfo(current, bld(self));
+                property = findProperty(current, getPropertyName(self));
             }
         }
 
@@ -4418,41 +4418,41 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe @object* blr(query_stream* self, sbyte* charstringval)
+    public static unsafe @object* nextStringMatch(query_stream* self, sbyte* charstringval)
     {
         @object* current;
         property_value* property = default;
         type* subType = null;
-        current = bna(blc(self), self);
+        current = scanNext(getCurrentTable(self), self);
         if (current != null)
         {
-            property = bfo(current, bld(self));
+            property = findProperty(current, getPropertyName(self));
         }
         else
         {
             while (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, blg(self), subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, getStringValue(self), subType);
+                current = scanNext(getCurrentTable(self), self);
                 if (current != null)
                 {
-                    property = bfo(current, bld(self));
+                    property = findProperty(current, getPropertyName(self));
                 }
             }
         }
 
-        while (current != null && blo(self, bkw(self), bly(property), blg(self)) == 0)
+        while (current != null && isOperatorSatisfied(self, getOperator(self), getStringValue(property), getStringValue(self)) == 0)
         {
-            current = bna(blc(self), self);
+            current = scanNext(getCurrentTable(self), self);
             if (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, blg(self), subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, getStringValue(self), subType);
+                current = scanNext(getCurrentTable(self), self);
             }
 
             if (current != null)
             {
-                property = bfo(current, bld(self));
+                property = findProperty(current, getPropertyName(self));
             }
         }
 
@@ -4460,43 +4460,43 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe @object* bls(query_stream* self, @object* objval)
+    public static unsafe @object* nextReferenceMatch(query_stream* self, @object* objval)
     {
         @object* current;
         property_value* property = default;
         type* subType = null;
-        current = bna(blc(self), self);
+        current = scanNext(getCurrentTable(self), self);
         if (current != null)
         {
-            property = bfo(current, bld(self));
+            property = findProperty(current, getPropertyName(self));
         }
         else
         {
             while (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, objval, subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, objval, subType);
+                current = scanNext(getCurrentTable(self), self);
                 if (current != null)
                 {
-                    property = bfo(current, bld(self));
+                    property = findProperty(current, getPropertyName(self));
                 }
             }
         }
 
-        while (current != null && (nint)bma(property) != (nint)objval)
+        while (current != null && (nint)getObjectValue(property) != (nint)objval)
         {
-            current = bna(blc(self), self);
+            current = scanNext(getCurrentTable(self), self);
             if (current != null)
             {
-                property = bfo(current, bld(self));
+                property = findProperty(current, getPropertyName(self));
             }
             else if (*(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, objval, subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, objval, subType);
+                current = scanNext(getCurrentTable(self), self);
                 if (current != null)
                 {
-                    property = bfo(current, bld(self));
+                    property = findProperty(current, getPropertyName(self));
                 }
             }
         }
@@ -4505,43 +4505,43 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe @object* blt(query_stream* self)
+    public static unsafe @object* nextSetMatch(query_stream* self)
     {
         @object* current;
         property_value* property = default;
         type* subType = null;
-        current = bna(blc(self), self);
+        current = scanNext(getCurrentTable(self), self);
         if (current != null)
         {
-            property = bfo(current, bld(self));
+            property = findProperty(current, getPropertyName(self));
         }
         else
         {
             while (current == null && *(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, subType);
+                current = scanNext(getCurrentTable(self), self);
                 if (current != null)
                 {
-                    property = bfo(current, bld(self));
+                    property = findProperty(current, getPropertyName(self));
                 }
             }
         }
 
-        while (current != null && blm(self, bmb(property)) < 1)
+        while (current != null && countValueInSet(self, getSetValue(property)) < 1)
         {
-            current = bna(blc(self), self);
+            current = scanNext(getCurrentTable(self), self);
             if (current != null)
             {
-                property = bfo(current, bld(self));
+                property = findProperty(current, getPropertyName(self));
             }
             else if (*(int*)((nint)self + 32) != 0 && *(int*)((nint)self + 32) != *(int*)((nint)self + 28))
             {
-                bll(self, blg(self), subType);
-                current = bna(blc(self), self);
+                moveToNextType(self, getStringValue(self), subType);
+                current = scanNext(getCurrentTable(self), self);
                 if (current != null)
                 {
-                    property = bfo(current, bld(self));
+                    property = findProperty(current, getPropertyName(self));
                 }
             }
         }
@@ -4550,7 +4550,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int blv(query_stream* self, sbyte* mains, sbyte* subs)
+    public static unsafe int isLike(query_stream* self, sbyte* mains, sbyte* subs)
     {
         sbyte* mainPos = null;
         sbyte* subPos = null;
@@ -4597,44 +4597,44 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int blw(property_value* self)
+    public static unsafe int getKind(property_value* self)
     {
         int kind = *(int*)self;
         return kind;
     }
 
-    public static unsafe int blx(property_value* self)
+    public static unsafe int getIntValue(property_value* self)
     {
         int value = *(int*)((nint)self + 4);
         return value;
     }
 
-    public static unsafe sbyte* bly(property_value* self)
+    public static unsafe sbyte* getStringValue(property_value* self)
     {
         int value = *(int*)((nint)self + 12);
         return (sbyte*)value;
     }
 
-    public static unsafe float blz(property_value* self)
+    public static unsafe float getRealValue(property_value* self)
     {
         float value = *(float*)((nint)self + 8);
         return value;
     }
 
-    public static unsafe @object* bma(property_value* self)
+    public static unsafe @object* getObjectValue(property_value* self)
     {
         int value = *(int*)((nint)self + 16);
         return (@object*)value;
     }
 
-    public static unsafe collection* bmb(property_value* self)
+    public static unsafe collection* getSetValue(property_value* self)
     {
         int value = *(int*)((nint)self + 20);
         return (collection*)value;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe property_value* bmc(property_value* self)
+    public static unsafe property_value* initPropertyValue(property_value* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 24) = 0;
@@ -4649,10 +4649,10 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe property_value* bmc(property_value* self, int t, sbyte* nm, database* db)
+    public static unsafe property_value* initPropertyValue(property_value* self, int t, sbyte* nm, database* db)
     {
         *(int*)self = t;
-        *(int*)((nint)self + 24) = (int)bco(db, nm);
+        *(int*)((nint)self + 24) = (int)internString(db, nm);
         *(int*)((nint)self + 28) = 0;
         *(int*)((nint)self + 12) = 0;
         *(int*)((nint)self + 20) = 0;
@@ -4663,7 +4663,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe int bmd(property_value* self, int val)
+    public static unsafe int setIntValue(property_value* self, int val)
     {
         int result;
         if (*(int*)self == 0)
@@ -4679,12 +4679,12 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bme(property_value* self, sbyte* val, database* db)
+    public static unsafe int setStringValue(property_value* self, sbyte* val, database* db)
     {
         int result;
         if (*(int*)self == 3)
         {
-            *(int*)((nint)self + 12) = (int)bco(db, val);
+            *(int*)((nint)self + 12) = (int)internString(db, val);
             result = 1;
         }
         else
@@ -4695,7 +4695,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bmf(property_value* self, float val)
+    public static unsafe int setRealValue(property_value* self, float val)
     {
         int result;
         if (*(int*)self == 1)
@@ -4711,7 +4711,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bmg(property_value* self, @object* val)
+    public static unsafe int setObjectValue(property_value* self, @object* val)
     {
         int result;
         if (*(int*)self == 4)
@@ -4719,7 +4719,7 @@ internal partial class Module
             *(int*)((nint)self + 16) = (int)val;
             if (val != null)
             {
-                *(int*)((nint)self + 32) = (int)axe(val);
+                *(int*)((nint)self + 32) = (int)getType(val);
             }
 
             result = 1;
@@ -4732,7 +4732,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bmh(property_value* self, collection* sv)
+    public static unsafe int setSetValue(property_value* self, collection* sv)
     {
         int result;
         if (*(int*)self == 5 || *(int*)self == 6 || *(int*)self == 8 || *(int*)self == 7)
@@ -4748,7 +4748,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bmi(property_value* self, property_value* next)
+    public static unsafe int setNextIfUnset(property_value* self, property_value* next)
     {
         int result;
         if (*(int*)((nint)self + 28) == 0)
@@ -4764,48 +4764,48 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bmj(property_value* self, property_value* next)
+    public static unsafe int setNext(property_value* self, property_value* next)
     {
         *(int*)((nint)self + 28) = (int)next;
         int result = 1;
         return result;
     }
 
-    public static unsafe void bml(property_value* self, outputbuffer* buf)
+    public static unsafe void writeToBuffer(property_value* self, outputbuffer* buf)
     {
-        bml(self, buf, 2);
+        writeToBuffer(self, buf, 2);
     }
 
-    public static unsafe void bmm(property_value* self, outputbuffer* buf)
+    public static unsafe void writeValueToBuffer(property_value* self, outputbuffer* buf)
     {
-        bml(self, buf, 1);
+        writeToBuffer(self, buf, 1);
     }
 
-    public static unsafe sbyte* bmn(property_value* self)
+    public static unsafe sbyte* getName(property_value* self)
     {
         int name = *(int*)((nint)self + 24);
         return (sbyte*)name;
     }
 
-    public static unsafe property_value* bmo(property_value* self)
+    public static unsafe property_value* getNext(property_value* self)
     {
         int next = *(int*)((nint)self + 28);
         return (property_value*)next;
     }
 
-    public static unsafe void bmq(property_value* self)
+    public static unsafe void destroyPropertyValue(property_value* self)
     {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe table* bmr(table* self)
+    public static unsafe table* initTable(table* self)
     {
         *(int*)((nint)self + 8) = 0;
         *(int*)self = 0;
         return self;
     }
 
-    public static unsafe void bmt(table* self)
+    public static unsafe void releaseEntries(table* self)
     {
         linked_list* entry;
         int bucket;
@@ -4815,18 +4815,18 @@ internal partial class Module
         entry = (linked_list*)*(int*)((nint)self + 8);
         while (bucket <= lastBucket)
         {
-            if (bqi(entry) == 0)
+            if (isEmpty(entry) == 0)
             {
                 while (entry != null)
                 {
                     node = entry;
-                    entry = bqd(entry);
-                    bmu(node, 0u);
+                    entry = getNext(entry);
+                    deleteLinkedList(node, 0u);
                 }
             }
             else
             {
-                bmu(entry, 0u);
+                deleteLinkedList(entry, 0u);
             }
 
             bucket = bucket + 1;
@@ -4834,9 +4834,9 @@ internal partial class Module
         }
     }
 
-    public static unsafe void* bmu(linked_list* self, uint flags)
+    public static unsafe void* deleteLinkedList(linked_list* self, uint flags)
     {
-        bqc(self);
+        destroyLinkedList(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -4846,7 +4846,7 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe void bmv(table* self)
+    public static unsafe void releaseEntriesAndObjects(table* self)
     {
         linked_list* entry;
         int bucket;
@@ -4857,20 +4857,20 @@ internal partial class Module
         entry = (linked_list*)*(int*)((nint)self + 8);
         while (bucket <= lastBucket)
         {
-            if (bqi(entry) == 0)
+            if (isEmpty(entry) == 0)
             {
                 while (entry != null)
                 {
                     node = entry;
-                    item = bqe(node);
-                    entry = bqd(entry);
-                    bmu(node, 0u);
-                    bft(item);
+                    item = getObject(node);
+                    entry = getNext(entry);
+                    deleteLinkedList(node, 0u);
+                    removeFromType(item);
                 }
             }
             else
             {
-                bmu(entry, 0u);
+                deleteLinkedList(entry, 0u);
             }
 
             bucket = bucket + 1;
@@ -4878,27 +4878,27 @@ internal partial class Module
         }
     }
 
-    public static unsafe int bmw(table* self, int oid)
+    public static unsafe int getBucket(table* self, int oid)
     {
         int bucket = (int)((uint)oid % (uint)*(int*)self);
         return bucket;
     }
 
-    public static unsafe int bmw(table* self, float realval)
+    public static unsafe int getBucket(table* self, float realval)
     {
         int hash = (int)(double)realval * (*(int*)self + 1);
         int bucket = (int)((uint)hash % (uint)*(int*)self);
         return bucket;
     }
 
-    public static unsafe int bmw(table* self, @object* obj)
+    public static unsafe int getBucket(table* self, @object* obj)
     {
         int hash = (int)obj;
         int bucket = hash % *(int*)self;
         return bucket;
     }
 
-    public static unsafe int bmw(table* self, sbyte* str)
+    public static unsafe int getBucket(table* self, sbyte* str)
     {
         int pos;
         int sum = 0;
@@ -4916,7 +4916,7 @@ internal partial class Module
         return bucket;
     }
 
-    public static unsafe int bmw(table* self, collection* sv)
+    public static unsafe int getBucket(table* self, collection* sv)
     {
         int sum = 0;
         int bucket;
@@ -4929,28 +4929,28 @@ internal partial class Module
             collection* element = sv;
             while (element != null)
             {
-                switch (bfa(element))
+                switch (getKind(element))
                 {
                     case 0:
-                        sum = sum + bfb(element);
+                        sum = sum + getIntValue(element);
                         break;
                     case 1:
-                        sum = sum + (int)(double)bfd(element);
+                        sum = sum + (int)(double)getRealValue(element);
                         break;
                     case 2:
                         break;
                     case 3:
-                        sum = (int)(sum + (nint)bfc(element));
+                        sum = (int)(sum + (nint)getStringValue(element));
                         break;
                     case 4:
-                        sum = (int)(sum + (nint)bfe(element));
+                        sum = (int)(sum + (nint)getObjectValue(element));
                         break;
                     case 5:
-                        sum = sum + bmw(self, bff(element));
+                        sum = sum + getBucket(self, getSetValue(element));
                         break;
                 }
 
-                element = bfg(element);
+                element = getNext(element);
             }
 
             bucket = (int)((uint)sum % (uint)*(int*)self);
@@ -4959,131 +4959,131 @@ internal partial class Module
         return bucket;
     }
 
-    public static unsafe int bmz(table* self, int how, query_stream* qst)
+    public static unsafe int beginScan(table* self, int how, query_stream* qst)
     {
         if (how == -3)
         {
-            bkh(qst, -1);
-            bki(qst, (linked_list*)*(int*)((nint)self + 8));
-            bkj(qst, -3);
+            setCurrentBucket(qst, -1);
+            setCurrentNode(qst, (linked_list*)*(int*)((nint)self + 8));
+            setScanMode(qst, -3);
         }
         else
         {
-            bkh(qst, how);
-            bki(qst, (linked_list*)(*(int*)((nint)self + 8) + how * 8));
-            bkj(qst, -4);
+            setCurrentBucket(qst, how);
+            setCurrentNode(qst, (linked_list*)(*(int*)((nint)self + 8) + how * 8));
+            setScanMode(qst, -4);
         }
 
         int result = 1;
         return result;
     }
 
-    public static unsafe @object* bna(table* self, query_stream* qst)
+    public static unsafe @object* scanNext(table* self, query_stream* qst)
     {
         @object* found = null;
         @object* result;
-        if (bky(qst) == null && bkz(qst) != -3 || bkx(qst) == -2)
+        if (getCurrentNode(qst) == null && getScanMode(qst) != -3 || getCurrentBucket(qst) == -2)
         {
             found = null;
-            bkk(qst, found);
+            setCurrentObject(qst, found);
             result = found;
         }
         else
         {
-            if (bkx(qst) == -1)
+            if (getCurrentBucket(qst) == -1)
             {
-                bkh(qst, 0);
-                bki(qst, (linked_list*)(*(int*)((nint)self + 8) + bkx(qst) * 8));
+                setCurrentBucket(qst, 0);
+                setCurrentNode(qst, (linked_list*)(*(int*)((nint)self + 8) + getCurrentBucket(qst) * 8));
             }
 
-            while (found == null && bkx(qst) != -2)
+            while (found == null && getCurrentBucket(qst) != -2)
             {
-                if (bky(qst) != null)
+                if (getCurrentNode(qst) != null)
                 {
-                    found = bqe(bky(qst));
-                    bki(qst, bqd(bky(qst)));
+                    found = getObject(getCurrentNode(qst));
+                    setCurrentNode(qst, getNext(getCurrentNode(qst)));
                 }
 
-                if (bky(qst) == null && bkz(qst) == -3)
+                if (getCurrentNode(qst) == null && getScanMode(qst) == -3)
                 {
-                    if (bkx(qst) < *(int*)self - 1)
+                    if (getCurrentBucket(qst) < *(int*)self - 1)
                     {
-                        bkh(qst, bkx(qst) + 1);
-                        bki(qst, (linked_list*)(*(int*)((nint)self + 8) + bkx(qst) * 8));
+                        setCurrentBucket(qst, getCurrentBucket(qst) + 1);
+                        setCurrentNode(qst, (linked_list*)(*(int*)((nint)self + 8) + getCurrentBucket(qst) * 8));
                     }
                     else
                     {
-                        bkh(qst, -2);
+                        setCurrentBucket(qst, -2);
                     }
                 }
 
-                if (bky(qst) == null && bkz(qst) != -3)
+                if (getCurrentNode(qst) == null && getScanMode(qst) != -3)
                 {
-                    bkh(qst, -2);
+                    setCurrentBucket(qst, -2);
                 }
             }
 
-            bkk(qst, found);
+            setCurrentObject(qst, found);
             result = found;
         }
 
         return result;
     }
 
-    public static unsafe @object* bnb(table* self, query_stream* qst)
+    public static unsafe @object* firstInTable(table* self, query_stream* qst)
     {
-        bmz(self, -3, qst);
-        @object* found = bna(self, qst);
+        beginScan(self, -3, qst);
+        @object* found = scanNext(self, qst);
         @object* result = found;
         return result;
     }
 
-    public static unsafe @object* bnc(table* self, query_stream* qst)
+    public static unsafe @object* nextInTable(table* self, query_stream* qst)
     {
-        @object* found = bna(self, qst);
+        @object* found = scanNext(self, qst);
         @object* result = found;
         return result;
     }
 
-    public static unsafe int bnd(table* self, @object* obj)
+    public static unsafe int removeObject(table* self, @object* obj)
     {
         linked_list* entry;
         int bucket;
         int removed = 0;
         @object* item;
         linked_list* previous;
-        int oid = bfi(obj);
+        int oid = getOid(obj);
         bucket = 0;
         entry = (linked_list*)(*(int*)((nint)self + 8) + bucket * 8);
         while (removed != 1 && bucket <= *(int*)self - 1)
         {
             previous = entry;
-            item = bqe(entry);
+            item = getObject(entry);
             while (removed != 1 && entry != null && item != null)
             {
-                item = bqe(entry);
-                if (bfi(item) == oid)
+                item = getObject(entry);
+                if (getOid(item) == oid)
                 {
                     removed = 1;
-                    bqf(previous, bqd(entry));
+                    setNext(previous, getNext(entry));
                     if ((nint)entry != (nint)previous)
                     {
-                        bmu(entry, 0u);
+                        deleteLinkedList(entry, 0u);
                     }
-                    else if (bqd(entry) != null)
+                    else if (getNext(entry) != null)
                     {
-                        *(int*)((nint)entry + 4) = (int)bqe(bqd(entry));
-                        bqf(entry, bqd(bqd(entry)));
+                        *(int*)((nint)entry + 4) = (int)getObject(getNext(entry));
+                        setNext(entry, getNext(getNext(entry)));
                     }
                     else
                     {
-                        bqk(entry);
+                        clearObject(entry);
                     }
                 }
                 else
                 {
                     previous = entry;
-                    entry = bqd(entry);
+                    entry = getNext(entry);
                 }
             }
 
@@ -5095,7 +5095,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bne(table* self, ofstream* databasefile, int how)
+    public static unsafe int saveObjects(table* self, ofstream* databasefile, int how)
     {
         int bucket = 0;
         linked_list* node, entry;
@@ -5103,14 +5103,14 @@ internal partial class Module
         entry = (linked_list*)(*(int*)((nint)self + 8) + bucket * 8);
         while (bucket < *(int*)self)
         {
-            if (bqe(entry) != null)
+            if (getObject(entry) != null)
             {
                 node = entry;
                 while (node != null)
                 {
-                    item = bqe(node);
-                    bfv(item, databasefile, how);
-                    node = bqd(node);
+                    item = getObject(node);
+                    save(item, databasefile, how);
+                    node = getNext(node);
                 }
             }
 
@@ -5123,7 +5123,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe linked_stringlist* bnf(linked_stringlist* self, sbyte* st)
+    public static unsafe linked_stringlist* initLinkedStringList(linked_stringlist* self, sbyte* st)
     {
         if (st != null && strlen(st) > 0u)
         {
@@ -5139,14 +5139,14 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe linked_stringlist* bnf(linked_stringlist* self)
+    public static unsafe linked_stringlist* initLinkedStringList(linked_stringlist* self)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)self = 0;
         return self;
     }
 
-    public static unsafe linked_stringlist* bng(linked_stringlist* self)
+    public static unsafe linked_stringlist* getNext(linked_stringlist* self)
     {
         int next;
         if (*(int*)self == 0)
@@ -5161,33 +5161,33 @@ internal partial class Module
         return (linked_stringlist*)next;
     }
 
-    public static unsafe sbyte* bnh(linked_stringlist* self)
+    public static unsafe sbyte* getText(linked_stringlist* self)
     {
         int text = *(int*)((nint)self + 4);
         return (sbyte*)text;
     }
 
-    public static unsafe void bni(linked_stringlist* self, linked_stringlist* li)
+    public static unsafe void setNext(linked_stringlist* self, linked_stringlist* li)
     {
         *(int*)self = (int)li;
     }
 
-    public static unsafe void bnk(scanner* self, int t)
+    public static unsafe void setPutBackToken(scanner* self, int t)
     {
         *(int*)((nint)self + 724) = t;
     }
 
-    public static unsafe void bnl(scanner* self, int i)
+    public static unsafe void setLineNumber(scanner* self, int i)
     {
         *(int*)((nint)self + 732) = i;
     }
 
-    public static unsafe void bnn(scanner* self)
+    public static unsafe void countLine(scanner* self)
     {
         *(int*)((nint)self + 732) = *(int*)((nint)self + 732) + 1;
     }
 
-    public static unsafe void bnp(scanner* self)
+    public static unsafe void closeFile(scanner* self)
     {
         if (*(int*)self != 0)
         {
@@ -5196,14 +5196,14 @@ internal partial class Module
         }
     }
 
-    public static unsafe int bnq(scanner* self, sbyte ch)
+    public static unsafe int isBlank(scanner* self, sbyte ch)
     {
         int isBlank;
         if (ch <= 32 || ch > 126)
         {
             if (ch == 10)
             {
-                bnn(self);
+                countLine(self);
             }
 
             isBlank = 1;
@@ -5216,7 +5216,7 @@ internal partial class Module
         return isBlank;
     }
 
-    public static unsafe int bnr(scanner* self, sbyte ch)
+    public static unsafe int isDelimiter(scanner* self, sbyte ch)
     {
         int index = 0;
         int found = 0;
@@ -5233,7 +5233,7 @@ internal partial class Module
         return found;
     }
 
-    public static unsafe int bnv(scanner* self, sbyte* str)
+    public static unsafe int findKeyword(scanner* self, sbyte* str)
     {
         int index = 0;
         while (index < 44 && (*(int*)((nint)self + 548 + index * 4) == 0 || strcmp(str, (sbyte*)*(int*)((nint)self + 548 + index * 4)) != 0))
@@ -5254,7 +5254,7 @@ internal partial class Module
         return token;
     }
 
-    public static unsafe void bnw(scanner* self)
+    public static unsafe void destroyScanner(scanner* self)
     {
         if (*(int*)((nint)self + 4) != 0)
         {
@@ -5262,7 +5262,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe int bny(scanner* self)
+    public static unsafe int takePutBackToken(scanner* self)
     {
         int token = *(int*)((nint)self + 724);
         *(int*)((nint)self + 724) = -1;
@@ -5270,7 +5270,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int bnz(scanner* self)
+    public static unsafe int hasPutBackToken(scanner* self)
     {
         int hasToken;
         if (*(int*)((nint)self + 724) != -1)
@@ -5285,7 +5285,7 @@ internal partial class Module
         return hasToken;
     }
 
-    public static unsafe int boa(scanner* self, int t)
+    public static unsafe int putBackToken(scanner* self, int t)
     {
         int result;
         if (*(int*)((nint)self + 724) != -1)
@@ -5302,7 +5302,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe PropertyDef* bob(PropertyDef* self)
+    public static unsafe PropertyDef* initPropertyDef(PropertyDef* self)
     {
         memset((void*)self, 0, 64u);
         memset((void*)((nint)self + 64), 0, 64u);
@@ -5311,71 +5311,71 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe PropertyDef* bob(PropertyDef* self, sbyte* t, sbyte* n, int tp)
+    public static unsafe PropertyDef* initPropertyDef(PropertyDef* self, sbyte* t, sbyte* n, int tp)
     {
         memset((void*)self, 0, 64u);
         memset((void*)((nint)self + 64), 0, 64u);
-        boe(self, t);
-        bog(self, n);
-        boi(self, tp);
+        setTypeName(self, t);
+        setPropertyName(self, n);
+        setKind(self, tp);
         *(int*)((nint)self + 136) = 0;
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe PropertyDef* bob(PropertyDef* self, sbyte* t, sbyte* n)
+    public static unsafe PropertyDef* initPropertyDef(PropertyDef* self, sbyte* t, sbyte* n)
     {
         memset((void*)self, 0, 64u);
         memset((void*)((nint)self + 64), 0, 64u);
-        boe(self, t);
-        bog(self, n);
-        boi(self, 10);
+        setTypeName(self, t);
+        setPropertyName(self, n);
+        setKind(self, 10);
         *(int*)((nint)self + 136) = 0;
         return self;
     }
 
-    public static unsafe void boc(PropertyDef* self)
+    public static unsafe void destroyPropertyDef(PropertyDef* self)
     {
         if (*(int*)((nint)self + 136) != 0)
         {
-            axc((collection*)*(int*)((nint)self + 136), 1u);
+            deleteCollection((collection*)*(int*)((nint)self + 136), 1u);
         }
     }
 
-    public static unsafe sbyte* bod(PropertyDef* self)
+    public static unsafe sbyte* getTypeName(PropertyDef* self)
     {
         PropertyDef* typeName = self;
         return (sbyte*)typeName;
     }
 
-    public static unsafe void boe(PropertyDef* self, sbyte* t)
+    public static unsafe void setTypeName(PropertyDef* self, sbyte* t)
     {
         strcpy((sbyte*)self, t);
     }
 
-    public static unsafe sbyte* bof(PropertyDef* self)
+    public static unsafe sbyte* getPropertyName(PropertyDef* self)
     {
         nint name = (nint)self + 64;
         return (sbyte*)name;
     }
 
-    public static unsafe void bog(PropertyDef* self, sbyte* p)
+    public static unsafe void setPropertyName(PropertyDef* self, sbyte* p)
     {
         strcpy((sbyte*)((nint)self + 64), p);
     }
 
-    public static unsafe int boh(PropertyDef* self)
+    public static unsafe int getKind(PropertyDef* self)
     {
         int kind = *(int*)((nint)self + 128);
         return kind;
     }
 
-    public static unsafe void boi(PropertyDef* self, int i)
+    public static unsafe void setKind(PropertyDef* self, int i)
     {
         *(int*)((nint)self + 128) = i;
     }
 
-    public static unsafe int boj(PropertyDef* self, collection* sv)
+    public static unsafe int setSetValue(PropertyDef* self, collection* sv)
     {
         int result;
         if (*(int*)((nint)self + 128) == 5 || *(int*)((nint)self + 128) == 6 || *(int*)((nint)self + 128) == 8 || *(int*)((nint)self + 128) == 7)
@@ -5392,7 +5392,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe variable* bok(variable* self)
+    public static unsafe variable* initVariable(variable* self)
     {
         memset((void*)self, 0, 64u);
         *(int*)((nint)self + 64) = -1;
@@ -5406,7 +5406,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe variable* bok(variable* self, sbyte* tpnm, int tp, type* r)
+    public static unsafe variable* initVariable(variable* self, sbyte* tpnm, int tp, type* r)
     {
         if (tpnm != null)
         {
@@ -5414,7 +5414,7 @@ internal partial class Module
         }
         else
         {
-            bol(self);
+            generateName(self);
         }
 
         *(int*)((nint)self + 64) = tp;
@@ -5427,101 +5427,101 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void bom(variable* self)
+    public static unsafe void destroyVariable(variable* self)
     {
     }
 
-    public static unsafe sbyte* bon(variable* self)
+    public static unsafe sbyte* getName(variable* self)
     {
         variable* name = self;
         return (sbyte*)name;
     }
 
-    public static unsafe int boo(variable* self)
+    public static unsafe int getKind(variable* self)
     {
         int kind = *(int*)((nint)self + 64);
         return kind;
     }
 
-    public static unsafe type* bop(variable* self)
+    public static unsafe type* getObjectType(variable* self)
     {
         int objectType = *(int*)((nint)self + 68);
         return (type*)objectType;
     }
 
-    public static unsafe int boq(variable* self)
+    public static unsafe int getIntValue(variable* self)
     {
         int value = *(int*)((nint)self + 72);
         return value;
     }
 
-    public static unsafe float bor(variable* self)
+    public static unsafe float getRealValue(variable* self)
     {
         float value = *(float*)((nint)self + 76);
         return value;
     }
 
-    public static unsafe collection* bos(variable* self)
+    public static unsafe collection* getSetValue(variable* self)
     {
         int value = *(int*)((nint)self + 80);
         return (collection*)value;
     }
 
-    public static unsafe sbyte* bot(variable* self)
+    public static unsafe sbyte* getStringValue(variable* self)
     {
         int value = *(int*)((nint)self + 84);
         return (sbyte*)value;
     }
 
-    public static unsafe @object* bou(variable* self)
+    public static unsafe @object* getObjectValue(variable* self)
     {
         int value = *(int*)((nint)self + 88);
         return (@object*)value;
     }
 
-    public static unsafe void bov(variable* self, sbyte* value)
+    public static unsafe void setName(variable* self, sbyte* value)
     {
         strcpy((sbyte*)self, value);
     }
 
-    public static unsafe void bow(variable* self, int value)
+    public static unsafe void setKind(variable* self, int value)
     {
         *(int*)((nint)self + 64) = value;
     }
 
-    public static unsafe void box(variable* self, type* value)
+    public static unsafe void setObjectType(variable* self, type* value)
     {
         *(int*)((nint)self + 68) = (int)value;
     }
 
-    public static unsafe void boy(variable* self, int value)
+    public static unsafe void setIntValue(variable* self, int value)
     {
         *(int*)((nint)self + 72) = value;
     }
 
-    public static unsafe void boz(variable* self, float value)
+    public static unsafe void setRealValue(variable* self, float value)
     {
         *(float*)((nint)self + 76) = value;
     }
 
-    public static unsafe void bpa(variable* self, collection* value)
+    public static unsafe void setSetValue(variable* self, collection* value)
     {
         *(int*)((nint)self + 80) = (int)value;
     }
 
-    public static unsafe void bpb(variable* self, sbyte* value)
+    public static unsafe void setStringValue(variable* self, sbyte* value)
     {
         *(int*)((nint)self + 84) = (int)value;
     }
 
-    public static unsafe void bpc(variable* self, @object* value)
+    public static unsafe void setObjectValue(variable* self, @object* value)
     {
         *(int*)((nint)self + 88) = (int)value;
     }
 
-    public static unsafe void* bpm(select_stream* self, uint flags)
+    public static unsafe void* deleteSelectStream(select_stream* self, uint flags)
     {
-        bpd(self);
+        destroySelectStream(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -5531,9 +5531,9 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe void* bpr(semi_join_stream* self, uint flags)
+    public static unsafe void* deleteSemiJoinStream(semi_join_stream* self, uint flags)
     {
-        bpo(self);
+        destroySemiJoinStream(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);
@@ -5543,22 +5543,22 @@ internal partial class Module
         return (void*)result;
     }
 
-    public static unsafe int bpt(semi_join_stream* self, sbyte* p)
+    public static unsafe int setJoinPropertyName(semi_join_stream* self, sbyte* p)
     {
-        database* db = bhg((type*)*(int*)((nint)self + 16));
-        *(int*)((nint)self + 80) = (int)bco(db, p);
+        database* db = getDatabase((type*)*(int*)((nint)self + 16));
+        *(int*)((nint)self + 80) = (int)internString(db, p);
         int result = 1;
         return result;
     }
 
-    public static unsafe sbyte* bpu(semi_join_stream* self)
+    public static unsafe sbyte* getJoinPropertyName(semi_join_stream* self)
     {
         int propName = *(int*)((nint)self + 80);
         return (sbyte*)propName;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe linked_list* bqb(linked_list* self, @object* o)
+    public static unsafe linked_list* initLinkedList(linked_list* self, @object* o)
     {
         *(int*)((nint)self + 4) = (int)o;
         *(int*)self = 0;
@@ -5566,18 +5566,18 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe linked_list* bqb(linked_list* self)
+    public static unsafe linked_list* initLinkedList(linked_list* self)
     {
         *(int*)((nint)self + 4) = 0;
         *(int*)self = 0;
         return self;
     }
 
-    public static unsafe void bqc(linked_list* self)
+    public static unsafe void destroyLinkedList(linked_list* self)
     {
     }
 
-    public static unsafe linked_list* bqd(linked_list* self)
+    public static unsafe linked_list* getNext(linked_list* self)
     {
         int next;
         if (*(int*)self == 0)
@@ -5592,31 +5592,31 @@ internal partial class Module
         return (linked_list*)next;
     }
 
-    public static unsafe @object* bqe(linked_list* self)
+    public static unsafe @object* getObject(linked_list* self)
     {
         int item = *(int*)((nint)self + 4);
         return (@object*)item;
     }
 
-    public static unsafe void bqf(linked_list* self, linked_list* li)
+    public static unsafe void setNext(linked_list* self, linked_list* li)
     {
         *(int*)self = (int)li;
     }
 
-    public static unsafe void bqh(linked_list* self, outputbuffer* buf)
+    public static unsafe void printObjects(linked_list* self, outputbuffer* buf)
     {
         if (*(int*)((nint)self + 4) != 0)
         {
-            bfk((@object*)*(int*)((nint)self + 4), buf);
-            linked_list* next = bqd(self);
+            writeToBuffer((@object*)*(int*)((nint)self + 4), buf);
+            linked_list* next = getNext(self);
             if (next != null)
             {
-                bqh(next, buf);
+                printObjects(next, buf);
             }
         }
     }
 
-    public static unsafe int bqi(linked_list* self)
+    public static unsafe int isEmpty(linked_list* self)
     {
         int isEmpty;
         if (*(int*)((nint)self + 4) == 0)
@@ -5631,7 +5631,7 @@ internal partial class Module
         return isEmpty;
     }
 
-    public static unsafe void bqk(linked_list* self)
+    public static unsafe void clearObject(linked_list* self)
     {
         *(int*)((nint)self + 4) = 0;
     }

@@ -4,7 +4,7 @@ internal unsafe partial class Module
 {
     // Reads a template file into the object: its text (+260, length +256, name +0); +264 and +268 mark the part
     // between <!--repeat--> and <!--end-->, written once a row (both at the end when the template has none).
-    public static int axn(HTMLObject* self, sbyte* fnm)
+    public static int loadTemplate(HTMLObject* self, sbyte* fnm)
     {
         _iobuf* file = fopen(fnm, cstr("rb"u8));
         int length = 0;
@@ -20,7 +20,7 @@ internal unsafe partial class Module
 
             fclose(file);
             text[length] = 0;
-            axp(self, text);
+            replaceText(self, text);
             *(int*)((nint)self + 256) = length;
             strncpy((sbyte*)self, fnm, 254u);
             sbyte* repeat = strstr(text, cstr("<!--repeat-->"u8));
@@ -51,7 +51,7 @@ internal unsafe partial class Module
         uint length = strlen(name);
         while (found == null && *argLst != 0)
         {
-            argLst = bbu(w, argLst, value, 255);
+            argLst = readLine(w, argLst, value, 255);
             if (strncmp(value, name, length) == 0 && value[length] == 61)
             {
                 found = strcpy(value, value + length + 1);
@@ -66,7 +66,7 @@ internal unsafe partial class Module
     private static void renderText(WebFrontEnd* w, database* db, sbyte* from, sbyte* to, @object* o)
     {
         HTMLOdbReference* reference = (HTMLOdbReference*)@new((uint)sizeof(HTMLOdbReference));
-        outputbuffer* value = bfz((outputbuffer*)@new((uint)sizeof(outputbuffer)));
+        outputbuffer* value = initOutputBuffer((outputbuffer*)@new((uint)sizeof(outputbuffer)));
         sbyte* name = (sbyte*)malloc(256u);
         while (from < to)
         {
@@ -80,33 +80,33 @@ internal unsafe partial class Module
             {
                 strncpy(name, from, (uint)(end - from + 1));
                 name[end - from + 1] = 0;
-                axg(reference, name);
-                axj(reference, name);
-                if (o != null && axf(reference) > 0 && bdc(db, name, bho(axe(o))) != 0)
+                initHTMLOdbReference(reference, name);
+                getTypeName(reference, name);
+                if (o != null && getDepth(reference) > 0 && isSubtype(db, name, getName(getType(o))) != 0)
                 {
                     @object* current = o;
                     property_value* property = null;
-                    for (int i = 1; i <= axf(reference) && current != null; i++)
+                    for (int i = 1; i <= getDepth(reference) && current != null; i++)
                     {
-                        axi(reference, i, name);
-                        property = bfo(current, name);
-                        if (i < axf(reference))
+                        getAttribute(reference, i, name);
+                        property = findProperty(current, name);
+                        if (i < getDepth(reference))
                         {
-                            current = property != null && blw(property) == 4 ? bma(property) : null;
+                            current = property != null && getKind(property) == 4 ? getObjectValue(property) : null;
                         }
                     }
 
-                    bgc(value);
+                    clear(value);
                     if (current != null && property != null)
                     {
-                        bmm(property, value);
+                        writeValueToBuffer(property, value);
                     }
                     else if (current != null && strcmp(name, cstr("oid"u8)) == 0)
                     {
-                        append(value, bfi(current).ToString());
+                        append(value, getOid(current).ToString());
                     }
 
-                    replyText(w, bgb(value));
+                    replyText(w, getText(value));
                 }
 
                 end = end + 1;
@@ -134,7 +134,7 @@ internal unsafe partial class Module
     private static void renderPage(WebFrontEnd* w, database* db, inistuff* ini, sbyte* name, @object* head, @object* first, query_stream* rows, int cont)
     {
         sbyte* path = newCString(new string((sbyte*)*(int*)((nint)ini + 32)) + "/" + new string(name));
-        HTMLObject* page = axk((HTMLObject*)@new((uint)sizeof(HTMLObject)), path);
+        HTMLObject* page = initHTMLObject((HTMLObject*)@new((uint)sizeof(HTMLObject)), path);
         sbyte* text = (sbyte*)*(int*)((nint)page + 260);
         if (text == null)
         {
@@ -154,16 +154,16 @@ internal unsafe partial class Module
 
             if (cont == 0)
             {
-                renderText(w, db, (sbyte*)*(int*)((nint)page + 268), text + axa(page), head);
+                renderText(w, db, (sbyte*)*(int*)((nint)page + 268), text + getLength(page), head);
             }
         }
 
         if (rows != null)
         {
-            bkc(rows, 1u);
+            deleteQueryStream(rows, 1u);
         }
 
-        axb(page, 1u);
+        deleteHTMLObject(page, 1u);
         free((void*)path);
     }
 
@@ -181,7 +181,7 @@ internal unsafe partial class Module
         @object* found = null;
         if (argument(w, argLst, cstr("oid"u8), text) != null)
         {
-            bhv(bcn(db, typeName), text, &found);
+            findObjectByOidText(findType(db, typeName), text, &found);
         }
 
         return found;
@@ -189,7 +189,7 @@ internal unsafe partial class Module
 
     public static void getShops(sbyte* argLst, WebFrontEnd* w, database* db, inistuff* ini, sbyte* transName, int cont)
     {
-        query_stream* shops = bcs(db, cstr("Shop"u8));
+        query_stream* shops = openQuery(db, cstr("Shop"u8));
         renderPage(w, db, ini, cstr("shops.html"u8), null, nextObject(shops), shops, cont);
     }
 
@@ -203,7 +203,7 @@ internal unsafe partial class Module
         }
         else
         {
-            query_stream* products = bcs(db, cstr("Product"u8), cstr("shop"u8), shop);
+            query_stream* products = openQuery(db, cstr("Product"u8), cstr("shop"u8), shop);
             renderPage(w, db, ini, cstr("shop.html"u8), shop, nextObject(products), products, cont);
         }
 
@@ -229,14 +229,14 @@ internal unsafe partial class Module
     public static void getProductbyCategory(sbyte* argLst, WebFrontEnd* w, database* db, inistuff* ini, sbyte* transName, int cont)
     {
         sbyte* category = (sbyte*)malloc(256u);
-        query_stream* products = argument(w, argLst, cstr("category"u8), category) != null ? bcs(db, cstr("Product"u8), cstr("category"u8), category) : null;
+        query_stream* products = argument(w, argLst, cstr("category"u8), category) != null ? openQuery(db, cstr("Product"u8), cstr("category"u8), category) : null;
         @object* first = products != null ? nextObject(products) : null;
         if (first == null)
         {
             notFound(w, cstr("There are no products in the category "u8), *category != 0 ? category : null);
             if (products != null)
             {
-                bkc(products, 1u);
+                deleteQueryStream(products, 1u);
             }
         }
         else

@@ -4,8 +4,8 @@ internal unsafe partial class Module
 {
     private static int unnamedVariables;
 
-    // The scanner: its file +0, the keyword spellings +4 (one block, freed by bnw), the current token's text +8,
-    // 19 delimiters +528, 44 keyword pointers indexed by token number +548 (token 1, a name: the current text),
+    // The scanner: its file +0, the keyword spellings +4 (one block, freed by destroyScanner), the current token's
+    // text +8, 19 delimiters +528, 44 keyword pointers indexed by token number +548 (token 1, a name: the current text),
     // the put-back token +724, a delimiter read ahead +728, the line +732.
     public static scanner* newScanner(scanner* self)
     {
@@ -22,16 +22,16 @@ internal unsafe partial class Module
         }
 
         *(int*)((nint)self + 552) = (int)((nint)self + 8);
-        bnk(self, -1);
+        setPutBackToken(self, -1);
         return self;
     }
 
-    public static int bno(scanner* self, sbyte* fnm)
+    public static int openFile(scanner* self, sbyte* fnm)
     {
-        bnp(self);
+        closeFile(self);
         *(int*)self = (int)fopen(fnm, cstr("rb"u8));
-        bnl(self, 1);
-        bnk(self, -1);
+        setLineNumber(self, 1);
+        setPutBackToken(self, -1);
         *(int*)((nint)self + 728) = 0;
         return *(int*)self != 0 ? 1 : 0;
     }
@@ -48,19 +48,19 @@ internal unsafe partial class Module
         return ch;
     }
 
-    public static int bnu(scanner* self)
+    public static int nextToken(scanner* self)
     {
         int token;
-        if (bnz(self) != 0)
+        if (hasPutBackToken(self) != 0)
         {
-            token = bny(self);
+            token = takePutBackToken(self);
         }
         else
         {
             sbyte* text = (sbyte*)((nint)self + 8);
             int length = 0;
             int ch = nextCharacter(self);
-            while (ch != -1 && bnq(self, (sbyte)ch) != 0)
+            while (ch != -1 && isBlank(self, (sbyte)ch) != 0)
             {
                 ch = nextCharacter(self);
             }
@@ -75,7 +75,7 @@ internal unsafe partial class Module
                 {
                     if (ch == 10)
                     {
-                        bnn(self);
+                        countLine(self);
                     }
 
                     text[length] = (sbyte)ch;
@@ -87,7 +87,7 @@ internal unsafe partial class Module
             }
             else
             {
-                while (ch != -1 && bnq(self, (sbyte)ch) == 0 && bnr(self, (sbyte)ch) == 0 && length < 519)
+                while (ch != -1 && isBlank(self, (sbyte)ch) == 0 && isDelimiter(self, (sbyte)ch) == 0 && length < 519)
                 {
                     text[length] = (sbyte)ch;
                     length = length + 1;
@@ -99,7 +99,7 @@ internal unsafe partial class Module
                     text[0] = (sbyte)ch;
                     length = 1;
                 }
-                else if (ch != -1 && bnr(self, (sbyte)ch) != 0)
+                else if (ch != -1 && isDelimiter(self, (sbyte)ch) != 0)
                 {
                     *(int*)((nint)self + 728) = ch;
                 }
@@ -107,7 +107,7 @@ internal unsafe partial class Module
                 text[length] = 0;
                 // The current text, token 1's spelling, stays out of the keyword lookup.
                 *(int*)((nint)self + 552) = 0;
-                token = length == 0 ? 41 : bnv(self, text);
+                token = length == 0 ? 41 : findKeyword(self, text);
                 *(int*)((nint)self + 552) = (int)text;
             }
         }
@@ -115,54 +115,54 @@ internal unsafe partial class Module
         return token;
     }
 
-    // The parser: the script's file name +0, the error text +256 (bef), the scanner +512, the variables +1248
-    // (a cd list), the database +1260.
+    // The parser: the script's file name +0, the error text +256 (getErrorMessage), the scanner +512, the variables
+    // +1248 (a linked_variablelist), the database +1260.
     public static parser* newParser(parser* self, database* db)
     {
         memset((void*)self, 0, (uint)sizeof(parser));
         newScanner((scanner*)((nint)self + 512));
-        bcb(self, db);
+        setDatabase(self, db);
         return self;
     }
 
     // Builds the store from a script: 1 when it is read to its end (0 for an empty or missing file), else the
-    // failure result with the message in bef.
+    // failure result with the message in getErrorMessage.
     public static int parseScript(database* self, sbyte* fnm)
     {
         parser* script = newParser((parser*)((nint)self + 1132), self);
         int result;
         try
         {
-            result = bir(script, fnm);
+            result = parseFile(script, fnm);
         }
         catch (System.IO.InvalidDataException failure)
         {
-            bin(script);
+            closeScript(script);
             result = failure.HResult;
         }
 
-        bnw((scanner*)((nint)script + 512));
+        destroyScanner((scanner*)((nint)script + 512));
         return result;
     }
 
     // Puts "line N: message" into the error text and stops the statement and the parse.
     private static int parseFailure(parser* self, string message, int error)
     {
-        byte[] text = System.Text.Encoding.UTF8.GetBytes("line " + bij(self) + ": " + message);
+        byte[] text = System.Text.Encoding.UTF8.GetBytes("line " + getLineNumber(self) + ": " + message);
         int length = Math.Min(text.Length, 255);
         System.Runtime.InteropServices.Marshal.Copy(text, 0, (nint)self + 256, length);
         *(sbyte*)((nint)self + 256 + length) = 0;
         throw new System.IO.InvalidDataException(message) { HResult = error };
     }
 
-    public static int bip(parser* self, int expected, int actual, int error)
+    public static int reportSyntaxError(parser* self, int expected, int actual, int error)
     {
         scanner* sc = (scanner*)((nint)self + 512);
-        string wanted = expected == 1 ? "a name" : "'" + new string(bih(sc, expected)) + "'";
-        return parseFailure(self, "expected " + wanted + " but found '" + new string(bih(sc, actual == 41 ? 41 : 1)) + "'", error);
+        string wanted = expected == 1 ? "a name" : "'" + new string(getTokenText(sc, expected)) + "'";
+        return parseFailure(self, "expected " + wanted + " but found '" + new string(getTokenText(sc, actual == 41 ? 41 : 1)) + "'", error);
     }
 
-    public static int bio(parser* self, int code, sbyte* name, int other)
+    public static int reportSemanticError(parser* self, int code, sbyte* name, int other)
     {
         string[] problems = { "", "unknown type", "type already defined", "no such property", "unknown variable", "wrong value", "property already defined", "wrong assignment to variable" };
         return parseFailure(self, problems[code] + " '" + new string(name) + "'", -1);
@@ -170,10 +170,10 @@ internal unsafe partial class Module
 
     private static int expect(parser* self, int expected)
     {
-        int token = bnu((scanner*)((nint)self + 512));
+        int token = nextToken((scanner*)((nint)self + 512));
         if (token != expected)
         {
-            bip(self, expected, token, -1);
+            reportSyntaxError(self, expected, token, -1);
         }
 
         return token;
@@ -182,30 +182,30 @@ internal unsafe partial class Module
     private static sbyte* readName(parser* self)
     {
         expect(self, 1);
-        return bco((database*)*(int*)((nint)self + 1260), bih((scanner*)((nint)self + 512), 1));
+        return internString((database*)*(int*)((nint)self + 1260), getTokenText((scanner*)((nint)self + 512), 1));
     }
 
     // A kind: int, real, string, a type's name (a reference to its objects), or a set of one of these or of sets.
     private static int readKind(parser* self)
     {
         scanner* sc = (scanner*)((nint)self + 512);
-        int token = bnu(sc);
+        int token = nextToken(sc);
         int set = token == 21 ? 1 : 0;
         if (set != 0)
         {
             expect(self, 10);
-            token = bnu(sc);
+            token = nextToken(sc);
         }
 
         int kind = token == 12 ? 0 : token == 13 ? 1 : token == 15 ? 3 : token == 1 ? 4 : token == 21 && set != 0 ? 5 : -1;
         if (kind < 0)
         {
-            bip(self, 12, token, -1);
+            reportSyntaxError(self, 12, token, -1);
         }
 
-        if (token == 1 && bcn((database*)*(int*)((nint)self + 1260), bih(sc, 1)) == null)
+        if (token == 1 && findType((database*)*(int*)((nint)self + 1260), getTokenText(sc, 1)) == null)
         {
-            bio(self, 1, bih(sc, 1), 0);
+            reportSemanticError(self, 1, getTokenText(sc, 1), 0);
         }
 
         return set == 0 ? kind : kind < 2 ? kind + 5 : kind + 4;
@@ -219,112 +219,112 @@ internal unsafe partial class Module
             do
             {
                 sbyte* property = readName(self);
-                if (bdh((database*)*(int*)((nint)self + 1260), typeName, property, readKind(self)) != 1)
+                if (addProperty((database*)*(int*)((nint)self + 1260), typeName, property, readKind(self)) != 1)
                 {
-                    bio(self, 6, property, 0);
+                    reportSemanticError(self, 6, property, 0);
                 }
 
-                token = bnu((scanner*)((nint)self + 512));
+                token = nextToken((scanner*)((nint)self + 512));
             }
             while (token == 6);
         }
 
         if (token != 5)
         {
-            bip(self, 5, token, -1);
+            reportSyntaxError(self, 5, token, -1);
         }
 
         return 1;
     }
 
-    public static int biu(parser* self, int t)
+    public static int parseCreateType(parser* self, int t)
     {
         database* db = (database*)*(int*)((nint)self + 1260);
         sbyte* name = readName(self);
         sbyte* super = null;
-        int token = bnu((scanner*)((nint)self + 512));
+        int token = nextToken((scanner*)((nint)self + 512));
         if (token == 7)
         {
             super = readName(self);
-            if (bcn(db, super) == null)
+            if (findType(db, super) == null)
             {
-                bio(self, 1, super, 0);
+                reportSemanticError(self, 1, super, 0);
             }
 
-            token = bnu((scanner*)((nint)self + 512));
+            token = nextToken((scanner*)((nint)self + 512));
         }
 
         if (newType(db, name, super) == null)
         {
-            bio(self, 2, name, 0);
+            reportSemanticError(self, 2, name, 0);
         }
 
         return readProperties(self, name, token);
     }
 
-    public static int bjb(parser* self, int t)
+    public static int parseCreateProperties(parser* self, int t)
     {
         expect(self, 9);
         sbyte* name = readName(self);
-        if (bcn((database*)*(int*)((nint)self + 1260), name) == null)
+        if (findType((database*)*(int*)((nint)self + 1260), name) == null)
         {
-            bio(self, 1, name, 0);
+            reportSemanticError(self, 1, name, 0);
         }
 
         return readProperties(self, name, expect(self, 8));
     }
 
-    public static int bjc(parser* self, int t, variable* owner)
+    public static int parseCreateObject(parser* self, int t, variable* owner)
     {
         sbyte* name = readName(self);
         @object* created = newObject((database*)*(int*)((nint)self + 1260), name);
         if (created == null)
         {
-            bio(self, 1, name, 0);
+            reportSemanticError(self, 1, name, 0);
         }
 
         if (owner != null)
         {
-            if (boo(owner) != 4)
+            if (getKind(owner) != 4)
             {
-                bio(self, 7, bon(owner), 0);
+                reportSemanticError(self, 7, getName(owner), 0);
             }
 
-            bpc(owner, created);
+            setObjectValue(owner, created);
         }
 
-        int token = bnu((scanner*)((nint)self + 512));
+        int token = nextToken((scanner*)((nint)self + 512));
         if (token == 8)
         {
             do
             {
                 setProperty(self, created, readName(self));
-                token = bnu((scanner*)((nint)self + 512));
+                token = nextToken((scanner*)((nint)self + 512));
             }
             while (token == 6);
         }
 
         if (token != 5)
         {
-            bip(self, 5, token, -1);
+            reportSyntaxError(self, 5, token, -1);
         }
 
         return 1;
     }
 
-    public static int bjd(parser* self, int t)
+    public static int parseCreateVariable(parser* self, int t)
     {
         sbyte* name = readName(self);
         int kind = readKind(self);
-        type* objectType = bcn((database*)*(int*)((nint)self + 1260), bih((scanner*)((nint)self + 512), 1));
-        variable* declared = bok((variable*)@new((uint)sizeof(variable)), name, kind, objectType);
+        type* objectType = findType((database*)*(int*)((nint)self + 1260), getTokenText((scanner*)((nint)self + 512), 1));
+        variable* declared = initVariable((variable*)@new((uint)sizeof(variable)), name, kind, objectType);
         if (kind >= 5)
         {
-            bpa(declared, bem((collection*)@new((uint)sizeof(collection)), kind < 7 ? kind - 5 : kind - 4));
+            setSetValue(declared, initCollection((collection*)@new((uint)sizeof(collection)), kind < 7 ? kind - 5 : kind - 4));
         }
 
-        cd* entry = bjf((cd*)@new((uint)sizeof(cd)), declared);
-        bjr(entry, (cd*)*(int*)((nint)self + 1248));
+        linked_variablelist* entry = initLinkedVariableList((linked_variablelist*)@new((uint)sizeof(linked_variablelist)), declared);
+        setNext(entry, (linked_variablelist*)*(int*)((nint)self + 1248));
         *(int*)((nint)self + 1248) = (int)entry;
         expect(self, 5);
         return 1;
@@ -332,54 +332,54 @@ internal unsafe partial class Module
 
     private static variable* findVariable(parser* self, sbyte* name)
     {
-        cd* entry = (cd*)*(int*)((nint)self + 1248);
-        while (entry != null && strcmp(bon((variable*)*(int*)entry), name) != 0)
+        linked_variablelist* entry = (linked_variablelist*)*(int*)((nint)self + 1248);
+        while (entry != null && strcmp(getName((variable*)*(int*)entry), name) != 0)
         {
-            entry = bjq(entry);
+            entry = getNext(entry);
         }
 
         return entry != null ? (variable*)*(int*)entry : null;
     }
 
-    public static int bis(parser* self, int t)
+    public static int parseSetStatement(parser* self, int t)
     {
         scanner* sc = (scanner*)((nint)self + 512);
         sbyte* name = readName(self);
-        int token = bnu(sc);
+        int token = nextToken(sc);
         int ofObject = token == 10 ? 1 : 0;
         sbyte* variableName = ofObject != 0 ? readName(self) : name;
         variable* target = findVariable(self, variableName);
         if (target == null)
         {
-            bio(self, 4, variableName, 0);
+            reportSemanticError(self, 4, variableName, 0);
         }
 
         if (ofObject != 0)
         {
-            token = bnu(sc);
+            token = nextToken(sc);
         }
 
         if (token != 11)
         {
-            bip(self, 11, token, -1);
+            reportSyntaxError(self, 11, token, -1);
         }
 
-        token = bnu(sc);
+        token = nextToken(sc);
         int result = 1;
         if (token == 2 && ofObject == 0)
         {
-            result = bit(self, token, target);
+            result = parseCreateStatement(self, token, target);
         }
         else
         {
-            boa(sc, token);
+            putBackToken(sc, token);
             if (ofObject != 0)
             {
-                setProperty(self, bou(target), name);
+                setProperty(self, getObjectValue(target), name);
             }
             else
             {
-                readValue(self, target, bos(target));
+                readValue(self, target, getSetValue(target));
             }
 
             expect(self, 5);
@@ -392,32 +392,32 @@ internal unsafe partial class Module
     private static void setProperty(parser* self, @object* o, sbyte* name)
     {
         database* db = (database*)*(int*)((nint)self + 1260);
-        property_value* property = o != null ? bfo(o, name) : null;
+        property_value* property = o != null ? findProperty(o, name) : null;
         if (property == null)
         {
-            bio(self, 3, name, 0);
+            reportSemanticError(self, 3, name, 0);
         }
 
-        variable* value = bok((variable*)@new((uint)sizeof(variable)), null, blw(property), null);
-        readValue(self, value, bmb(property));
-        if (boo(value) == 0)
+        variable* value = initVariable((variable*)@new((uint)sizeof(variable)), null, getKind(property), null);
+        readValue(self, value, getSetValue(property));
+        if (getKind(value) == 0)
         {
-            bdt(db, o, name, boq(value));
+            setPropertyValue(db, o, name, getIntValue(value));
         }
-        else if (boo(value) == 1)
+        else if (getKind(value) == 1)
         {
-            bdt(db, o, name, bor(value));
+            setPropertyValue(db, o, name, getRealValue(value));
         }
-        else if (boo(value) == 3)
+        else if (getKind(value) == 3)
         {
-            bdt(db, o, name, bot(value));
+            setPropertyValue(db, o, name, getStringValue(value));
         }
-        else if (boo(value) == 4)
+        else if (getKind(value) == 4)
         {
-            bdt(db, o, name, bou(value));
+            setPropertyValue(db, o, name, getObjectValue(value));
         }
 
-        bjo(value, 1u);
+        deleteVariable(value, 1u);
     }
 
     // Reads a value of holder's kind into holder: a number, a quoted string, the name of a variable of that kind
@@ -426,49 +426,49 @@ internal unsafe partial class Module
     {
         scanner* sc = (scanner*)((nint)self + 512);
         database* db = (database*)*(int*)((nint)self + 1260);
-        int kind = boo(holder);
-        int token = bnu(sc);
-        sbyte* text = bih(sc, 1);
+        int kind = getKind(holder);
+        int token = nextToken(sc);
+        sbyte* text = getTokenText(sc, 1);
         variable* given = token == 1 ? findVariable(self, text) : null;
         int done = 0;
-        if (given != null && boo(given) == kind && kind < 5)
+        if (given != null && getKind(given) == kind && kind < 5)
         {
             memcpy((void*)((nint)holder + 72), (void*)((nint)given + 72), 20u);
             done = 1;
         }
         else if (token == 1 && kind < 2)
         {
-            done = kind == 0 ? bea(db, text, (int*)((nint)holder + 72)) : bea(db, text, (float*)((nint)holder + 76));
+            done = kind == 0 ? validateInput(db, text, (int*)((nint)holder + 72)) : validateInput(db, text, (float*)((nint)holder + 76));
         }
         else if (token == 3 && kind == 3)
         {
-            bpb(holder, bco(db, text));
+            setStringValue(holder, internString(db, text));
             done = 1;
         }
         else if (token == 4 && kind >= 5)
         {
-            done = bea(db, text, set);
+            done = validateInput(db, text, set);
         }
 
         if (done != 1)
         {
-            bio(self, 5, text, kind);
+            reportSemanticError(self, 5, text, kind);
         }
     }
 
-    public static void bol(variable* self)
+    public static void generateName(variable* self)
     {
         unnamedVariables = unnamedVariables + 1;
         byte[] name = System.Text.Encoding.ASCII.GetBytes("(value " + unnamedVariables + ")\0");
         System.Runtime.InteropServices.Marshal.Copy(name, 0, (nint)self, name.Length);
     }
 
-    public static int bjx(validation* self, sbyte* inp, float* value)
+    public static int parseReal(validation* self, sbyte* inp, float* value)
     {
         int pos = inp[0] == 45 ? 1 : 0;
         int digits = 0;
         int points = 0;
-        while (bjv(self, inp[pos]) != 0 || inp[pos] == 46 && points == 0)
+        while (isDigit(self, inp[pos]) != 0 || inp[pos] == 46 && points == 0)
         {
             if (inp[pos] == 46)
             {
@@ -493,11 +493,11 @@ internal unsafe partial class Module
     }
 
     // A set's elements, separated by commas, blanks dropped: ints, reals or strings, as the set holds.
-    public static int bjz(validation* self, sbyte* inp, collection* set)
+    public static int parseSet(validation* self, sbyte* inp, collection* set)
     {
         database* db = (database*)*(int*)self;
         sbyte* text = strdup(inp);
-        bjy(self, text);
+        removeBlanks(self, text);
         sbyte* element = text[0] != 0 ? text : null;
         int result = 1;
         while (element != null && result == 1)
@@ -510,17 +510,17 @@ internal unsafe partial class Module
 
             int number;
             float real;
-            if (bfa(set) == 0)
+            if (getKind(set) == 0)
             {
-                result = bjw(self, element, &number) == 1 ? bdw(db, set, number) : 0;
+                result = parseInt(self, element, &number) == 1 ? insertIntoSet(db, set, number) : 0;
             }
-            else if (bfa(set) == 1)
+            else if (getKind(set) == 1)
             {
-                result = bjx(self, element, &real) == 1 ? bdw(db, set, real) : 0;
+                result = parseReal(self, element, &real) == 1 ? insertIntoSet(db, set, real) : 0;
             }
             else
             {
-                result = bdw(db, set, element);
+                result = insertIntoSet(db, set, element);
             }
 
             element = comma != null ? comma + 1 : null;

@@ -44,26 +44,26 @@ internal unsafe partial class Module
         *(int*)((nint)ini + 32) = (int)iniString(cstr("pages"u8), cstr("templates"u8), cstr("templates"u8), file);
         *(int*)((nint)ini + 36) = (int)iniString(cstr("pages"u8), cstr("field"u8), cstr("transaction"u8), file);
         sbyte* transactions = iniString(cstr("pages"u8), cstr("transactions"u8), cstr(""u8), file);
-        *(int*)((nint)ini + 40) = (int)axt((args*)@new((uint)sizeof(args)), transactions);
+        *(int*)((nint)ini + 40) = (int)initArgs((args*)@new((uint)sizeof(args)), transactions);
         free((void*)transactions);
         return ini;
     }
 
-    public static void* baf(Transactions* self, sbyte* name)
+    public static void* findHandler(Transactions* self, sbyte* name)
     {
         int index = 0;
-        while (index < *(int*)((nint)self + 1020) && strcmp(name, azz((DatabaseTransaction*)*(int*)((nint)self + index * 4))) != 0)
+        while (index < *(int*)((nint)self + 1020) && strcmp(name, getName((DatabaseTransaction*)*(int*)((nint)self + index * 4))) != 0)
         {
             index = index + 1;
         }
 
-        return index < *(int*)((nint)self + 1020) ? azy((DatabaseTransaction*)*(int*)((nint)self + index * 4)) : null;
+        return index < *(int*)((nint)self + 1020) ? getHandler((DatabaseTransaction*)*(int*)((nint)self + index * 4)) : null;
     }
 
     // The handler is kept in a cell of its own, whose address the transaction holds at +68.
     public static void addTransaction(Transactions* self, sbyte* name, int id, Handler handler)
     {
-        DatabaseTransaction* transaction = azw((DatabaseTransaction*)@new((uint)sizeof(DatabaseTransaction)));
+        DatabaseTransaction* transaction = initDatabaseTransaction((DatabaseTransaction*)@new((uint)sizeof(DatabaseTransaction)));
         strncpy((sbyte*)transaction, name, 63u);
         *(int*)((nint)transaction + 64) = id;
         nint* cell = (nint*)malloc(8u);
@@ -83,9 +83,9 @@ internal unsafe partial class Module
     {
         sbyte* reply = (sbyte*)*(int*)((nint)w + 8);
         int used = (int)strlen(reply);
-        if (length > bbq(w) - used - 1)
+        if (length > getReplyCapacity(w) - used - 1)
         {
-            length = bbq(w) - used - 1;
+            length = getReplyCapacity(w) - used - 1;
         }
 
         memcpy((void*)(reply + used), (void*)text, (uint)length);
@@ -98,25 +98,25 @@ internal unsafe partial class Module
         database* db = newDatabase((database*)@new((uint)sizeof(database)), (sbyte*)*(int*)((nint)ini + 52), *(int*)((nint)ini + 24));
         sbyte* store = (sbyte*)*(int*)((nint)ini + 12);
         sbyte* script = (sbyte*)*(int*)((nint)ini + 28);
-        if (bdz(db, store) != 1)
+        if (loadStore(db, store) != 1)
         {
             int built = parseScript(db, script);
             if (built != 1)
             {
                 if (built == 0)
                 {
-                    awz(awz(awz(awz(cout, cstr("shop server: cannot read the store file "u8)), store), cstr(" or the script "u8)), script);
+                    op_LeftShift(op_LeftShift(op_LeftShift(op_LeftShift(cout, cstr("shop server: cannot read the store file "u8)), store), cstr(" or the script "u8)), script);
                 }
 
-                awz(awz(cout, bef(db)), cstr("\n"u8));
+                op_LeftShift(op_LeftShift(cout, getErrorMessage(db)), cstr("\n"u8));
                 return 1;
             }
 
-            bdy(db, store);
+            saveStore(db, store);
         }
 
         WebFrontEnd* w = (WebFrontEnd*)@new((uint)sizeof(WebFrontEnd));
-        Transactions* transactions = bab((Transactions*)((nint)w + 24));
+        Transactions* transactions = initTransactions((Transactions*)((nint)w + 24));
         addTransaction(transactions, cstr("getShops"u8), 1, &getShops);
         addTransaction(transactions, cstr("getShopsCont"u8), 2, &getShopsCont);
         addTransaction(transactions, cstr("visitShop"u8), 3, &visitShop);
@@ -128,14 +128,14 @@ internal unsafe partial class Module
         CreateMutexA(null, 0, (sbyte*)*(int*)ini);
         if (GetLastError() == 183u)
         {
-            awz(cout, cstr("shop server: another server is serving this channel\n"u8));
+            op_LeftShift(cout, cstr("shop server: another server is serving this channel\n"u8));
             return 1;
         }
 
         void* mapping = CreateFileMappingA((void*)-1, null, 4u, 0u, (uint)*(int*)((nint)ini + 16), (sbyte*)*(int*)((nint)ini + 4));
         sbyte* requests = (sbyte*)MapViewOfFile(mapping, 983071u, 0u, 0u, 0u);
         void* ready = CreateEventA(null, 0, 0, (sbyte*)*(int*)((nint)ini + 8));
-        awz(awz(awz(cout, cstr("shop server: serving "u8)), bce(db)), cstr("\n"u8));
+        op_LeftShift(op_LeftShift(op_LeftShift(cout, cstr("shop server: serving "u8)), getName(db)), cstr("\n"u8));
         while (true)
         {
             if (WaitForSingleObject(ready, 0xFFFFFFFFu) == 0u)
@@ -150,16 +150,16 @@ internal unsafe partial class Module
     private static void serveRequest(WebFrontEnd* w, sbyte* request, database* db, inistuff* ini)
     {
         sbyte* names = (sbyte*)malloc(1024u);
-        sbyte* rest = bbu(w, request, names, 255);
-        rest = bbu(w, rest, names + 256, 255);
-        rest = bbu(w, rest, names + 512, 255);
-        rest = bbu(w, rest, names + 768, 255);
+        sbyte* rest = readLine(w, request, names, 255);
+        rest = readLine(w, rest, names + 256, 255);
+        rest = readLine(w, rest, names + 512, 255);
+        rest = readLine(w, rest, names + 768, 255);
         sbyte* argLst = strdup(rest);
-        if (bbw(w, names, names + 256, names + 512, (void**)((nint)w + 4), (sbyte**)((nint)w + 8), (void**)((nint)w + 12), (void**)((nint)w + 16)) != 0)
+        if (openReplyChannel(w, names, names + 256, names + 512, (void**)((nint)w + 4), (sbyte**)((nint)w + 8), (void**)((nint)w + 12), (void**)((nint)w + 16)) != 0)
         {
             SetEvent((void*)*(int*)((nint)w + 16));
             *(int*)w = *(int*)((nint)ini + 16);
-            void* handler = bby(w, names + 768);
+            void* handler = findHandler(w, names + 768);
             if (handler != null)
             {
                 ((Handler)(*(nint*)handler))(argLst, w, db, ini, names + 768, 0);
@@ -182,9 +182,9 @@ internal unsafe partial class Module
 
     private static int errorPage(sbyte* status, sbyte* message)
     {
-        awz(awz(awz(cout, cstr("Status: "u8)), status), cstr("\r\nContent-Type: text/html\r\n\r\n<html><head><title>"u8));
-        awz(awz(awz(cout, status), cstr("</title></head><body><h1>"u8)), status);
-        awz(awz(awz(cout, cstr("</h1><p>"u8)), message), cstr("</p></body></html>\n"u8));
+        op_LeftShift(op_LeftShift(op_LeftShift(cout, cstr("Status: "u8)), status), cstr("\r\nContent-Type: text/html\r\n\r\n<html><head><title>"u8));
+        op_LeftShift(op_LeftShift(op_LeftShift(cout, status), cstr("</title></head><body><h1>"u8)), status);
+        op_LeftShift(op_LeftShift(op_LeftShift(cout, cstr("</h1><p>"u8)), message), cstr("</p></body></html>\n"u8));
         return 1;
     }
 
@@ -195,10 +195,10 @@ internal unsafe partial class Module
         cgiReadEnvironment();
         inistuff* ini = readSettings((inistuff*)@new((uint)sizeof(inistuff)), inifile);
         transactiondata* request = (transactiondata*)@new((uint)sizeof(transactiondata));
-        cgiFormEntryStruct* field = jp((sbyte*)*(int*)((nint)ini + 36));
+        cgiFormEntryStruct* field = cgiFindFirstEntry((sbyte*)*(int*)((nint)ini + 36));
         if (field != null)
         {
-            jj(field, (sbyte*)request, 128, 0);
+            cgiCopyEntryValue(field, (sbyte*)request, 128, 0);
         }
 
         int result;
@@ -208,13 +208,13 @@ internal unsafe partial class Module
         }
         else
         {
-            for (cgiFormEntryStruct* entry = cw; entry != null && *(int*)((nint)request + 384) < 64; entry = entry->next)
+            for (cgiFormEntryStruct* entry = cgiFormEntryFirst; entry != null && *(int*)((nint)request + 384) < 64; entry = entry->next)
             {
                 if (entry != field)
                 {
                     sbyte* line = (sbyte*)malloc(strlen(entry->attr) + strlen(entry->value) + 2u);
                     strcat(strcpy(line, entry->attr), cstr("="u8));
-                    jj(entry, line + strlen(line), (int)strlen(entry->value) + 1, 0);
+                    cgiCopyEntryValue(entry, line + strlen(line), (int)strlen(entry->value) + 1, 0);
                     *(int*)((nint)request + 128 + *(int*)((nint)request + 384) * 4) = (int)line;
                     *(int*)((nint)request + 384) = *(int*)((nint)request + 384) + 1;
                 }
@@ -227,7 +227,7 @@ internal unsafe partial class Module
         delete((void*)request);
         freeIniStuff(ini);
         delete((void*)ini);
-        ji();
+        cgiFreeResources();
         return result;
     }
 
@@ -271,7 +271,7 @@ internal unsafe partial class Module
             }
             else
             {
-                awz(awz(cout, cstr("Content-Type: text/html\r\n\r\n"u8)), reply);
+                op_LeftShift(op_LeftShift(cout, cstr("Content-Type: text/html\r\n\r\n"u8)), reply);
                 result = 0;
             }
         }

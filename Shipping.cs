@@ -1,6 +1,6 @@
 internal unsafe partial class Module
 {
-    public static sbyte* azj(ShippingCost* self, sbyte* zip)
+    public static sbyte* findZone(ShippingCost* self, sbyte* zip)
     {
         int code = atoi(zip);
         int index = 0;
@@ -41,14 +41,14 @@ internal unsafe partial class Module
     }
 
     // The table is square: column k holds the factor towards the zone of row k.
-    public static float azt(ShippingCost* self, sbyte* fromZone, sbyte* toZone)
+    public static float getZoneFactor(ShippingCost* self, sbyte* fromZone, sbyte* toZone)
     {
-        sbyte* factor = azq(self, azr(self, fromZone), azr(self, toZone));
+        sbyte* factor = getFactorEntry(self, findZoneRow(self, fromZone), findZoneRow(self, toZone));
         return factor == null ? -1f : (float)atof(factor);
     }
 
     // Conditions are rows of words at +40: field, operator, value(s); +4 counts them.
-    public static int ayo(rule* self, float weight, sbyte* zone1, sbyte* zone2, int nof, sbyte* merch, int nolineitems)
+    public static int isApplicable(rule* self, float weight, sbyte* zone1, sbyte* zone2, int nof, sbyte* merch, int nolineitems)
     {
         int holds = 1;
         int condition = 0;
@@ -104,7 +104,7 @@ internal unsafe partial class Module
     }
 
     // Cost figures at +440: base, per kg, per item, per line item; the sum times the zone factor.
-    public static float aym(rule* self, float weight, int nof, float zoneFactor, int nolineitems)
+    public static float getCost(rule* self, float weight, int nof, float zoneFactor, int nolineitems)
     {
         if (self == null || zoneFactor < 0f)
         {
@@ -184,19 +184,19 @@ internal unsafe partial class Module
             sbyte* rest = *line == 91 ? line : cutWord(line);
             if (*line == 91)
             {
-                ays(cost, line);
-                ayq(cost, ayu(cost));
+                addFactorRow(cost, line);
+                setColumnCount(cost, getFactorRowCount(cost));
             }
             else if (strcmp(line, cstr("name"u8)) == 0)
             {
-                ayp(cost, rest);
+                setName(cost, rest);
             }
             else if (strcmp(line, cstr("zone"u8)) == 0)
             {
-                ZipRange* range = azg((ZipRange*)@new(36u));
+                ZipRange* range = initZipRange((ZipRange*)@new(36u));
                 sbyte* ranges = cutWord(rest);
-                aze(range, rest);
-                azf(range, ranges);
+                setName(range, rest);
+                setRanges(range, ranges);
                 while (*(int*)((nint)cost + slot * 4) != 0)
                 {
                     slot = slot + 1;
@@ -206,7 +206,7 @@ internal unsafe partial class Module
             }
             else if (strcmp(line, cstr("rule"u8)) == 0)
             {
-                current = ayd((rule*)@new(480u));
+                current = initRule((rule*)@new(480u));
                 *(int*)current = atoi(rest);
                 strncpy((sbyte*)((nint)current + 8), cutWord(rest), 31u);
                 while (*(int*)((nint)cost + 2592 + slot * 4) != 0)

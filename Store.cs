@@ -9,48 +9,48 @@ internal unsafe partial class Module
     {
         memset((void*)self, 0, (uint)sizeof(database));
         *(int*)((nint)self + 4) = 1;
-        bdl(self, size);
-        stringtable* names = bia((stringtable*)((nint)self + 96));
+        setTableSize(self, size);
+        stringtable* names = initStringTable((stringtable*)((nint)self + 96));
         *(int*)names = size;
         *(int*)((nint)names + 8) = (int)malloc((uint)(size * 8));
-        typeInit(bck(self), self, cstr(""u8), null);
-        bcc((validation*)((nint)self + 1128), self);
-        bcb((parser*)((nint)self + 1132), self);
+        typeInit(getRootType(self), self, cstr(""u8), null);
+        setDatabase((validation*)((nint)self + 1128), self);
+        setDatabase((parser*)((nint)self + 1132), self);
         strncpy((sbyte*)((nint)self + 2672), nm, 255u);
-        bdk(self, nm);
+        setName(self, nm);
         return self;
     }
 
-    public static sbyte* bco(database* self, sbyte* s)
+    public static sbyte* internString(database* self, sbyte* s)
     {
         sbyte* stored = null;
         if (s != null)
         {
-            stored = bic((stringtable*)((nint)self + 96), s);
+            stored = internString((stringtable*)((nint)self + 96), s);
         }
 
         return stored;
     }
 
-    public static linked_stringlist* bnj(linked_stringlist* self, sbyte* st)
+    public static linked_stringlist* findOrAppend(linked_stringlist* self, sbyte* st)
     {
         linked_stringlist* entry = self;
-        if (bnh(entry) == null)
+        if (getText(entry) == null)
         {
             *(int*)((nint)entry + 4) = (int)strdup(st);
         }
         else
         {
-            while (strcmp(bnh(entry), st) != 0 && bng(entry) != null)
+            while (strcmp(getText(entry), st) != 0 && getNext(entry) != null)
             {
-                entry = bng(entry);
+                entry = getNext(entry);
             }
 
-            if (strcmp(bnh(entry), st) != 0)
+            if (strcmp(getText(entry), st) != 0)
             {
-                linked_stringlist* added = bnf((linked_stringlist*)@new(8u));
+                linked_stringlist* added = initLinkedStringList((linked_stringlist*)@new(8u));
                 *(int*)((nint)added + 4) = (int)strdup(st);
-                bni(entry, added);
+                setNext(entry, added);
                 entry = added;
             }
         }
@@ -63,20 +63,20 @@ internal unsafe partial class Module
     private static type* typeInit(type* self, database* db, sbyte* nm, type* super)
     {
         memset((void*)self, 0, (uint)sizeof(type));
-        bfh((@object*)((nint)self + 4));
+        initObject((@object*)((nint)self + 4));
         *(int*)((nint)self + 12) = (int)self;
         strncpy((sbyte*)((nint)self + 20), nm, 19u);
         *(int*)((nint)self + 40) = (int)newTable(db);
         *(int*)((nint)self + 48) = (int)super;
-        bgo(self, db);
+        setDatabase(self, db);
         return self;
     }
 
     private static table* newTable(database* db)
     {
-        table* created = bmr((table*)@new((uint)sizeof(table)));
-        *(int*)created = bcj(db);
-        *(int*)((nint)created + 8) = (int)malloc((uint)(bcj(db) * 8));
+        table* created = initTable((table*)@new((uint)sizeof(table)));
+        *(int*)created = getTableSize(db);
+        *(int*)((nint)created + 8) = (int)malloc((uint)(getTableSize(db) * 8));
         return created;
     }
 
@@ -84,23 +84,23 @@ internal unsafe partial class Module
     // supertype unknown. It inherits the supertype's properties and indexes.
     public static type* newType(database* db, sbyte* nm, sbyte* supernm)
     {
-        type* super = supernm == null ? bck(db) : bcn(db, supernm);
+        type* super = supernm == null ? getRootType(db) : findType(db, supernm);
         type* created = null;
-        if (super != null && bcn(db, nm) == null)
+        if (super != null && findType(db, nm) == null)
         {
             created = typeInit((type*)@new((uint)sizeof(type)), db, nm, super);
             *(int*)((nint)super + 52) = (int)makenewtypestp((typestp*)*(int*)((nint)super + 52), created);
-            property_value* inherited = bhf(super);
+            property_value* inherited = getProperties(super);
             while (inherited != null)
             {
-                bgr(created, blw(inherited), bmn(inherited));
-                inherited = bmo(inherited);
+                addProperty(created, getKind(inherited), getName(inherited));
+                inherited = getNext(inherited);
             }
 
             indextp* index = (indextp*)*(int*)((nint)super + 44);
             while (index != null)
             {
-                bgv(created, (sbyte*)index);
+                buildIndex(created, (sbyte*)index);
                 index = (indextp*)*(int*)((nint)index + 24);
             }
         }
@@ -111,23 +111,23 @@ internal unsafe partial class Module
     // Creates an instance of a type with its properties, in its type's extent and indexes; null for an unknown type.
     public static @object* newObject(database* db, sbyte* tpnm)
     {
-        type* objectType = bcn(db, tpnm);
+        type* objectType = findType(db, tpnm);
         @object* created = null;
         if (objectType != null)
         {
-            created = bfh((@object*)@new((uint)sizeof(@object)), objectType, db);
-            property_value* property = bhf(objectType);
+            created = initObject((@object*)@new((uint)sizeof(@object)), objectType, db);
+            property_value* property = getProperties(objectType);
             while (property != null)
             {
-                bfn(created, newProperty(blw(property), bmn(property), db));
-                property = bmo(property);
+                addProperty(created, newProperty(getKind(property), getName(property), db));
+                property = getNext(property);
             }
 
-            tableInsert(bhe(objectType), bmw(bhe(objectType), bfi(created)), created);
+            tableInsert(getExtent(objectType), getBucket(getExtent(objectType), getOid(created)), created);
             indextp* index = (indextp*)*(int*)((nint)objectType + 44);
             while (index != null)
             {
-                indexInsert((table*)*(int*)((nint)index + 20), created, bfo(created, (sbyte*)index));
+                indexInsert((table*)*(int*)((nint)index + 20), created, findProperty(created, (sbyte*)index));
                 index = (indextp*)*(int*)((nint)index + 24);
             }
         }
@@ -138,11 +138,11 @@ internal unsafe partial class Module
     // A set-valued property (kinds 5 to 9: sets of ints, reals, strings, objects, sets) starts with an empty set.
     private static property_value* newProperty(int tp, sbyte* nm, database* db)
     {
-        property_value* created = bmc((property_value*)@new((uint)sizeof(property_value)), tp, nm, db);
+        property_value* created = initPropertyValue((property_value*)@new((uint)sizeof(property_value)), tp, nm, db);
         if (tp >= 5 && tp <= 9)
         {
             int element = tp == 5 ? 0 : tp == 6 ? 1 : tp == 7 ? 3 : tp == 8 ? 4 : 5;
-            *(int*)((nint)created + 20) = (int)bem((collection*)@new((uint)sizeof(collection)), element);
+            *(int*)((nint)created + 20) = (int)initCollection((collection*)@new((uint)sizeof(collection)), element);
         }
 
         return created;
@@ -151,101 +151,101 @@ internal unsafe partial class Module
     private static void tableInsert(table* self, int bucket, @object* o)
     {
         linked_list* head = (linked_list*)(*(int*)((nint)self + 8) + bucket * 8);
-        if (bqi(head) != 0)
+        if (isEmpty(head) != 0)
         {
             *(int*)((nint)head + 4) = (int)o;
         }
         else
         {
-            linked_list* added = bqb((linked_list*)@new((uint)sizeof(linked_list)), o);
-            bqf(added, bqd(head));
-            bqf(head, added);
+            linked_list* added = initLinkedList((linked_list*)@new((uint)sizeof(linked_list)), o);
+            setNext(added, getNext(head));
+            setNext(head, added);
         }
     }
 
     private static void indexInsert(table* index, @object* o, property_value* value)
     {
         int bucket = 0;
-        switch (blw(value))
+        switch (getKind(value))
         {
             case 0:
-                bucket = bmw(index, blx(value));
+                bucket = getBucket(index, getIntValue(value));
                 break;
             case 1:
-                bucket = bmw(index, blz(value));
+                bucket = getBucket(index, getRealValue(value));
                 break;
             case 3:
-                bucket = bmw(index, bly(value));
+                bucket = getBucket(index, getStringValue(value));
                 break;
             case 4:
-                bucket = bmw(index, bma(value));
+                bucket = getBucket(index, getObjectValue(value));
                 break;
         }
 
         tableInsert(index, bucket, o);
     }
 
-    public static int bgr(type* self, int tp, sbyte* nm)
+    public static int addProperty(type* self, int tp, sbyte* nm)
     {
-        database* db = bhg(self);
-        bfn((@object*)((nint)self + 4), newProperty(tp, nm, db));
+        database* db = getDatabase(self);
+        addProperty((@object*)((nint)self + 4), newProperty(tp, nm, db));
         query_stream* scan = (query_stream*)@new((uint)sizeof(query_stream));
-        for (@object* o = bnb(bhe(self), scan); o != null; o = bnc(bhe(self), scan))
+        for (@object* o = firstInTable(getExtent(self), scan); o != null; o = nextInTable(getExtent(self), scan))
         {
-            bfn(o, newProperty(tp, nm, db));
+            addProperty(o, newProperty(tp, nm, db));
         }
 
         delete((void*)scan);
         typestp* subtypes = (typestp*)*(int*)((nint)self + 52);
         while (subtypes != null)
         {
-            bgr((type*)*(int*)subtypes, tp, nm);
+            addProperty((type*)*(int*)subtypes, tp, nm);
             subtypes = (typestp*)*(int*)((nint)subtypes + 4);
         }
 
         return 1;
     }
 
-    public static type* bgp(type* self)
+    public static type* getSupertype(type* self)
     {
         int super = *(int*)((nint)self + 48);
         return (type*)super;
     }
 
-    public static sbyte* bhp(type* self)
+    public static sbyte* firstSubtypeName(type* self)
     {
         *(int*)((nint)self + 64) = *(int*)((nint)self + 52);
-        return bhq(self);
+        return nextSubtypeName(self);
     }
 
-    public static sbyte* bhq(type* self)
+    public static sbyte* nextSubtypeName(type* self)
     {
         typestp* current = (typestp*)*(int*)((nint)self + 64);
         sbyte* name = null;
         if (current != null)
         {
-            name = bho((type*)*(int*)current);
+            name = getName((type*)*(int*)current);
             *(int*)((nint)self + 64) = *(int*)((nint)current + 4);
         }
 
         return name;
     }
 
-    public static sbyte* bhr(type* self)
+    public static sbyte* firstDescendantName(type* self)
     {
         freeTypeList((typestp*)*(int*)((nint)self + 68));
         *(int*)((nint)self + 68) = (int)subtypesOf(self, null);
         *(int*)((nint)self + 72) = *(int*)((nint)self + 68);
-        return bhs(self);
+        return nextDescendantName(self);
     }
 
-    public static sbyte* bhs(type* self)
+    public static sbyte* nextDescendantName(type* self)
     {
         typestp* current = (typestp*)*(int*)((nint)self + 72);
         sbyte* name = null;
         if (current != null)
         {
-            name = bco(bhg(self), bho((type*)*(int*)current));
+            name = internString(getDatabase(self), getName((type*)*(int*)current));
             *(int*)((nint)self + 72) = *(int*)((nint)current + 4);
         }
 
@@ -275,13 +275,13 @@ internal unsafe partial class Module
         }
     }
 
-    public static void bgy(type* self, @object* o)
+    public static void removeObject(type* self, @object* o)
     {
-        bnd(bhe(self), o);
+        removeObject(getExtent(self), o);
         indextp* index = (indextp*)*(int*)((nint)self + 44);
         while (index != null)
         {
-            bnd((table*)*(int*)((nint)index + 20), o);
+            removeObject((table*)*(int*)((nint)index + 20), o);
             index = (indextp*)*(int*)((nint)index + 24);
         }
     }
@@ -292,61 +292,61 @@ internal unsafe partial class Module
         table* index = null;
         if (done != 0)
         {
-            index = bhd(axe(self), bmn(property));
+            index = findIndex(getType(self), getName(property));
         }
 
         if (index != null)
         {
-            bnd(index, self);
+            removeObject(index, self);
             indexInsert(index, self, property);
         }
 
         return done != 0 ? property : null;
     }
 
-    public static property_value* bfp(@object* self, sbyte* name, int intval)
+    public static property_value* setPropertyValue(@object* self, sbyte* name, int intval)
     {
-        property_value* property = bfo(self, name);
-        return propertySet(self, property, property != null ? bmd(property, intval) : 0);
+        property_value* property = findProperty(self, name);
+        return propertySet(self, property, property != null ? setIntValue(property, intval) : 0);
     }
 
-    public static property_value* bfp(@object* self, sbyte* name, float realval)
+    public static property_value* setPropertyValue(@object* self, sbyte* name, float realval)
     {
-        property_value* property = bfo(self, name);
-        return propertySet(self, property, property != null ? bmf(property, realval) : 0);
+        property_value* property = findProperty(self, name);
+        return propertySet(self, property, property != null ? setRealValue(property, realval) : 0);
     }
 
-    public static property_value* bfp(@object* self, sbyte* name, sbyte* charval)
+    public static property_value* setPropertyValue(@object* self, sbyte* name, sbyte* charval)
     {
-        property_value* property = bfo(self, name);
-        return propertySet(self, property, property != null ? bme(property, charval, bhg(axe(self))) : 0);
+        property_value* property = findProperty(self, name);
+        return propertySet(self, property, property != null ? setStringValue(property, charval, getDatabase(getType(self))) : 0);
     }
 
-    public static property_value* bfp(@object* self, sbyte* name, @object* refval)
+    public static property_value* setPropertyValue(@object* self, sbyte* name, @object* refval)
     {
-        property_value* property = bfo(self, name);
-        return propertySet(self, property, property != null ? bmg(property, refval) : 0);
+        property_value* property = findProperty(self, name);
+        return propertySet(self, property, property != null ? setObjectValue(property, refval) : 0);
     }
 
-    public static property_value* bfp(@object* self, sbyte* name, collection* setval)
+    public static property_value* setPropertyValue(@object* self, sbyte* name, collection* setval)
     {
-        property_value* property = bfo(self, name);
-        return propertySet(self, property, property != null ? bmh(property, setval) : 0);
+        property_value* property = findProperty(self, name);
+        return propertySet(self, property, property != null ? setSetValue(property, setval) : 0);
     }
 
     // The node that takes a new element: the head while the collection is empty, else a node added at its end.
     private static collection* collectionSlot(collection* self)
     {
         collection* slot = self;
-        if (beo(self) == 0)
+        if (isEmpty(self) == 0)
         {
-            while (bfg(slot) != null)
+            while (getNext(slot) != null)
             {
-                slot = bfg(slot);
+                slot = getNext(slot);
             }
 
-            collection* added = bem((collection*)@new((uint)sizeof(collection)), bfa(self));
-            beq(slot, added);
+            collection* added = initCollection((collection*)@new((uint)sizeof(collection)), getKind(self));
+            setNextIfUnset(slot, added);
             slot = added;
         }
 
@@ -354,40 +354,40 @@ internal unsafe partial class Module
         return slot;
     }
 
-    public static int bep(collection* self, int iv)
+    public static int addElement(collection* self, int iv)
     {
         *(int*)((nint)collectionSlot(self) + 16) = iv;
         return 1;
     }
 
-    public static int bep(collection* self, float rv)
+    public static int addElement(collection* self, float rv)
     {
         *(float*)((nint)collectionSlot(self) + 20) = rv;
         return 1;
     }
 
-    public static int bep(collection* self, sbyte* cv)
+    public static int addElement(collection* self, sbyte* cv)
     {
         *(int*)((nint)collectionSlot(self) + 8) = (int)cv;
         return 1;
     }
 
-    public static int bep(collection* self, @object* o)
+    public static int addElement(collection* self, @object* o)
     {
         *(int*)((nint)collectionSlot(self) + 4) = (int)o;
         return 1;
     }
 
-    public static int bep(collection* self, collection* sv)
+    public static int addElement(collection* self, collection* sv)
     {
         *(int*)((nint)collectionSlot(self) + 12) = (int)sv;
         return 1;
     }
 
     // The object of a type, or of one of its subtypes, with that OID.
-    public static @object* bdi(database* self, sbyte* tpnm, int oid)
+    public static @object* findObjectByOid(database* self, sbyte* tpnm, int oid)
     {
-        type* objectType = bcn(self, tpnm);
+        type* objectType = findType(self, tpnm);
         @object* found = null;
         if (objectType != null)
         {
@@ -399,17 +399,17 @@ internal unsafe partial class Module
 
     private static @object* objectById(type* self, int oid)
     {
-        table* extent = bhe(self);
-        linked_list* node = (linked_list*)(*(int*)((nint)extent + 8) + bmw(extent, oid) * 8);
+        table* extent = getExtent(self);
+        linked_list* node = (linked_list*)(*(int*)((nint)extent + 8) + getBucket(extent, oid) * 8);
         @object* found = null;
         while (node != null && found == null)
         {
-            if (bqe(node) != null && bfi(bqe(node)) == oid)
+            if (getObject(node) != null && getOid(getObject(node)) == oid)
             {
-                found = bqe(node);
+                found = getObject(node);
             }
 
-            node = bqd(node);
+            node = getNext(node);
         }
 
         typestp* subtypes = (typestp*)*(int*)((nint)self + 52);
@@ -447,62 +447,62 @@ internal unsafe partial class Module
     }
 
     // An object as "Type#OID" and its properties as name=value.
-    public static void bfk(@object* self, outputbuffer* buf)
+    public static void writeToBuffer(@object* self, outputbuffer* buf)
     {
-        append(buf, bho(axe(self)));
-        append(buf, "#" + bfi(self));
+        append(buf, getName(getType(self)));
+        append(buf, "#" + getOid(self));
         property_value* property = (property_value*)*(int*)((nint)self + 4);
         while (property != null)
         {
             append(buf, cstr(" "u8));
-            bml(property, buf, 2);
-            property = bmo(property);
+            writeToBuffer(property, buf, 2);
+            property = getNext(property);
         }
 
         append(buf, cstr("\n"u8));
     }
 
     // A property's value as text (how 1), or as name=value (how 2); an object as its OID, a set as its elements.
-    public static void bml(property_value* self, outputbuffer* buf, int how)
+    public static void writeToBuffer(property_value* self, outputbuffer* buf, int how)
     {
         if (how == 2)
         {
-            append(buf, bmn(self));
+            append(buf, getName(self));
             append(buf, cstr("="u8));
         }
 
-        switch (blw(self))
+        switch (getKind(self))
         {
             case 0:
-                append(buf, blx(self).ToString(CultureInfo.InvariantCulture));
+                append(buf, getIntValue(self).ToString(CultureInfo.InvariantCulture));
                 break;
             case 1:
-                append(buf, blz(self).ToString("0.00", CultureInfo.InvariantCulture));
+                append(buf, getRealValue(self).ToString("0.00", CultureInfo.InvariantCulture));
                 break;
             case 3:
-                if (bly(self) != null)
+                if (getStringValue(self) != null)
                 {
-                    append(buf, bly(self));
+                    append(buf, getStringValue(self));
                 }
 
                 break;
             case 4:
-                if (bma(self) != null)
+                if (getObjectValue(self) != null)
                 {
-                    append(buf, bfi(bma(self)).ToString(CultureInfo.InvariantCulture));
+                    append(buf, getOid(getObjectValue(self)).ToString(CultureInfo.InvariantCulture));
                 }
 
                 break;
             default:
-                collection* element = bmb(self);
-                while (element != null && beo(element) == 0)
+                collection* element = getSetValue(self);
+                while (element != null && isEmpty(element) == 0)
                 {
-                    string text = bfa(element) == 0 ? bfb(element).ToString(CultureInfo.InvariantCulture)
-                        : bfa(element) == 1 ? bfd(element).ToString("0.00", CultureInfo.InvariantCulture)
-                        : bfa(element) == 3 ? new string(bfc(element))
-                        : bfa(element) == 4 ? bfi(bfe(element)).ToString(CultureInfo.InvariantCulture) : "{}";
-                    append(buf, element == bmb(self) ? text : ", " + text);
-                    element = bfg(element);
+                    string text = getKind(element) == 0 ? getIntValue(element).ToString(CultureInfo.InvariantCulture)
+                        : getKind(element) == 1 ? getRealValue(element).ToString("0.00", CultureInfo.InvariantCulture)
+                        : getKind(element) == 3 ? new string(getStringValue(element))
+                        : getKind(element) == 4 ? getOid(getObjectValue(element)).ToString(CultureInfo.InvariantCulture) : "{}";
+                    append(buf, element == getSetValue(self) ? text : ", " + text);
+                    element = getNext(element);
                 }
 
                 break;

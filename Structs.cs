@@ -31,8 +31,8 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct validation { }
 [StructLayout(LayoutKind.Sequential, Size = 92)] internal struct variable { }
 [StructLayout(LayoutKind.Sequential, Size = 140)] internal struct PropertyDef { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cd { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct cf { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct linked_variablelist { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct linked_propertydeflist { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct Validation { }
 [StructLayout(LayoutKind.Sequential, Size = 2848)] internal struct ShippingCost { }
 [StructLayout(LayoutKind.Sequential, Size = 480)] internal struct rule { }

@@ -1,12 +1,12 @@
 internal unsafe partial class Module
 {
-    public static int bal(Validation* self, sbyte c)
+    public static int isVowel(Validation* self, sbyte c)
     {
         return strchr(cstr("aeiouyAEIOUY"u8), c) != null ? 1 : 0;
     }
 
     // Separators out: only letters and digits stay, so a letter still reaches the check.
-    public static void bay(Validation* self, sbyte* nm)
+    public static void removeSeparators(Validation* self, sbyte* nm)
     {
         int kept = 0;
         for (int pos = 0; nm[pos] != 0; pos++)
@@ -20,13 +20,13 @@ internal unsafe partial class Module
         nm[kept] = 0;
     }
 
-    public static void baz(Validation* self, sbyte* no)
+    public static void removeCardNumberSeparators(Validation* self, sbyte* no)
     {
-        bay(self, no);
+        removeSeparators(self, no);
     }
 
     // Luhn check: 0 for a valid number, 1 (as for a wrong length) otherwise.
-    public static int bbb(Validation* self, sbyte* no, int length)
+    public static int checkLuhn(Validation* self, sbyte* no, int length)
     {
         int sum = 0;
         for (int pos = 0; pos < length; pos++)

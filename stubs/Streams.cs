@@ -1,16 +1,18 @@
-// Stand-in for the MSVC C++ stream library (iostream.h/fstream.h): ostream operator<< (awz) and flush (bql);
-// ofstream constructor (bqo), open (bqn), close (bqm), destructor (bqq); ifstream constructor (bqw), open (bqv),
-// close (bqr), destructor (bqx); istream get (bqs), get/getline into a buffer (bqs, 4 args), operator>> of int and
-// of a word (bqu); ios destructor (bqp); the lock calls _mtlock/_mtunlock; `cout` on stdout. Files are the FILE
-// objects of Crt.cs.
+// Stand-in for the MSVC C++ stream library (iostream.h/fstream.h): ostream operator<< (op_LeftShift) and flush
+// (flushStream); ofstream constructor (initOfstream), open, close, destructor (destroyOfstream); ifstream constructor
+// (initIfstream), open, close, destructor (destroyIfstream); istream get, get/getline into a buffer (get, 4 args),
+// operator>> of int and of a word (op_RightShift); ios destructor (destroyIos); the lock calls _mtlock/_mtunlock;
+// `cout` on stdout. Files are the FILE objects of Crt.cs.
 //
 // Layout (byte offsets), as the code reads it:
-//   ostream/ofstream (88): +0 unused, +4 float used (awz float), +8 ios.
-//   istream/ifstream (92): +0 unused, +4 getline flag (1: bqs with a buffer also takes the delimiter; cleared by it),
+//   ostream/ofstream (88): +0 unused, +4 float used (op_LeftShift float), +8 ios.
+//   istream/ifstream (92): +0 unused, +4 getline flag (1: get with a buffer also takes the delimiter; cleared by it),
 //                          +8 unused, +12 ios.
 //   ios (80): +4 _iobuf* of the open file (0 while closed), +8 state (eof 1, fail 2, bad 4), +40 precision of
-//             doubles (6), +52 lock flag (-1: bei/bej lock), +56 critical section (+0 owner thread, +4 depth).
-// The destructors (bqq, bqx, bqp) take the ios pointer, as axd and bcr pass it.
+//             doubles (6), +52 lock flag (-1: lockStream/unlockStream lock), +56 critical section (+0 owner thread,
+//             +4 depth).
+// The destructors (destroyOfstream, destroyIfstream, destroyIos) take the ios pointer, as destroyOfstreamAndIos and
+// destroyIfstreamAndIos pass it.
 using System;
 using System.Globalization;
 using System.IO;
@@ -27,7 +29,7 @@ internal unsafe partial class Module
         {
             if (coutStream == null)
             {
-                coutStream = (ostream*)bqo((ofstream*)malloc((uint)sizeof(ostream)), 1);
+                coutStream = (ostream*)initOfstream((ofstream*)malloc((uint)sizeof(ostream)), 1);
                 *(int*)((nint)coutStream + 12) = (int)stdout;
             }
 
@@ -85,17 +87,17 @@ internal unsafe partial class Module
 
     private static ostream* writeText(ostream* self, string text) => writeBytes(self, Encoding.Latin1.GetBytes(text));
 
-    public static unsafe partial ostream* awz(ostream* p0, sbyte* p1) => writeBytes(p0, new ReadOnlySpan<byte>(p1, (int)strlen(p1)));
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, sbyte* p1) => writeBytes(p0, new ReadOnlySpan<byte>(p1, (int)strlen(p1)));
 
-    public static unsafe partial ostream* awz(ostream* p0, byte p1) => writeBytes(p0, new ReadOnlySpan<byte>(&p1, 1));
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, byte p1) => writeBytes(p0, new ReadOnlySpan<byte>(&p1, 1));
 
-    public static unsafe partial ostream* awz(ostream* p0, int p1) => writeText(p0, p1.ToString(CultureInfo.InvariantCulture));
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, int p1) => writeText(p0, p1.ToString(CultureInfo.InvariantCulture));
 
-    public static unsafe partial ostream* awz(ostream* p0, uint p1) => writeText(p0, p1.ToString(CultureInfo.InvariantCulture));
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, uint p1) => writeText(p0, p1.ToString(CultureInfo.InvariantCulture));
 
-    public static unsafe partial ostream* awz(ostream* p0, double p1) => writeText(p0, p1.ToString("G" + *(int*)((nint)p0 + 48), CultureInfo.InvariantCulture).Replace('E', 'e'));
+    public static unsafe partial ostream* op_LeftShift(ostream* p0, double p1) => writeText(p0, p1.ToString("G" + *(int*)((nint)p0 + 48), CultureInfo.InvariantCulture).Replace('E', 'e'));
 
-    public static unsafe partial ostream* bql(ostream* p0)
+    public static unsafe partial ostream* flushStream(ostream* p0)
     {
         if (*(int*)((nint)p0 + 12) != 0)
         {
@@ -105,7 +107,7 @@ internal unsafe partial class Module
         return p0;
     }
 
-    public static unsafe partial ofstream* bqo(ofstream* p0, int p1)
+    public static unsafe partial ofstream* initOfstream(ofstream* p0, int p1)
     {
         *(int*)((nint)p0 + 4) = 0;
         if (p1 != 0)
@@ -116,15 +118,15 @@ internal unsafe partial class Module
         return p0;
     }
 
-    public static unsafe partial void bqn(ofstream* p0, sbyte* p1, int p2, int p3) => openStreamFile((ios*)((nint)p0 + 8), p1, (p2 & 8) != 0 ? cstr("a"u8) : cstr("w"u8));
+    public static unsafe partial void open(ofstream* p0, sbyte* p1, int p2, int p3) => openStreamFile((ios*)((nint)p0 + 8), p1, (p2 & 8) != 0 ? cstr("a"u8) : cstr("w"u8));
 
-    public static unsafe partial void bqm(ofstream* p0) => *(int*)((nint)p0 + 16) = closeStreamFile((ios*)((nint)p0 + 8));
+    public static unsafe partial void close(ofstream* p0) => *(int*)((nint)p0 + 16) = closeStreamFile((ios*)((nint)p0 + 8));
 
-    public static unsafe partial void bqq(ofstream* p0) => closeStreamFile((ios*)p0);
+    public static unsafe partial void destroyOfstream(ofstream* p0) => closeStreamFile((ios*)p0);
 
-    public static unsafe partial void bqp(ios* p0) => closeStreamFile(p0);
+    public static unsafe partial void destroyIos(ios* p0) => closeStreamFile(p0);
 
-    public static unsafe partial ifstream* bqw(ifstream* p0, int p1)
+    public static unsafe partial ifstream* initIfstream(ifstream* p0, int p1)
     {
         *(int*)((nint)p0 + 4) = 0;
         if (p1 != 0)
@@ -135,11 +137,11 @@ internal unsafe partial class Module
         return p0;
     }
 
-    public static unsafe partial void bqv(ifstream* p0, sbyte* p1, int p2, int p3) => openStreamFile((ios*)((nint)p0 + 12), p1, cstr("r"u8));
+    public static unsafe partial void open(ifstream* p0, sbyte* p1, int p2, int p3) => openStreamFile((ios*)((nint)p0 + 12), p1, cstr("r"u8));
 
-    public static unsafe partial void bqr(ifstream* p0) => *(int*)((nint)p0 + 20) = closeStreamFile((ios*)((nint)p0 + 12));
+    public static unsafe partial void close(ifstream* p0) => *(int*)((nint)p0 + 20) = closeStreamFile((ios*)((nint)p0 + 12));
 
-    public static unsafe partial void bqx(ifstream* p0) => closeStreamFile((ios*)p0);
+    public static unsafe partial void destroyIfstream(ifstream* p0) => closeStreamFile((ios*)p0);
 
     // The next character (-1 at the end, which sets eof); take 0 leaves it in the stream.
     private static int readChar(istream* self, int take)
@@ -175,7 +177,7 @@ internal unsafe partial class Module
         return 1;
     }
 
-    public static unsafe partial istream* bqu(istream* p0, int* p1)
+    public static unsafe partial istream* op_RightShift(istream* p0, int* p1)
     {
         StringBuilder text = new StringBuilder();
         int c;
@@ -199,7 +201,7 @@ internal unsafe partial class Module
         return p0;
     }
 
-    public static unsafe partial istream* bqu(istream* p0, sbyte* p1)
+    public static unsafe partial istream* op_RightShift(istream* p0, sbyte* p1)
     {
         int length = 0, c;
         if (readyToRead(p0, 1) != 0)
@@ -214,9 +216,9 @@ internal unsafe partial class Module
         return p0;
     }
 
-    public static unsafe partial int bqs(istream* p0) => readyToRead(p0, 0) != 0 ? readChar(p0, 1) : -1;
+    public static unsafe partial int get(istream* p0) => readyToRead(p0, 0) != 0 ? readChar(p0, 1) : -1;
 
-    public static unsafe partial istream* bqs(istream* p0, sbyte* p1, int p2, int p3)
+    public static unsafe partial istream* get(istream* p0, sbyte* p1, int p2, int p3)
     {
         int length = 0, c = -1;
         if (readyToRead(p0, 0) != 0)

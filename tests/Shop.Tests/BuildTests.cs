@@ -37,18 +37,18 @@ public unsafe class BuildTests
     public void HtmlReferenceGivesTypeDepthAndAttributes()
     {
         HTMLOdbReference* r = (HTMLOdbReference*)Module.@new((uint)sizeof(HTMLOdbReference));
-        Module.axg(r, C("[Shop.owner.name]"));
+        Module.initHTMLOdbReference(r, C("[Shop.owner.name]"));
         sbyte* text = (sbyte*)Module.malloc(256);
-        Assert.Equal(4, Module.axj(r, text));
+        Assert.Equal(4, Module.getTypeName(r, text));
         Assert.Equal("Shop", S(text));
-        Assert.Equal(2, Module.axf(r));
-        Assert.Equal(5, Module.axi(r, 1, text));
+        Assert.Equal(2, Module.getDepth(r));
+        Assert.Equal(5, Module.getAttribute(r, 1, text));
         Assert.Equal("owner", S(text));
-        Assert.Equal(4, Module.axi(r, 2, text));
+        Assert.Equal(4, Module.getAttribute(r, 2, text));
         Assert.Equal("name", S(text));
-        Assert.Equal(0, Module.axi(r, 3, text));
-        Assert.Equal(0, Module.axi(r, 24, text));
-        Assert.Equal(0, Module.axi(r, -1, text));
+        Assert.Equal(0, Module.getAttribute(r, 3, text));
+        Assert.Equal(0, Module.getAttribute(r, 24, text));
+        Assert.Equal(0, Module.getAttribute(r, -1, text));
     }
 
     [Fact]
@@ -57,30 +57,30 @@ public unsafe class BuildTests
         collection* a = Element(3), b = Element(5), c = Element(3);
         *(int*)((nint)a + 24) = (int)b;
         *(int*)((nint)b + 24) = (int)c;
-        Assert.Equal(2, Module.bew(a, 3));
-        Assert.Equal(1, Module.bew(a, 5));
-        Assert.Equal(0, Module.bew(a, 7));
+        Assert.Equal(2, Module.countOccurrences(a, 3));
+        Assert.Equal(1, Module.countOccurrences(a, 5));
+        Assert.Equal(0, Module.countOccurrences(a, 7));
 
         collection* sub = Element(5);
-        Assert.Equal(1, Module.bex(sub, a));
+        Assert.Equal(1, Module.isSubsetOf(sub, a));
         collection* other = Element(7);
-        Assert.Equal(0, Module.bex(other, a));
-        Assert.Equal(-1, Module.bex(sub, null));
+        Assert.Equal(0, Module.isSubsetOf(other, a));
+        Assert.Equal(-1, Module.isSubsetOf(sub, null));
 
-        Assert.Equal(1, Module.bet(a, 5));
-        Assert.Equal(0, Module.bew(a, 5));
-        Assert.Equal(2, Module.bew(a, 3));
-        Assert.Equal(-1, Module.bet(a, 9));
+        Assert.Equal(1, Module.removeElement(a, 5));
+        Assert.Equal(0, Module.countOccurrences(a, 5));
+        Assert.Equal(2, Module.countOccurrences(a, 3));
+        Assert.Equal(-1, Module.removeElement(a, 9));
 
         collection* empty = (collection*)Module.@new(32);
-        Module.bem(empty, 0);
-        Assert.Equal(0, Module.bew(empty, 0));
+        Module.initCollection(empty, 0);
+        Assert.Equal(0, Module.countOccurrences(empty, 0));
     }
 
     private static collection* Element(int value)
     {
         collection* e = (collection*)Module.@new(32);
-        Module.bem(e, 0);
+        Module.initCollection(e, 0);
         *(int*)((nint)e + 16) = value;
         *(int*)((nint)e + 28) = 0;
         return e;
@@ -94,16 +94,16 @@ public unsafe class BuildTests
         Assert.Equal(1, Module.pow10(-2));
 
         table* t = (table*)Module.@new(12);
-        Module.bmr(t);
+        Module.initTable(t);
         *(int*)t = 7;
-        Assert.Equal(3, Module.bmw(t, 10));
-        Assert.Equal(195 % 7, Module.bmw(t, C("ab")));
-        Assert.Equal(0, Module.bmw(t, (sbyte*)null));
-        Assert.Equal(16 % 7, Module.bmw(t, 2.5f));
-        Assert.Equal((int)(nint)t % 7, Module.bmw(t, (@object*)t));
+        Assert.Equal(3, Module.getBucket(t, 10));
+        Assert.Equal(195 % 7, Module.getBucket(t, C("ab")));
+        Assert.Equal(0, Module.getBucket(t, (sbyte*)null));
+        Assert.Equal(16 % 7, Module.getBucket(t, 2.5f));
+        Assert.Equal((int)(nint)t % 7, Module.getBucket(t, (@object*)t));
         collection* set = Element(4);
         *(int*)((nint)set + 24) = (int)Element(6);
-        Assert.Equal(3, Module.bmw(t, set));
-        Assert.Equal(0, Module.bmw(t, (collection*)null));
+        Assert.Equal(3, Module.getBucket(t, set));
+        Assert.Equal(0, Module.getBucket(t, (collection*)null));
     }
 }

@@ -38,7 +38,7 @@ public unsafe class CgiTests
         Module.cgiContentLength = Form.Length;
         try
         {
-            Assert.Equal(0, Module.jd());
+            Assert.Equal(0, Module.cgiParsePostFormInput());
             CheckForm();
         }
         finally
@@ -85,9 +85,9 @@ public unsafe class CgiTests
 
     private static void Reset()
     {
-        Module.ji();
-        Module.cw = null;
-        Module.cv = 0;
+        Module.cgiFreeResources();
+        Module.cgiFormEntryFirst = null;
+        Module.cgiEnvironmentCopied = 0;
         Module.cgiContentLength = 0;
         Module.cgiIn = null;
     }
@@ -97,11 +97,11 @@ public unsafe class CgiTests
     {
         string path = System.IO.Path.GetTempFileName();
         _iobuf* file = Module.fopen(C(path), C("wb"));
-        Assert.Equal(1, Module.jk(file, C("abc")));
+        Assert.Equal(1, Module.cgiWriteString(file, C("abc")));
         Module.fclose(file);
         file = Module.fopen(C(path), C("rb"));
         int length = 0;
-        Assert.Equal(1, Module.jn(file, &length));
+        Assert.Equal(1, Module.cgiReadInteger(file, &length));
         Module.fclose(file);
         System.IO.File.Delete(path);
         Assert.Equal(3, length);
@@ -111,16 +111,16 @@ public unsafe class CgiTests
     public void TransactionListFindsWholeTokensOnly()
     {
         args* list = (args*)Module.@new(16);
-        Module.axt(list, C(" getShops  visitShop\tgetProduct"));
+        Module.initArgs(list, C(" getShops  visitShop\tgetProduct"));
         inistuff* ini = (inistuff*)Module.@new(76);
         *(int*)((nint)ini + 40) = (int)list;
         Assert.Equal(1, Module.isKnownTransaction(C("visitShop"), ini));
         Assert.Equal(0, Module.isKnownTransaction(C("visit"), ini));
-        Assert.Equal(3, Module.awv(list));
-        Assert.Equal(2, Module.aya(list, C("getProduct")));
-        Assert.Equal("getShops", S(Module.axz(list, 0)));
-        Assert.Null(S(Module.axz(list, 3)));
-        Assert.Equal(" getShops  visitShop\tgetProduct", S(Module.aww(list)));
+        Assert.Equal(3, Module.getCount(list));
+        Assert.Equal(2, Module.findArgumentIndex(list, C("getProduct")));
+        Assert.Equal("getShops", S(Module.getArgument(list, 0)));
+        Assert.Null(S(Module.getArgument(list, 3)));
+        Assert.Equal(" getShops  visitShop\tgetProduct", S(Module.getArgumentString(list)));
         Module.freeIniStuff(ini);
     }
 }

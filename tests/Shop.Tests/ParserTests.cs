@@ -16,34 +16,34 @@ public unsafe class ParserTests
     public void ShippedScriptBuildsTheShopStore()
     {
         database* db = Parsed(Path.Combine(Root, "data", "shop.def"), 1);
-        Assert.Equal("", S(Module.bef(db)));
-        Assert.Equal(3, Names(db, Module.bcs(db, C("Shop"))).Count);
-        Assert.Equal(12, Names(db, Module.bcs(db, C("Product"))).Count);
-        Assert.Equal(new[] { "Cooking at Home", "Dune", "The Hobbit", "World Atlas" }, Names(db, Module.bcs(db, C("Book"))));
+        Assert.Equal("", S(Module.getErrorMessage(db)));
+        Assert.Equal(3, Names(db, Module.openQuery(db, C("Shop"))).Count);
+        Assert.Equal(12, Names(db, Module.openQuery(db, C("Product"))).Count);
+        Assert.Equal(new[] { "Cooking at Home", "Dune", "The Hobbit", "World Atlas" }, Names(db, Module.openQuery(db, C("Book"))));
         Assert.Equal(new[] { "Abbey Road", "Blue Train (vinyl)", "Kind of Blue", "The Four Seasons" },
-            Names(db, Module.bcs(db, C("Product"), C("category"), C("="), C("music"))));
-        Assert.Equal(new[] { "Catan", "Chess Set" }, Names(db, Module.bcs(db, C("Product"), C("price"), C(">"), 25f)));
+            Names(db, Module.openQuery(db, C("Product"), C("category"), C("="), C("music"))));
+        Assert.Equal(new[] { "Catan", "Chess Set" }, Names(db, Module.openQuery(db, C("Product"), C("price"), C(">"), 25f)));
 
-        @object* atlas = Module.bdi(db, C("Book"), 7);
+        @object* atlas = Module.findObjectByOid(db, C("Book"), 7);
         sbyte* author = null;
         int stock = 0;
         float weight = 0;
         @object* shop = null;
         collection* tags = null;
-        Assert.Equal(1, Module.bdu(db, atlas, C("author"), &author));
+        Assert.Equal(1, Module.getPropertyValue(db, atlas, C("author"), &author));
         Assert.Equal("Collins", S(author));
-        Module.bdu(db, atlas, C("stock"), &stock);
-        Module.bdu(db, atlas, C("weight"), &weight);
-        Module.bdu(db, atlas, C("shop"), &shop);
-        Module.bdu(db, atlas, C("tags"), &tags);
+        Module.getPropertyValue(db, atlas, C("stock"), &stock);
+        Module.getPropertyValue(db, atlas, C("weight"), &weight);
+        Module.getPropertyValue(db, atlas, C("shop"), &shop);
+        Module.getPropertyValue(db, atlas, C("tags"), &tags);
         Assert.Equal(3, stock);
         Assert.Equal(1.6f, weight);
-        Assert.Equal(new[] { "West Games" }, Names(db, Module.bcs(db, C("Shop"), C("city"), C("Cologne"))));
-        Assert.True(shop == Module.bdi(db, C("Shop"), 3));
-        Assert.Equal("maps", S(Module.bfc(tags)));
-        Assert.Equal("gift", S(Module.bfc(Module.bfg(tags))));
-        Assert.True(Module.bfg(Module.bfg(tags)) == null);
-        Assert.Equal(new[] { "Catan" }, Names(db, Module.bcs(db, C("Product"), C("tags"), C("family"))));
+        Assert.Equal(new[] { "West Games" }, Names(db, Module.openQuery(db, C("Shop"), C("city"), C("Cologne"))));
+        Assert.True(shop == Module.findObjectByOid(db, C("Shop"), 3));
+        Assert.Equal("maps", S(Module.getStringValue(tags)));
+        Assert.Equal("gift", S(Module.getStringValue(Module.getNext(tags))));
+        Assert.True(Module.getNext(Module.getNext(tags)) == null);
+        Assert.Equal(new[] { "Catan" }, Names(db, Module.openQuery(db, C("Product"), C("tags"), C("family"))));
     }
 
     [Theory]
@@ -57,7 +57,7 @@ public unsafe class ParserTests
         File.WriteAllText(path, "create type Shop with name string, tags set of string;\n" + line2 + "\ncreate type Later;\n");
         database* db = Parsed(path, -1);
         File.Delete(path);
-        Assert.Equal(message, S(Module.bef(db)));
-        Assert.True(Module.bcn(db, C("Later")) == null);
+        Assert.Equal(message, S(Module.getErrorMessage(db)));
+        Assert.True(Module.findType(db, C("Later")) == null);
     }
 }

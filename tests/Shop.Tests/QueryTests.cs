@@ -24,11 +24,11 @@ public unsafe class QueryTests
         for (@object* o = Module.nextObject(stream); o != null; o = Module.nextObject(stream))
         {
             sbyte* name = null;
-            Module.bdu(db, o, C("name"), &name);
+            Module.getPropertyValue(db, o, C("name"), &name);
             names.Add(S(name));
         }
 
-        Module.bkc(stream, 1u);
+        Module.deleteQueryStream(stream, 1u);
         names.Sort();
         return names;
     }
@@ -37,71 +37,71 @@ public unsafe class QueryTests
     public void TypeQueriesTakeSubtypesAndConditions()
     {
         database* db = Filled(out @object*[] shops);
-        Assert.Equal(new[] { "Books", "Hats", "Main" }, Names(db, Module.bcs(db, C("Shop"))));
-        Assert.Equal(new[] { "Books", "Hats" }, Names(db, Module.bcs(db, C("Boutique"))));
-        Assert.Equal(new[] { "Books" }, Names(db, Module.bcs(db, C("Shop"), C("name"), C("="), C("Books"))));
-        Assert.Equal(new[] { "Hats", "Main" }, Names(db, Module.bcs(db, C("Shop"), C("name"), C("like"), C("A"))));
-        Assert.Equal(10, Names(db, Module.bcs(db, C("Product"), C("price"), C("<"), 10f)).Count);
-        Assert.Equal(21, Names(db, Module.bcs(db, C("Product"), C("price"), C(">="), 9f)).Count);
-        Assert.Equal(29, Names(db, Module.bcs(db, C("Product"), C("price"), C("!="), 3f)).Count);
-        Assert.Equal(10, Names(db, Module.bcs(db, C("Product"), C("shop"), shops[1])).Count);
-        Assert.Equal(15, Names(db, Module.bcs(db, C("Product"), C("tags"), C("odd"))).Count);
-        collection* even = Module.bem((collection*)Module.@new(32), 3);
-        Module.bdw(db, even, C("even"));
-        Assert.Equal(15, Names(db, Module.bcs(db, C("Product"), C("tags"), even)).Count);
+        Assert.Equal(new[] { "Books", "Hats", "Main" }, Names(db, Module.openQuery(db, C("Shop"))));
+        Assert.Equal(new[] { "Books", "Hats" }, Names(db, Module.openQuery(db, C("Boutique"))));
+        Assert.Equal(new[] { "Books" }, Names(db, Module.openQuery(db, C("Shop"), C("name"), C("="), C("Books"))));
+        Assert.Equal(new[] { "Hats", "Main" }, Names(db, Module.openQuery(db, C("Shop"), C("name"), C("like"), C("A"))));
+        Assert.Equal(10, Names(db, Module.openQuery(db, C("Product"), C("price"), C("<"), 10f)).Count);
+        Assert.Equal(21, Names(db, Module.openQuery(db, C("Product"), C("price"), C(">="), 9f)).Count);
+        Assert.Equal(29, Names(db, Module.openQuery(db, C("Product"), C("price"), C("!="), 3f)).Count);
+        Assert.Equal(10, Names(db, Module.openQuery(db, C("Product"), C("shop"), shops[1])).Count);
+        Assert.Equal(15, Names(db, Module.openQuery(db, C("Product"), C("tags"), C("odd"))).Count);
+        collection* even = Module.initCollection((collection*)Module.@new(32), 3);
+        Module.insertIntoSet(db, even, C("even"));
+        Assert.Equal(15, Names(db, Module.openQuery(db, C("Product"), C("tags"), even)).Count);
 
-        Assert.True(Module.bcs(db, C("Nothing")) == null);
-        Assert.True(Module.bcs(db, C("Product"), C("colour"), C("red")) == null);
+        Assert.True(Module.openQuery(db, C("Nothing")) == null);
+        Assert.True(Module.openQuery(db, C("Product"), C("colour"), C("red")) == null);
     }
 
     [Fact]
     public void IndexesGiveTheSameAnswers()
     {
         database* db = Filled(out _);
-        List<string> plain = Names(db, Module.bcs(db, C("Product"), C("name"), C("P3")));
+        List<string> plain = Names(db, Module.openQuery(db, C("Product"), C("name"), C("P3")));
         Assert.Equal(3, plain.Count);
-        Assert.Equal(1, Module.bdn(db, C("Product"), C("name")));
-        Assert.Equal(-1, Module.bdn(db, C("Product"), C("name")));
-        Assert.Equal(-1, Module.bdn(db, C("Product"), C("tags")));
-        Assert.Equal(plain, Names(db, Module.bcs(db, C("Product"), C("name"), C("P3"))));
+        Assert.Equal(1, Module.createIndex(db, C("Product"), C("name")));
+        Assert.Equal(-1, Module.createIndex(db, C("Product"), C("name")));
+        Assert.Equal(-1, Module.createIndex(db, C("Product"), C("tags")));
+        Assert.Equal(plain, Names(db, Module.openQuery(db, C("Product"), C("name"), C("P3"))));
         Product(db, "P3", 99f, null);
-        Assert.Equal(4, Names(db, Module.bcs(db, C("Product"), C("name"), C("="), C("P3"))).Count);
-        Assert.Equal(9, Names(db, Module.bcs(db, C("Product"), C("name"), C("<="), C("P2"))).Count);
-        Assert.Equal(1, Module.bdn(db, C("Shop"), C("name")));
-        Assert.Equal(new[] { "Hats" }, Names(db, Module.bcs(db, C("Shop"), C("name"), C("Hats"))));
-        Assert.Equal(1, Module.bdo(db, C("Product"), C("name")));
-        Assert.Equal(-1, Module.bdo(db, C("Product"), C("name")));
-        Assert.Equal(4, Names(db, Module.bcs(db, C("Product"), C("name"), C("P3"))).Count);
+        Assert.Equal(4, Names(db, Module.openQuery(db, C("Product"), C("name"), C("="), C("P3"))).Count);
+        Assert.Equal(9, Names(db, Module.openQuery(db, C("Product"), C("name"), C("<="), C("P2"))).Count);
+        Assert.Equal(1, Module.createIndex(db, C("Shop"), C("name")));
+        Assert.Equal(new[] { "Hats" }, Names(db, Module.openQuery(db, C("Shop"), C("name"), C("Hats"))));
+        Assert.Equal(1, Module.dropIndex(db, C("Product"), C("name")));
+        Assert.Equal(-1, Module.dropIndex(db, C("Product"), C("name")));
+        Assert.Equal(4, Names(db, Module.openQuery(db, C("Product"), C("name"), C("P3"))).Count);
 
-        Assert.Equal(1, Module.bdn(db, C("Product"), C("price")));
-        Assert.Equal(1, Module.bdn(db, C("Product"), C("name")));
+        Assert.Equal(1, Module.createIndex(db, C("Product"), C("price")));
+        Assert.Equal(1, Module.createIndex(db, C("Product"), C("name")));
         Product(db, "Refund", -3f, null);
         Product(db, "\u00d6l", 1f, null);
-        Assert.Equal(new[] { "Refund" }, Names(db, Module.bcs(db, C("Product"), C("price"), C("="), -3f)));
-        Assert.Equal(new[] { "\u00d6l" }, Names(db, Module.bcs(db, C("Product"), C("name"), C("\u00d6l"))));
+        Assert.Equal(new[] { "Refund" }, Names(db, Module.openQuery(db, C("Product"), C("price"), C("="), -3f)));
+        Assert.Equal(new[] { "\u00d6l" }, Names(db, Module.openQuery(db, C("Product"), C("name"), C("\u00d6l"))));
     }
 
     [Fact]
     public void SelectStreamsNarrowAQuery()
     {
         database* db = Filled(out @object*[] shops);
-        query_stream* cheap = Module.bcs(db, C("Product"), C("price"), C("<"), 12f);
-        select_stream* selected = Module.bct(db, cheap, C("shop"), shops[2]);
+        query_stream* cheap = Module.openQuery(db, C("Product"), C("price"), C("<"), 12f);
+        select_stream* selected = Module.narrowQuery(db, cheap, C("shop"), shops[2]);
         int count = 0;
         for (@object* o = Module.nextSelected(selected); o != null; o = Module.nextSelected(selected))
         {
             float price = 0;
-            Module.bdu(db, o, C("price"), &price);
+            Module.getPropertyValue(db, o, C("price"), &price);
             Assert.True(price < 12f && (int)price % 3 == 2);
             count++;
         }
 
         Assert.Equal(4, count);
-        Module.bpm(selected, 1u);
-        query_stream* all = Module.bcs(db, C("Product"));
-        Assert.True(Module.bct(db, all, C("colour"), C("red")) == null);
-        select_stream* named = Module.bct(db, all, C("name"), C("P4"));
+        Module.deleteSelectStream(selected, 1u);
+        query_stream* all = Module.openQuery(db, C("Product"));
+        Assert.True(Module.narrowQuery(db, all, C("colour"), C("red")) == null);
+        select_stream* named = Module.narrowQuery(db, all, C("name"), C("P4"));
         Assert.True(Module.nextSelected(named) != null);
-        Module.bpm(named, 1u);
+        Module.deleteSelectStream(named, 1u);
     }
 }

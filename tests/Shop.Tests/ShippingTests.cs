@@ -10,10 +10,10 @@ public unsafe class ShippingTests
         if (shipped == null)
         {
             shipped = (ShippingCost*)Module.@new((uint)sizeof(ShippingCost));
-            PricelistParser* parser = Module.ayw((PricelistParser*)Module.@new((uint)sizeof(PricelistParser)));
-            Module.azd(parser, shipped);
+            PricelistParser* parser = Module.initPricelistParser((PricelistParser*)Module.@new((uint)sizeof(PricelistParser)));
+            Module.setShippingCost(parser, shipped);
             Assert.Equal(1, Module.readPricelist(parser, BuildTests.C(System.IO.Path.Combine(BuildTests.Root, "data", "pricelist.txt"))));
-            Module.ayx(parser);
+            Module.destroyPricelistParser(parser);
         }
 
         return shipped;
@@ -21,7 +21,7 @@ public unsafe class ShippingTests
 
     private static float Cost(float weight, string from, string to, int items, string merch, int lines)
     {
-        return Module.azu(Pricelist(), weight, BuildTests.C(from), BuildTests.C(to), items, merch == null ? null : BuildTests.C(merch), lines);
+        return Module.getCost(Pricelist(), weight, BuildTests.C(from), BuildTests.C(to), items, merch == null ? null : BuildTests.C(merch), lines);
     }
 
     [Fact]
