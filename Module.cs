@@ -232,8 +232,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        HTMLObject* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe void getProductCont(sbyte* argLst, WebFrontEnd* w, database* db, inistuff* ini, sbyte* transName, int cont)
@@ -254,8 +253,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        collection* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe void destroyOfstreamAndIos(ofstream* self)
@@ -296,8 +294,7 @@ internal partial class Module
         memset((void*)((nint)self + 656), 0, 255u);
         memset((void*)((nint)self + 256), 0, 100u);
         *(int*)((nint)self + 912) = 0;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int parseReference(HTMLOdbReference* self, sbyte* @ref)
@@ -443,8 +440,7 @@ internal partial class Module
         memset((void*)self, 0, 255u);
         *(int*)((nint)self + 268) = *(int*)((nint)self + 260);
         *(int*)((nint)self + 264) = *(int*)((nint)self + 268);
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int replaceText(HTMLObject* self, sbyte* text)
@@ -464,8 +460,7 @@ internal partial class Module
             *(int*)((nint)self + 264) = (int)text;
         }
 
-        int result = length;
-        return result;
+        return length;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -624,8 +619,7 @@ internal partial class Module
             candidate = (rule*)*(int*)((nint)rules + index * 4);
         }
 
-        rule* result = best;
-        return result;
+        return best;
     }
 
     public static unsafe void setName(ShippingCost* self, sbyte* nm)
@@ -728,8 +722,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        ZipRange* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe void* deleteRule(rule* self, uint flags)
@@ -740,8 +733,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        rule* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe sbyte* getFactorEntry(ShippingCost* self, int rowNum, int col)
@@ -879,8 +871,7 @@ internal partial class Module
 
     public static unsafe sbyte* getName(DatabaseTransaction* self)
     {
-        DatabaseTransaction* name = self;
-        return (sbyte*)name;
+        return (sbyte*)self;
     }
 
     public static unsafe int getId(DatabaseTransaction* self)
@@ -920,8 +911,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        DatabaseTransaction* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe int getTransactionStatus(Transactions* self, sbyte* Nm)
@@ -976,8 +966,7 @@ internal partial class Module
             matches = 1;
         }
 
-        int result = matches;
-        return result;
+        return matches;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -1033,8 +1022,7 @@ internal partial class Module
             isOther = 0;
         }
 
-        int result = isOther;
-        return result;
+        return isOther;
     }
 
     public static unsafe int getLongestVowelRun(Validation* self, sbyte* nm)
@@ -1560,8 +1548,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        args* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe int isKnownTransaction(sbyte* transaction, inistuff* ini)
@@ -1678,16 +1665,14 @@ internal partial class Module
             strcpy(fnm, (sbyte*)((nint)self + 2412));
         }
 
-        int result = length;
-        return result;
+        return length;
     }
 
     public static unsafe int nextOid(database* self)
     {
         int id = *(int*)((nint)self + 4);
         *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 1;
-        int result = id;
-        return result;
+        return id;
     }
 
     public static unsafe int getTableSize(database* self)
@@ -1729,8 +1714,7 @@ internal partial class Module
             stream = null;
         }
 
-        query_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, sbyte* op, float f)
@@ -1751,8 +1735,7 @@ internal partial class Module
             stream = null;
         }
 
-        query_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, sbyte* ch)
@@ -1773,8 +1756,7 @@ internal partial class Module
             stream = null;
         }
 
-        query_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, sbyte* op, sbyte* ch)
@@ -1796,8 +1778,7 @@ internal partial class Module
             stream = null;
         }
 
-        query_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, @object* o)
@@ -1817,8 +1798,7 @@ internal partial class Module
             stream = null;
         }
 
-        query_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe query_stream* openQuery(database* self, sbyte* tpname, sbyte* propnm, collection* o)
@@ -1838,8 +1818,7 @@ internal partial class Module
             stream = null;
         }
 
-        query_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* oop, int i)
@@ -1865,8 +1844,7 @@ internal partial class Module
             stream = null;
         }
 
-        select_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* oop, float f)
@@ -1892,8 +1870,7 @@ internal partial class Module
             stream = null;
         }
 
-        select_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* ch)
@@ -1918,8 +1895,7 @@ internal partial class Module
             stream = null;
         }
 
-        select_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, @object* o)
@@ -1943,8 +1919,7 @@ internal partial class Module
             stream = null;
         }
 
-        select_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, collection* o)
@@ -1968,8 +1943,7 @@ internal partial class Module
             stream = null;
         }
 
-        select_stream* result = stream;
-        return result;
+        return stream;
     }
 
     public static unsafe sbyte* firstTopLevelTypeName(database* self)
@@ -2034,8 +2008,7 @@ internal partial class Module
             }
         }
 
-        sbyte* result = name;
-        return result;
+        return name;
     }
 
     public static unsafe int getPropertyKind(database* self, sbyte* tpnm, sbyte* propnm)
@@ -2053,8 +2026,7 @@ internal partial class Module
             }
         }
 
-        int result = kind;
-        return result;
+        return kind;
     }
 
     public static unsafe int addProperty(database* self, sbyte* tpname, sbyte* prname, int tp)
@@ -3116,8 +3088,7 @@ internal partial class Module
             *(int*)((nint)self + 4) = (int)newprop;
         }
 
-        property_value* result = newprop;
-        return result;
+        return newprop;
     }
 
     public static unsafe property_value* findProperty(@object* self, sbyte* name)
@@ -3132,8 +3103,7 @@ internal partial class Module
             current = getNext(current);
         }
 
-        property_value* result = current;
-        return result;
+        return current;
     }
 
     public static unsafe void destroyObject(@object* self)
@@ -3155,8 +3125,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        property_value* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe void removeFromType(@object* self)
@@ -3222,8 +3191,7 @@ internal partial class Module
 
     public static unsafe sbyte* getText(outputbuffer* self)
     {
-        outputbuffer* text = self;
-        return (sbyte*)text;
+        return (sbyte*)self;
     }
 
     public static unsafe void clear(outputbuffer* self)
@@ -3242,8 +3210,7 @@ internal partial class Module
         typestp* entry = (typestp*)malloc(8u);
         *(int*)((nint)entry + 4) = (int)curr;
         *(int*)entry = (int)super;
-        typestp* result = entry;
-        return result;
+        return entry;
     }
 
     public static unsafe void removeSubtype(type* self, type* t)
@@ -3282,15 +3249,13 @@ internal partial class Module
             delete((void*)self);
         }
 
-        table* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe int setDatabase(type* self, database* db)
     {
         *(int*)((nint)self + 56) = (int)db;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int buildIndex(type* self, sbyte* prop)
@@ -3362,8 +3327,7 @@ internal partial class Module
             subTypes = (typestp*)*(int*)((nint)subTypes + 4);
         }
 
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe void* deleteObject(@object* self, uint flags)
@@ -3374,8 +3338,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        @object* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe property_value* findProperty(type* self, sbyte* nm)
@@ -3401,8 +3364,7 @@ internal partial class Module
             property = null;
         }
 
-        property_value* result = property;
-        return result;
+        return property;
     }
 
     public static unsafe void removeProperty(type* self, sbyte* pnm)
@@ -3486,8 +3448,7 @@ internal partial class Module
             }
         }
 
-        type* result = found;
-        return result;
+        return found;
     }
 
     public static unsafe sbyte* getName(type* self)
@@ -3510,8 +3471,7 @@ internal partial class Module
             name = null;
         }
 
-        sbyte* result = name;
-        return result;
+        return name;
     }
 
     public static unsafe sbyte* nextPropertyName(type* self)
@@ -3527,8 +3487,7 @@ internal partial class Module
             name = null;
         }
 
-        sbyte* result = name;
-        return result;
+        return name;
     }
 
     public static unsafe int findObjectByOidText(type* self, sbyte* inp, void* obj)
@@ -3578,8 +3537,7 @@ internal partial class Module
 
     public static unsafe int save(voltype* self, ofstream* databasefile, int how)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -3658,8 +3616,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        linked_variablelist* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe void closeScript(parser* self)
@@ -3699,8 +3656,7 @@ internal partial class Module
         }
 
         closeScript(self);
-        int result = status;
-        return result;
+        return status;
     }
 
     public static unsafe int parseCreateStatement(parser* self, int t, variable* owner)
@@ -3750,8 +3706,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        linked_propertydeflist* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe sbyte* getErrorText(parser* self)
@@ -3824,8 +3779,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        variable* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe void* deletePropertyDef(PropertyDef* self, uint flags)
@@ -3836,8 +3790,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        PropertyDef* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe linked_variablelist* getNext(linked_variablelist* self)
@@ -3869,8 +3822,7 @@ internal partial class Module
             i = i - 1;
         }
 
-        int result = power;
-        return result;
+        return power;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -3984,8 +3936,7 @@ internal partial class Module
             current = *(sbyte*)((nint)ch + pos);
         }
 
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe void* deleteQueryStream(query_stream* self, uint flags)
@@ -3996,8 +3947,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        query_stream* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe int openCurrentTable(query_stream* self)
@@ -4038,79 +3988,68 @@ internal partial class Module
             }
         }
 
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setOperator(query_stream* self, sbyte* op)
     {
         *(int*)((nint)self + 68) = (int)op;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setCurrentBucket(query_stream* self, int i)
     {
         *(int*)((nint)self + 4) = i;
-        int result = i;
-        return result;
+        return i;
     }
 
     public static unsafe int setCurrentNode(query_stream* self, linked_list* l)
     {
         *(int*)((nint)self + 12) = (int)l;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setScanMode(query_stream* self, int s)
     {
         *(int*)((nint)self + 8) = s;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setCurrentObject(query_stream* self, @object* o)
     {
         *(int*)((nint)self + 36) = (int)o;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setCurrentType(query_stream* self, type* t)
     {
         *(int*)((nint)self + 16) = (int)t;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setCurrentTable(query_stream* self, table* t)
     {
         *(int*)((nint)self + 20) = (int)t;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setExtentList(query_stream* self, typestp* es)
     {
         *(int*)((nint)self + 24) = (int)es;
         *(int*)((nint)self + 32) = (int)es;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setExtentListEnd(query_stream* self, typestp* ee)
     {
         *(int*)((nint)self + 28) = (int)ee;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setValueKind(query_stream* self, int i)
     {
         *(int*)((nint)self + 40) = i;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setPropertyName(query_stream* self, sbyte* p)
@@ -4125,44 +4064,38 @@ internal partial class Module
             *(int*)((nint)self + 44) = 0;
         }
 
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setIntValue(query_stream* self, int i)
     {
         *(int*)((nint)self + 48) = i;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setRealValue(query_stream* self, float f)
     {
         *(float*)((nint)self + 52) = f;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setStringValue(query_stream* self, sbyte* cv)
     {
         database* db = getDatabase((type*)*(int*)((nint)self + 16));
         *(int*)((nint)self + 56) = (int)internString(db, cv);
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setObjectValue(query_stream* self, @object* o)
     {
         *(int*)((nint)self + 60) = (int)o;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int setSetValue(query_stream* self, collection* s)
     {
         *(int*)((nint)self + 64) = (int)s;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe int getCurrentBucket(query_stream* self)
@@ -4372,8 +4305,7 @@ internal partial class Module
             }
         }
 
-        @object* result = current;
-        return result;
+        return current;
     }
 
     public static unsafe @object* nextRealMatch(query_stream* self, float realval)
@@ -4414,8 +4346,7 @@ internal partial class Module
             }
         }
 
-        @object* result = current;
-        return result;
+        return current;
     }
 
     public static unsafe @object* nextStringMatch(query_stream* self, sbyte* charstringval)
@@ -4456,8 +4387,7 @@ internal partial class Module
             }
         }
 
-        @object* result = current;
-        return result;
+        return current;
     }
 
     public static unsafe @object* nextReferenceMatch(query_stream* self, @object* objval)
@@ -4501,8 +4431,7 @@ internal partial class Module
             }
         }
 
-        @object* result = current;
-        return result;
+        return current;
     }
 
     public static unsafe @object* nextSetMatch(query_stream* self)
@@ -4546,8 +4475,7 @@ internal partial class Module
             }
         }
 
-        @object* result = current;
-        return result;
+        return current;
     }
 
     public static unsafe int isLike(query_stream* self, sbyte* mains, sbyte* subs)
@@ -4593,8 +4521,7 @@ internal partial class Module
             }
         }
 
-        int result = found;
-        return result;
+        return found;
     }
 
     public static unsafe int getKind(property_value* self)
@@ -4767,8 +4694,7 @@ internal partial class Module
     public static unsafe int setNext(property_value* self, property_value* next)
     {
         *(int*)((nint)self + 28) = (int)next;
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe void writeToBuffer(property_value* self, outputbuffer* buf)
@@ -4842,8 +4768,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        linked_list* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe void releaseEntriesAndObjects(table* self)
@@ -4974,8 +4899,7 @@ internal partial class Module
             setScanMode(qst, -4);
         }
 
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe @object* scanNext(table* self, query_stream* qst)
@@ -5034,15 +4958,13 @@ internal partial class Module
     {
         beginScan(self, -3, qst);
         @object* found = scanNext(self, qst);
-        @object* result = found;
-        return result;
+        return found;
     }
 
     public static unsafe @object* nextInTable(table* self, query_stream* qst)
     {
         @object* found = scanNext(self, qst);
-        @object* result = found;
-        return result;
+        return found;
     }
 
     public static unsafe int removeObject(table* self, @object* obj)
@@ -5091,8 +5013,7 @@ internal partial class Module
             entry = (linked_list*)(*(int*)((nint)self + 8) + bucket * 8);
         }
 
-        int result = removed;
-        return result;
+        return removed;
     }
 
     public static unsafe int saveObjects(table* self, ofstream* databasefile, int how)
@@ -5118,8 +5039,7 @@ internal partial class Module
             entry = (linked_list*)(*(int*)((nint)self + 8) + bucket * 8);
         }
 
-        int result = 1;
-        return result;
+        return 1;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -5266,8 +5186,7 @@ internal partial class Module
     {
         int token = *(int*)((nint)self + 724);
         *(int*)((nint)self + 724) = -1;
-        int result = token;
-        return result;
+        return token;
     }
 
     public static unsafe int hasPutBackToken(scanner* self)
@@ -5344,8 +5263,7 @@ internal partial class Module
 
     public static unsafe sbyte* getTypeName(PropertyDef* self)
     {
-        PropertyDef* typeName = self;
-        return (sbyte*)typeName;
+        return (sbyte*)self;
     }
 
     public static unsafe void setTypeName(PropertyDef* self, sbyte* t)
@@ -5433,8 +5351,7 @@ internal partial class Module
 
     public static unsafe sbyte* getName(variable* self)
     {
-        variable* name = self;
-        return (sbyte*)name;
+        return (sbyte*)self;
     }
 
     public static unsafe int getKind(variable* self)
@@ -5527,8 +5444,7 @@ internal partial class Module
             delete((void*)self);
         }
 
-        select_stream* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe void* deleteSemiJoinStream(semi_join_stream* self, uint flags)
@@ -5539,16 +5455,14 @@ internal partial class Module
             delete((void*)self);
         }
 
-        semi_join_stream* result = self;
-        return (void*)result;
+        return self;
     }
 
     public static unsafe int setJoinPropertyName(semi_join_stream* self, sbyte* p)
     {
         database* db = getDatabase((type*)*(int*)((nint)self + 16));
         *(int*)((nint)self + 80) = (int)internString(db, p);
-        int result = 1;
-        return result;
+        return 1;
     }
 
     public static unsafe sbyte* getJoinPropertyName(semi_join_stream* self)
