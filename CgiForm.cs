@@ -34,8 +34,7 @@ internal unsafe partial class Module
 
     public static int cgiParseGetFormInput()
     {
-        int result = cgiParseFormInput(cgiQueryString, cgiContentLength);
-        return result;
+        return cgiParseFormInput(cgiQueryString, cgiContentLength);
     }
 
     public static void cgiFreeResources()
@@ -483,14 +482,12 @@ internal unsafe partial class Module
     public static int cgiFormCheckboxMultiple(sbyte* name, sbyte** valuesText, int valuesTotal, int* result,
         int* invalid)
     {
-        int status = cgiFormSelectMultiple(name, valuesText, valuesTotal, result, invalid);
-        return status;
+        return cgiFormSelectMultiple(name, valuesText, valuesTotal, result, invalid);
     }
 
     public static int cgiFormRadio(sbyte* name, sbyte** valuesText, int valuesTotal, int* result, int defaultV)
     {
-        int status = cgiFormSelectSingle(name, valuesText, valuesTotal, result, defaultV);
-        return status;
+        return cgiFormSelectSingle(name, valuesText, valuesTotal, result, defaultV);
     }
 
     public static int cgiWriteString(_iobuf* @out, sbyte* s)
@@ -573,8 +570,7 @@ internal unsafe partial class Module
     {
         cgiFindTarget = name;
         cgiFindPosition = cgiFormEntryFirst;
-        cgiFormEntryStruct* result = cgiFindNextEntry();
-        return result;
+        return cgiFindNextEntry();
     }
 
     public static void cgiStringArrayFree(sbyte** stringArray)

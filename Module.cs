@@ -198,14 +198,12 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe ostream* op_LeftShift(ostream* self, sbyte value)
     {
-        ostream* stream = op_LeftShift(self, (byte)value);
-        return stream;
+        return op_LeftShift(self, (byte)value);
     }
 
     public static unsafe ostream* flush(ostream* _outs)
     {
-        ostream* stream = flushStream(_outs);
-        return stream;
+        return flushStream(_outs);
     }
 
     public static unsafe int getLength(HTMLObject* self)
@@ -525,8 +523,7 @@ internal partial class Module
     public static unsafe ostream* op_LeftShift(ostream* self, float value)
     {
         *(int*)((nint)self + 4) = 1;
-        ostream* stream = op_LeftShift(self, (double)value);
-        return stream;
+        return op_LeftShift(self, (double)value);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -1574,8 +1571,7 @@ internal partial class Module
 
     public static unsafe int getTransactionStatus(WebFrontEnd* self, sbyte* n)
     {
-        int status = getTransactionStatus((Transactions*)((nint)self + 24), n);
-        return status;
+        return getTransactionStatus((Transactions*)((nint)self + 24), n);
     }
 
     public static unsafe sbyte* readLine(WebFrontEnd* self, sbyte* argL, sbyte* attrib, int len)
@@ -1631,8 +1627,7 @@ internal partial class Module
 
     public static unsafe void* findHandler(WebFrontEnd* self, sbyte* name)
     {
-        void* handler = findHandler((Transactions*)((nint)self + 24), name);
-        return handler;
+        return findHandler((Transactions*)((nint)self + 24), name);
     }
 
     public static unsafe void setDatabase(parser* self, database* d)
@@ -1689,8 +1684,7 @@ internal partial class Module
 
     public static unsafe type* findType(database* self, sbyte* nm)
     {
-        type* found = findType((type*)((nint)self + 12), nm);
-        return found;
+        return findType((type*)((nint)self + 12), nm);
     }
 
     public static unsafe void destroyIfstreamAndIos(ifstream* self)
@@ -1948,14 +1942,12 @@ internal partial class Module
 
     public static unsafe sbyte* firstTopLevelTypeName(database* self)
     {
-        sbyte* name = firstSubtypeName((type*)((nint)self + 12));
-        return name;
+        return firstSubtypeName((type*)((nint)self + 12));
     }
 
     public static unsafe sbyte* nextTopLevelTypeName(database* self)
     {
-        sbyte* name = nextSubtypeName((type*)((nint)self + 12));
-        return name;
+        return nextSubtypeName((type*)((nint)self + 12));
     }
 
     public static unsafe int isSubtype(database* self, sbyte* supertype, sbyte* subtype)
@@ -2537,45 +2529,38 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe int saveStore(database* self, sbyte* filename)
     {
-        int result = writeStoreFile(self, filename);
-        return result;
+        return writeStoreFile(self, filename);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe int loadStore(database* self, sbyte* filenmae)
     {
-        int result = readStoreFile(self, filenmae);
-        return result;
+        return readStoreFile(self, filenmae);
     }
 
     public static unsafe int validateInput(database* self, sbyte* inp, int* value)
     {
-        int result = parseInt((validation*)((nint)self + 1128), inp, value);
-        return result;
+        return parseInt((validation*)((nint)self + 1128), inp, value);
     }
 
     public static unsafe int validateInput(database* self, sbyte* inp, float* value)
     {
-        int result = parseReal((validation*)((nint)self + 1128), inp, value);
-        return result;
+        return parseReal((validation*)((nint)self + 1128), inp, value);
     }
 
     public static unsafe int validateInput(database* self, sbyte* ch)
     {
-        int result = removeBlanks((validation*)((nint)self + 1128), ch);
-        return result;
+        return removeBlanks((validation*)((nint)self + 1128), ch);
     }
 
     public static unsafe int validateInput(database* self, sbyte* inp, collection* set)
     {
-        int result = parseSet((validation*)((nint)self + 1128), inp, set);
-        return result;
+        return parseSet((validation*)((nint)self + 1128), inp, set);
     }
 
     public static unsafe sbyte* getErrorMessage(database* self)
     {
-        sbyte* name = getErrorText((parser*)((nint)self + 1132));
-        return name;
+        return getErrorText((parser*)((nint)self + 1132));
     }
 
     public static unsafe void lockStream(ios* self)
@@ -3569,8 +3554,7 @@ internal partial class Module
         int bucket = getBucket(self, str);
         entry = (linked_stringlist*)(*(int*)((nint)self + 8) + bucket * 8);
         entry = findOrAppend(entry, str);
-        sbyte* result = getText(entry);
-        return result;
+        return getText(entry);
     }
 
     public static unsafe void setSize(PropertyDef* self, int s)
@@ -3604,8 +3588,7 @@ internal partial class Module
 
     public static unsafe int getLineNumber(parser* self)
     {
-        int line = getLineNumber((scanner*)((nint)self + 512));
-        return line;
+        return getLineNumber((scanner*)((nint)self + 512));
     }
 
     public static unsafe void* deleteLinkedVariableList(linked_variablelist* self, uint flags)
@@ -4224,32 +4207,27 @@ internal partial class Module
 
     public static unsafe int countInSet(query_stream* self, collection* sv, int cmpval)
     {
-        int matches = countOccurrences(sv, cmpval);
-        return matches;
+        return countOccurrences(sv, cmpval);
     }
 
     public static unsafe int countInSet(query_stream* self, collection* sv, float cmpval)
     {
-        int matches = countOccurrences(sv, cmpval);
-        return matches;
+        return countOccurrences(sv, cmpval);
     }
 
     public static unsafe int countInSet(query_stream* self, collection* sv, sbyte* cmpval)
     {
-        int matches = countOccurrences(sv, cmpval);
-        return matches;
+        return countOccurrences(sv, cmpval);
     }
 
     public static unsafe int countInSet(query_stream* self, collection* sv, @object* cmpval)
     {
-        int matches = countOccurrences(sv, cmpval);
-        return matches;
+        return countOccurrences(sv, cmpval);
     }
 
     public static unsafe int countInSet(query_stream* self, collection* sv, collection* cmpval)
     {
-        int matches = isSubsetOf(sv, cmpval);
-        return matches;
+        return isSubsetOf(sv, cmpval);
     }
 
     public static unsafe @object* nextIntMatch(query_stream* self, int inval)
@@ -4957,14 +4935,12 @@ internal partial class Module
     public static unsafe @object* firstInTable(table* self, query_stream* qst)
     {
         beginScan(self, -3, qst);
-        @object* found = scanNext(self, qst);
-        return found;
+        return scanNext(self, qst);
     }
 
     public static unsafe @object* nextInTable(table* self, query_stream* qst)
     {
-        @object* found = scanNext(self, qst);
-        return found;
+        return scanNext(self, qst);
     }
 
     public static unsafe int removeObject(table* self, @object* obj)

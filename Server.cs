@@ -7,8 +7,7 @@ internal unsafe partial class Module
     public static int Main(string[] argv)
     {
         sbyte* settings = newCString(argv.Length > 0 ? argv[0] : "data/shop.ini");
-        int result = getenv(cstr("REQUEST_METHOD"u8)) != null ? frontEndMain(settings) : serverMain(settings);
-        return result;
+        return getenv(cstr("REQUEST_METHOD"u8)) != null ? frontEndMain(settings) : serverMain(settings);
     }
 
     public static sbyte* newCString(string text)
