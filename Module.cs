@@ -1815,13 +1815,13 @@ internal partial class Module
         return stream;
     }
 
-    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* oop, int i)
+    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* op, int i)
     {
         select_stream* stream;
         type* objectType;
         sbyte* propName;
         property_value* property = null;
-        sbyte* opName = internString(self, oop);
+        sbyte* opName = internString(self, op);
         propName = internString(self, propnm);
         objectType = getCurrentType(qst);
         if (objectType != null)
@@ -1841,13 +1841,13 @@ internal partial class Module
         return stream;
     }
 
-    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* oop, float f)
+    public static unsafe select_stream* narrowQuery(database* self, query_stream* qst, sbyte* propnm, sbyte* op, float f)
     {
         select_stream* stream;
         type* objectType;
         sbyte* propName;
         property_value* property = default;
-        sbyte* opName = internString(self, oop);
+        sbyte* opName = internString(self, op);
         propName = internString(self, propnm);
         objectType = getCurrentType(qst);
         if (objectType != null)
@@ -2533,9 +2533,9 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe int loadStore(database* self, sbyte* filenmae)
+    public static unsafe int loadStore(database* self, sbyte* filename)
     {
-        return readStoreFile(self, filenmae);
+        return readStoreFile(self, filename);
     }
 
     public static unsafe int validateInput(database* self, sbyte* inp, int* value)
