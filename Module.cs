@@ -3192,7 +3192,7 @@ internal partial class Module
 
     public static unsafe typestp* makenewtypestp(typestp* curr, type* super)
     {
-        typestp* entry = (typestp*)malloc(8u);
+        typestp* entry = (typestp*)malloc((uint)sizeof(typestp));
         *(int*)((nint)entry + 4) = (int)curr;
         *(int*)entry = (int)super;
         return entry;

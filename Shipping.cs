@@ -193,7 +193,7 @@ internal unsafe partial class Module
             }
             else if (strcmp(line, cstr("zone"u8)) == 0)
             {
-                ZipRange* range = initZipRange((ZipRange*)@new(36u));
+                ZipRange* range = initZipRange((ZipRange*)@new((uint)sizeof(ZipRange)));
                 sbyte* ranges = cutWord(rest);
                 setName(range, rest);
                 setRanges(range, ranges);
@@ -206,7 +206,7 @@ internal unsafe partial class Module
             }
             else if (strcmp(line, cstr("rule"u8)) == 0)
             {
-                current = initRule((rule*)@new(480u));
+                current = initRule((rule*)@new((uint)sizeof(rule)));
                 *(int*)current = atoi(rest);
                 strncpy((sbyte*)((nint)current + 8), cutWord(rest), 31u);
                 while (*(int*)((nint)cost + 2592 + slot * 4) != 0)

@@ -48,7 +48,7 @@ internal unsafe partial class Module
 
             if (strcmp(getText(entry), st) != 0)
             {
-                linked_stringlist* added = initLinkedStringList((linked_stringlist*)@new(8u));
+                linked_stringlist* added = initLinkedStringList((linked_stringlist*)@new((uint)sizeof(linked_stringlist)));
                 *(int*)((nint)added + 4) = (int)strdup(st);
                 setNext(entry, added);
                 entry = added;

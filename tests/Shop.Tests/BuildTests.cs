@@ -72,14 +72,14 @@ public unsafe class BuildTests
         Assert.Equal(2, Module.countOccurrences(a, 3));
         Assert.Equal(-1, Module.removeElement(a, 9));
 
-        collection* empty = (collection*)Module.@new(32);
+        collection* empty = (collection*)Module.@new((uint)sizeof(collection));
         Module.initCollection(empty, 0);
         Assert.Equal(0, Module.countOccurrences(empty, 0));
     }
 
     private static collection* Element(int value)
     {
-        collection* e = (collection*)Module.@new(32);
+        collection* e = (collection*)Module.@new((uint)sizeof(collection));
         Module.initCollection(e, 0);
         *(int*)((nint)e + 16) = value;
         *(int*)((nint)e + 28) = 0;
@@ -93,7 +93,7 @@ public unsafe class BuildTests
         Assert.Equal(1, Module.pow10(0));
         Assert.Equal(1, Module.pow10(-2));
 
-        table* t = (table*)Module.@new(12);
+        table* t = (table*)Module.@new((uint)sizeof(table));
         Module.initTable(t);
         *(int*)t = 7;
         Assert.Equal(3, Module.getBucket(t, 10));

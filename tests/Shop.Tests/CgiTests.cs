@@ -93,7 +93,7 @@ public unsafe class CgiTests
     }
 
     [Fact]
-    public void IntWrittenByJlReadsBackThroughJn()
+    public void IntWrittenByCgiWriteIntegerReadsBackThroughCgiReadInteger()
     {
         string path = System.IO.Path.GetTempFileName();
         _iobuf* file = Module.fopen(C(path), C("wb"));
@@ -110,9 +110,9 @@ public unsafe class CgiTests
     [Fact]
     public void TransactionListFindsWholeTokensOnly()
     {
-        args* list = (args*)Module.@new(16);
+        args* list = (args*)Module.@new((uint)sizeof(args));
         Module.initArgs(list, C(" getShops  visitShop\tgetProduct"));
-        inistuff* ini = (inistuff*)Module.@new(76);
+        inistuff* ini = (inistuff*)Module.@new((uint)sizeof(inistuff));
         *(int*)((nint)ini + 40) = (int)list;
         Assert.Equal(1, Module.isKnownTransaction(C("visitShop"), ini));
         Assert.Equal(0, Module.isKnownTransaction(C("visit"), ini));

@@ -46,7 +46,7 @@ public unsafe class QueryTests
         Assert.Equal(29, Names(db, Module.openQuery(db, C("Product"), C("price"), C("!="), 3f)).Count);
         Assert.Equal(10, Names(db, Module.openQuery(db, C("Product"), C("shop"), shops[1])).Count);
         Assert.Equal(15, Names(db, Module.openQuery(db, C("Product"), C("tags"), C("odd"))).Count);
-        collection* even = Module.initCollection((collection*)Module.@new(32), 3);
+        collection* even = Module.initCollection((collection*)Module.@new((uint)sizeof(collection)), 3);
         Module.insertIntoSet(db, even, C("even"));
         Assert.Equal(15, Names(db, Module.openQuery(db, C("Product"), C("tags"), even)).Count);
 

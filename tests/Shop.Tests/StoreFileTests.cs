@@ -54,7 +54,7 @@ public unsafe class StoreFileTests
 
         Module.setPropertyValue(db, main, C("city"), C("Old\nTown"));
         Module.getPropertyValue(db, hats, C("sizes"), &sizes);
-        collection* small = Module.initCollection((collection*)Module.@new(32), 0);
+        collection* small = Module.initCollection((collection*)Module.@new((uint)sizeof(collection)), 0);
         Module.insertIntoSet(db, small, 36);
         Module.insertIntoSet(db, small, 38);
         Module.insertIntoSet(db, sizes, small);

@@ -3,7 +3,7 @@ using static BuildTests;
 
 public unsafe class ValidationTests
 {
-    private static readonly Validation* V = Module.initValidation((Validation*)Module.@new(1));
+    private static readonly Validation* V = Module.initValidation((Validation*)Module.@new((uint)sizeof(Validation)));
 
     [Fact]
     public void NamesNeedPlausibleLetterRuns()
