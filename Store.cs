@@ -13,7 +13,7 @@ internal unsafe partial class Module
         stringtable* names = initStringTable((stringtable*)((nint)self + 96));
         *(int*)names = size;
         *(int*)((nint)names + 8) = (int)malloc((uint)(size * 8));
-        typeInit(getRootType(self), self, cstr(""u8), null);
+        initType(getRootType(self), self, cstr(""u8), null);
         setDatabase((validation*)((nint)self + 1128), self);
         setDatabase((parser*)((nint)self + 1132), self);
         strncpy((sbyte*)((nint)self + 2672), nm, 255u);
@@ -60,7 +60,7 @@ internal unsafe partial class Module
 
     // A type: its own object +4 (OID, properties +8, type +12), name +20, extent +40, indexes +44, supertype +48,
     // subtypes +52, database +56, subtype cursor +64, all-subtypes list +68 and cursor +72, property cursor +80.
-    private static type* typeInit(type* self, database* db, sbyte* nm, type* super)
+    private static type* initType(type* self, database* db, sbyte* nm, type* super)
     {
         memset((void*)self, 0, (uint)sizeof(type));
         initObject((@object*)((nint)self + 4));
@@ -88,7 +88,7 @@ internal unsafe partial class Module
         type* created = null;
         if (super != null && findType(db, nm) == null)
         {
-            created = typeInit((type*)@new((uint)sizeof(type)), db, nm, super);
+            created = initType((type*)@new((uint)sizeof(type)), db, nm, super);
             *(int*)((nint)super + 52) = (int)makenewtypestp((typestp*)*(int*)((nint)super + 52), created);
             property_value* inherited = getProperties(super);
             while (inherited != null)
